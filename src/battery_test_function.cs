@@ -1,0 +1,66 @@
+using System.Windows.Forms;
+using System.IO.Ports;
+using System.Timers;
+using System.Management;
+using ZylSerialPort;
+using FlashMagic.ARMCortexEthernet;
+using ClosedXML.Excel;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using EA10000Fx20NET;
+using Licensing;
+using AutoUpdaterDotNET;
+using Infralution.Localization;
+using FlashMagic.ARMCortex;
+using FlashMagic;
+using FlashMagic.ExtFlash;
+
+
+namespace Easy_Power
+{
+    /// <summary>
+    /// Unset fields default to zero and false.
+    /// </summary>
+    public struct battery_t
+    {
+        public int battery_type;
+        public capacity_t capacity;
+        public resistance_t resistance;
+        public soh_t soh;
+    }
+    public struct capacity_t
+    {
+        public bool use;
+        public double value;
+    }
+    public struct resistance_t
+    {
+        public bool use;
+        public double value;
+    }
+    public struct soh_t
+    {
+        public bool use;
+        public double value;
+    }
+    public struct pack_t
+    {
+        /// <summary>
+        /// Holds a whole battery_t cell record, not a type number; assigning it copies the struct,
+        /// so later edits to the source cell are not seen here.
+        /// </summary>
+        public battery_t battery_type;
+        public int series;
+        public int parallels;
+    }
+    public struct init_t
+    {
+        public double soc;
+        public double temperature;
+    }
+    public struct input_t
+    {
+        public double ambient_temperature;
+        public double current;
+    }
+}
