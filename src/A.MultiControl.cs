@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using ClosedXML.Excel;
 
 namespace Easy_Power
 {

@@ -1,18 +1,9 @@
 #region "Battery Simulator and Ramp"
 
 using System;
-using System.Data;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using ChartDirector;
-using ISO_ComLib;
-using ISO_SerComLib;
-using protocol_communication;
-using Easy_Power_MOBUS_Lib;
 using System.Threading;
 
-using EA.PowerControl;
 
 namespace Easy_Power
 {
@@ -649,7 +640,7 @@ namespace Easy_Power
             {
                 // The load-at-start choice is stored as "1" or "0" under SETUP/LOAD_WHEN_START in
                 // cmd.ini; write errors are only logged.
-                INIHelper iniHelp = new ISO_ComLib.INIHelper(GlobalVar.USER_PUBLIC_DOC + "\\device_info\\cmd.ini");
+                INIHelper iniHelp = new INIHelper(GlobalVar.USER_PUBLIC_DOC + "\\device_info\\cmd.ini");
                 iniHelp.Write("SETUP", "LOAD_WHEN_START", cmd_saved);
             }
             catch

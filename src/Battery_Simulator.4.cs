@@ -1,6 +1,4 @@
 using System;
-using System.Resources;
-using System.Data.OleDb;
 using System.Windows.Forms;
 
 namespace Easy_Power

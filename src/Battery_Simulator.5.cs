@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Easy_Power.My.Resources;
 
 namespace Easy_Power
 {

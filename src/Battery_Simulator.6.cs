@@ -1,11 +1,6 @@
 namespace Easy_Power
 {
-    using System.IO.Ports;
-    using System.Net.Sockets;
     using System.Windows.Forms;
-    using Licensing;
-    using ZylSerialPort;
-    using ElektroAutomatik;
 
     public partial class Battery_Simulator : Form
     {

@@ -1,14 +1,6 @@
 namespace Easy_Power
 {
-    using System;
-    using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Data;
-    using System.Drawing;
-    using System.Threading;
     using System.Windows.Forms;
-    using DRASANEX.Sampling.Fx.V20;
-    using Infralution.Localization;
 
     public partial class Battery_Simulator : Form
     {

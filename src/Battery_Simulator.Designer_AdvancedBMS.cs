@@ -1,7 +1,6 @@
 namespace Easy_Power {
     using System;
     using System.Diagnostics;
-    using System.Drawing;
     using System.Windows.Forms;
 
     public partial class Battery_Simulator : Form {

@@ -1,12 +1,6 @@
-using ElektroAutomatik;
 using System;
-using System.ComponentModel;
 using System.IO;
-using System.IO.Ports;
-using System.Management;
 using System.Runtime.InteropServices; //dllimport
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Easy_Power
@@ -15,9 +9,9 @@ public partial class Battery_Simulator : Form
 {
     private System.Diagnostics.Stopwatch battery_simu_stopWatch;
     private const ushort counter_max = 3;
-    private const string tabPage_name_battery_simu = "tabPage_battery_simu";
-    private const string tabPage_name_device = "tabPage_device";
-    private const string tabPage_name_logging = "tabPage_logging";
+    private readonly string tabPage_name_battery_simu = "tabPage_battery_simu";
+    private readonly string tabPage_name_device = "tabPage_device";
+    private readonly string tabPage_name_logging = "tabPage_logging";
 
     private INIHelper iniReader_device;
 

@@ -1,11 +1,7 @@
 using System;
-using System.ComponentModel;
-using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
-using System.Threading;
 using System.IO;
 
 namespace Easy_Power

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Drawing;
 using System.Diagnostics;
-using System.Runtime.InteropServices;
-using Infralution.Localization;
 
 namespace Easy_Power
 {
@@ -285,17 +282,6 @@ namespace Easy_Power
                 Debug.WriteLine("### Calibration ### calibration_basic_measured_value_range_check() exception!");
                 return false;
             }
-        }
-
-        /// <summary>
-        /// Selects which tab's textbox calibration_set_input reads. The enum values stand for input
-        /// sources, not device models.
-        /// </summary>
-        private enum CalibrationInputType
-        {
-            MEASURED_VALUE_BASIC = 0,
-            MEASURED_VALUE_PSB9K,
-            MEASURED_VALUE_DEVICE_10K
         }
         /// <summary>
         /// use textbox to set measured value.

@@ -1,11 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using System.IO.Ports;
-using ZylSerialPort;
-using System.Management;
 using System.Diagnostics;
 
 namespace Easy_Power

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using System.IO.Ports;
 
 namespace Easy_Power
 {

@@ -1,11 +1,7 @@
 using System.Diagnostics;
 using System.Windows.Forms;
-using System.IO.Ports;
 
-using System.Xml.Serialization;
-using System.Xml.XPath;
 
-using System.Net.Sockets;
 
 namespace Easy_Power
 {

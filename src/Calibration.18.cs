@@ -1,9 +1,5 @@
 using System;
-using System.Data;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using System.Management;
 using System.IO;
 using System.Threading;
 using System.Diagnostics;
@@ -809,7 +805,8 @@ namespace Easy_Power
         }
 
         /// <summary>
-        /// The default file is a password-protected zip with a .cal extension. It is copied to a
+        /// The default file is a zip with a .cal extension, protected with the password the .cal
+        /// writer uses (GlobalVar.UNZIP_PSWD). It is copied to a
         /// .zip file next to it, extracted into a temporary folder, and the first extracted file is
         /// read as the calibration ini.
         /// </summary>
@@ -824,7 +821,7 @@ namespace Easy_Power
                 string extract_to_folder_path = System.IO.Path.GetDirectoryName(zip_file) + @"\cal_temp_unzip_folder_xxx";
                 bool bSucess_unzip = GlobalVar.ExtractZipFile(
                     zip_file,
-                    "ZIP_PASSWORD_PLACEHOLDER",
+                    GlobalVar.UNZIP_PSWD,
                     extract_to_folder_path);
 
                 if (false == bSucess_unzip)

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -12,69 +10,6 @@ namespace Easy_Power
 {
     public partial class Calibration : Form
     {
-        #region List of private fields
-
-        private MessageOkCancal mMessageOkCancal;
-
-        private const string calib_tabPage_name_psb9k = "tabPage_calibration_psb_9k";
-        private const string calib_tabPage_name_psb10k = "tabPage_calibration_device_10k";
-
-        private const int CALIBRATION_SEARCH_TIMEOUT_MAX = 70;
-
-        #endregion
-        #region List of this device info
-        private int device_index;
-        #endregion
-        #region List of PSB 9000 data
-        private ushort calibration_psb9k_type_index;
-        private ushort calibration_psb9k_scaler_step_size;
-        private Int16 calibration_psb9k_vmon_offset;
-        private Int16 calibration_psb9k_imon_null_offset;
-        private Int16 calibration_psb9k_psel_offset;
-
-        #endregion
-        #region List of Device 10K data
-
-        private int calibration_device_10k_model_type;
-        private string calibration_device_10k_model_type_string;
-        private ushort calibration_device_10k_mode_user_select;
-        private ushort calibration_device_10k_mode_system;
-        private ushort calibration_device_10k_step_num;
-        private string calibration_device_10k_mode_string;
-        private bool calibration_first_timer_tick;
-        private bool calibration_running;
-
-        private string calibration_instruct_device_10k_PSB_mode_1_start;
-        private string calibration_instruct_device_10k_PSB_mode_2_start_only;
-        private string calibration_instruct_device_10k_PSB_mode_3_start;
-        private string calibration_instruct_device_10k_PSI_mode_1_start;
-        private string calibration_instruct_device_10k_PSI_mode_2_start_only;
-        private string calibration_instruct_device_10k_PSI_mode_3_start;
-        private string calibration_instruct_device_10k_ELR_mode_1_start;
-        private string calibration_instruct_device_10k_ELR_mode_2_start_only;
-        private string calibration_instruct_device_10k_ELR_mode_3_start;
-        #endregion
-        #region List of auto search parameters
-
-        private int calibration_search_state;
-        private ushort calibration_search_reg;
-        private ushort calibration_search_reg_offset_small;
-        private ushort calibration_search_reg_offset_large;
-        private bool calibration_search_direction;
-        private bool calibration_search_write_toggle;
-        private bool calibration_search_imon_zero;
-        private List<float> calibration_search_read_value_list;
-        private List<Int16> calibration_search_send_offset_list;
-
-        private Int16 calibration_search_offset_value;
-        private int calibration_search_list_last_index;
-        private int calibration_search_list_previous_index;
-        private int calibration_search_timeout_counter;
-        private int calibration_class_id;
-        private bool calibration_output_select;
-        private bool calibration_output_left_right_change;
-        private bool calib_enter_measured_flag_10K;
-        #endregion
         #region List of auto search functions
         /// <summary>
         /// Writes the current offset and then moves it one step in the search direction, so the

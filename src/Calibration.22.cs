@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 
-using System.Security.AccessControl;
-using System.Security.Principal;
 
 namespace Easy_Power
 {

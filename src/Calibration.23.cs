@@ -1,9 +1,3 @@
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Management;
-using AutoUpdaterDotNET;
 
 namespace Easy_Power
 {

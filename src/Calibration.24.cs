@@ -1,12 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Management;
-using System.Windows.Forms;
-using Easy_Power.Properties;
-using ChartDirector;
-using PdfSharp.Pdf.IO;
-using System.Drawing.Drawing2D;
 
 namespace Easy_Power
 {

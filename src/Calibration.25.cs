@@ -1,6 +1,4 @@
 using System;
-using System.IO.Ports;
-using System.Timers;
 using System.Windows.Forms;
 
 namespace Easy_Power

@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 namespace Easy_Power {
     public partial class Calibration : System.Windows.Forms.Form {
         private void InitializeComponentPart3() {

@@ -1,6 +1,3 @@
-using Infralution.Localization.Wte;
-using System;
-using System.CodeDom.Compiler;
 using System.Windows.Forms;
 
 namespace Easy_Power

@@ -1,14 +1,7 @@
 #region Using directives
-using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.Management;
-using Easy_Power.bez;
-using ElektroAutomatik;
-using Infralution.Localization;
 
-using ZylSerialPort;
 #endregion
 
 namespace Easy_Power

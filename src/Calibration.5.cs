@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using System.Threading;
 using System.IO;
-using ChartDirector;
 using System.Diagnostics;
 
 namespace Easy_Power

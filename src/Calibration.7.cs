@@ -1,13 +1,8 @@
 #define DEBUG
 
 using System;
-using System.Linq;
 using System.Windows.Forms;
-using System.Diagnostics;
-using Infralution.Localization;
-using ICSharpCode.SharpZipLib.Zip; // libraries for zipfile extracting, IMPORTANT ADD LIBRARY: ICSharpCode.SharpZipLib.dll, http://www.icsharpcode.net/OpenSource/SharpZipLib/Download.aspx
 
-using DeviceControl;
 
 
 

@@ -634,9 +634,9 @@ namespace Easy_Power
         /// <summary>
         /// Only one of value_f, value_16 or value_string is used, chosen by type. value_string is
         /// not read by any case here. Rated values take the float, while class, filter and time
-        /// settings take the 16-bit value.
+        /// settings take the 16-bit value. Returns true when the value was stored.
         /// </summary>
-        private void calibration_data_set_one_parameter(CalibrationDataInputType type, float value_f, UInt16 value_16, string value_string)
+        private bool calibration_data_set_one_parameter(CalibrationDataInputType type, float value_f, UInt16 value_16, string value_string)
         {
             try
             {
@@ -685,14 +685,16 @@ namespace Easy_Power
                         calibration_OPP_adjust_time = value_16;
                         break;
                     default:
-                        // An unlisted type changes nothing and is only logged.
+                        // An unlisted type changes nothing, is logged and returns false.
                         Debug.WriteLine("### Calibration ### calibration_data_set_one_parameter() type error");
-                        break;
+                        return false;
                 }
+                return true;
             }
             catch
             {
                 Debug.WriteLine("### Calibration ### calibration_data_set_one_parameter() exception!");
+                return false;
             }
         }
         #endregion // end of Calibration function

@@ -2,12 +2,8 @@ using System;
 
 
 using System.Windows.Forms;
-using ChartDirector;
-using System.Management;
 using System.IO;
-using System.IO.Compression;
 using System.Diagnostics;
-using Easy_Power.Properties;
 
 
 
@@ -747,9 +743,10 @@ namespace Easy_Power
                     // to the same place.
                     string temp_folder_name = Path.GetDirectoryName(temp_zip_filename) + "\\cal_temp_unzip_folder_xxx";
 
-                    // The archive is password protected. Extraction failing, for example on a
-                    // wrong password or a damaged file, returns false here.
-                    bool unzip = GlobalVar.ExtractZipFile(temp_zip_filename, "<CAL_ZIP_PASSWORD>", temp_folder_name);
+                    // The archive is protected with the password the .cal writer uses
+                    // (GlobalVar.UNZIP_PSWD). Extraction failing, for example on a damaged
+                    // file, returns false here.
+                    bool unzip = GlobalVar.ExtractZipFile(temp_zip_filename, GlobalVar.UNZIP_PSWD, temp_folder_name);
 
                     if (false == unzip)
                     {

@@ -1,12 +1,7 @@
-using Infralution.Localization;
 using System;
-using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using FlashMagic;
-using System.Management;
-using System.ComponentModel.Design;
 
 namespace Easy_Power
 {

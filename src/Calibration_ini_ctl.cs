@@ -1,76 +1,10 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace Easy_Power
 {
     public partial class Calibration : Form
     {
-        INIHelper iniReader_config;
-
-        int device_index;
-        CalibDataValue calibration_data_value_struct = new CalibDataValue();
-
-        UInt16 calibration_calib_data_710 = 0;
-        Int16 calibration_calib_data_711 = 0;
-        Int16 calibration_calib_data_712 = 0;
-        UInt16 calibration_calib_data_713 = 0;
-        UInt16 calibration_calib_data_714 = 0;
-        UInt16 calibration_calib_data_715 = 0;
-        Int16 calibration_calib_data_716 = 0;
-        Int16 calibration_calib_data_717 = 0;
-        UInt16 calibration_calib_data_718 = 0;
-        UInt16 calibration_calib_data_719 = 0;
-        UInt16 calibration_calib_data_720 = 0;
-        Int16 calibration_calib_data_721 = 0;
-        Int16 calibration_calib_data_722 = 0;
-        UInt16 calibration_calib_data_723 = 0;
-        UInt16 calibration_calib_data_724 = 0;
-        UInt16 calibration_calib_data_725 = 0;
-        Int16 calibration_calib_data_726 = 0;
-        Int16 calibration_calib_data_727 = 0;
-        UInt16 calibration_calib_data_728 = 0;
-        UInt16 calibration_calib_data_729 = 0;
-        UInt16 calibration_calib_data_730 = 0;
-        Int16 calibration_calib_data_731 = 0;
-        Int16 calibration_calib_data_732 = 0;
-        UInt16 calibration_calib_data_733 = 0;
-        UInt16 calibration_calib_data_734 = 0;
-        UInt16 calibration_calib_data_735 = 0;
-        Int16 calibration_calib_data_736 = 0;
-        Int16 calibration_calib_data_737 = 0;
-        UInt16 calibration_calib_data_738 = 0;
-        UInt16 calibration_calib_data_739 = 0;
-        UInt16 calibration_calib_data_740 = 0;
-        Int16 calibration_calib_data_741 = 0;
-        Int16 calibration_calib_data_742 = 0;
-        UInt16 calibration_calib_data_743 = 0;
-        UInt16 calibration_calib_data_744 = 0;
-        UInt16 calibration_calib_data_775 = 0;
-        Int16 calibration_calib_data_776 = 0;
-        Int16 calibration_calib_data_777 = 0;
-        Int16 calibration_calib_data_778 = 0;
-        UInt16 calibration_calib_data_779 = 0;
-        UInt16 calibration_calib_data_780 = 0;
-        UInt16 calibration_calib_data_781 = 0;
-        Int16 calibration_calib_data_782 = 0;
-        Int16 calibration_calib_data_783 = 0;
-        UInt16 calibration_calib_data_784 = 0;
-        UInt16 calibration_calib_data_785 = 0;
-        Int16 calibration_calib_data_788 = 0;
-        Int16 calibration_calib_data_789 = 0;
-        Int16 calibration_calib_data_790 = 0;
-        UInt16 calibration_calib_data_791 = 0;
-        UInt16 calibration_calib_data_792 = 0;
-        Int16 calibration_calib_data_793 = 0;
-        Int16 calibration_calib_data_794 = 0;
-        Int16 calibration_calib_data_795 = 0;
-        UInt16 calibration_calib_data_796 = 0;
-        UInt16 calibration_calib_data_797 = 0;
-        Int16 calibration_calib_data_786 = 0;
-        Int16 calibration_calib_data_798 = 0;
-
-        int calibration_class_id;
         
         //load parameter setting data from .ini
         private bool read_setting_from_calibration_data_ini(string file_path_name)

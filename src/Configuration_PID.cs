@@ -1,13 +1,7 @@
 using System;
-using System.ComponentModel;
-using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
-using System.Linq;
 using System.Management;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Infralution.Localization;//CultureManager
 using System.Globalization;//CultureInfo

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.IO;
 using System.Management;
-using ChartDirector;
 
 
 

@@ -694,7 +694,7 @@ namespace Easy_Power
                 // Gives the device time after the remote command before the start write.
                 System.Threading.Thread.Sleep(50);
 
-                if (GlobalVar.FgFeatureType.EN50530 == _fg_feature_type)
+                if ((int)GlobalVar.FgFeatureType.EN50530 == _fg_feature_type)
                 {
                     cmd = 0xFF00;
                     // Coil 12000 starts the PV simulation. The day-profile data windows and the
@@ -801,7 +801,7 @@ namespace Easy_Power
                     if (!fg_en50530_struct.start_stop_efficiency_by_user)   //call dll
                         device_start_en50530_efficiency();
                 }
-                else if (GlobalVar.FgFeatureType.MPPT == _fg_feature_type)
+                else if ((int)GlobalVar.FgFeatureType.MPPT == _fg_feature_type)
                 {//Send MPPT start cmd
                     // All other modes are cleared before MPPT is configured.
                     fg_set_all_mode_off();
@@ -896,7 +896,7 @@ namespace Easy_Power
                     if (GlobalVar.FgMpptMode.MPPT3 != fg_mppt_mode)
                         _FgMpptIsRunning = true;
                 }
-                else if (GlobalVar.FgFeatureType.SAS_EN50530 == _fg_feature_type)
+                else if ((int)GlobalVar.FgFeatureType.SAS_EN50530 == _fg_feature_type)
                 {
                     Start_SAS();
                 }
@@ -917,7 +917,7 @@ namespace Easy_Power
                     }
 
                     // PV current measurement averages from zero on each start.
-                    if (GlobalVar.FgFeatureType.PV_CURRENT_MEASUREMENT == _fg_feature_type)
+                    if ((int)GlobalVar.FgFeatureType.PV_CURRENT_MEASUREMENT == _fg_feature_type)
                     {
                         fg_pv_sum_data_count = 0;
                         fg_pv_sum_actual_power = 0;
@@ -925,7 +925,7 @@ namespace Easy_Power
                         fg_pv_efficiency = 0;
                     }
                 }
-                else if (GlobalVar.FgFeatureType.TWO_CHANNEL == _fg_feature_type && (int)GlobalVar.AutoSeqType.SEQUENCING == AutoSetupStruct_U[0].auto_seq_type)
+                else if ((int)GlobalVar.FgFeatureType.TWO_CHANNEL == _fg_feature_type && (int)GlobalVar.AutoSeqType.SEQUENCING == AutoSetupStruct_U[0].auto_seq_type)
                 {
                     bl_ret = fg_auto_manual_start_sequencing();
                     if (!bl_ret)
@@ -1006,7 +1006,7 @@ namespace Easy_Power
 
 
 
-                if (GlobalVar.FgFeatureType.EN50530 == _fg_feature_type)
+                if ((int)GlobalVar.FgFeatureType.EN50530 == _fg_feature_type)
                 {
                     // Efficiency measurement ends before the PV simulation coil is cleared. The 50
                     // ms wait separates the two.
@@ -1019,7 +1019,7 @@ namespace Easy_Power
                         Debug.WriteLine("### Device ### fg_stop() send MOD_ADDR_PV_START cmd reply error!");
                     }
                 }
-                else if (GlobalVar.FgFeatureType.MPPT == _fg_feature_type)
+                else if ((int)GlobalVar.FgFeatureType.MPPT == _fg_feature_type)
                 {
                     if (fg_mppt_options_struct.flow_control)
                         stop_mppt_options();
@@ -1036,7 +1036,7 @@ namespace Easy_Power
                             _FgMpptIsRunning = false;
                     }
                 }
-                else if (GlobalVar.FgFeatureType.SAS_EN50530 == _fg_feature_type)
+                else if ((int)GlobalVar.FgFeatureType.SAS_EN50530 == _fg_feature_type)
                 {
                     en50530_sas_set_state_event(GlobalVar.StateSAS.RUNNING, GlobalVar.EventSAS.STOP_TEST);
                 }
@@ -1053,7 +1053,7 @@ namespace Easy_Power
                         if (!bl_ret) Debug.WriteLine("### Device ### fg_stop() send Off cmd reply error!");
                     }
                 }
-                else if (GlobalVar.FgFeatureType.TWO_CHANNEL == _fg_feature_type && (int)GlobalVar.AutoSeqType.SEQUENCING == AutoSetupStruct_U[0].auto_seq_type)
+                else if ((int)GlobalVar.FgFeatureType.TWO_CHANNEL == _fg_feature_type && (int)GlobalVar.AutoSeqType.SEQUENCING == AutoSetupStruct_U[0].auto_seq_type)
                 {
                     fg_auto_manual_stop_sequencing();
                 }
@@ -1068,7 +1068,7 @@ namespace Easy_Power
 
                 // Dynamic capacity tests are not covered by the on/off check above in every case.
                 // For them the output is always switched off here.
-                if (GlobalVar.FgFeatureType.BATTERY_TEST == _fg_feature_type && GlobalVar.BatCapMode.CAPACITY_DYNAMIC == fg_bat_test_mode)
+                if ((int)GlobalVar.FgFeatureType.BATTERY_TEST == _fg_feature_type && GlobalVar.BatCapMode.CAPACITY_DYNAMIC == fg_bat_test_mode)
                 {
                     bl_ret = GlobalVar.send_output_command(_index, 0);
                 }

@@ -5,29 +5,18 @@ namespace Easy_Power
 {
     public partial class DeviceDetailInfo
     {
-        private FgBatteryDynamicDischargeParameters fg_bat_dynamic_discharge_struct;
 
-        private FgBatteryStaticChargeParameters fg_bat_static_charge_struct;
 
-        private FgBatteryDynamicTestParameters fg_bat_dynamic_test_struct;
 
-        private FgMppt1Parameters fg_mppt1_struct;
 
-        private FgMppt2Parameters fg_mppt2_struct;
 
-        private FgMppt3Parameters fg_mppt3_struct;
         
-        private FgMppt4Parameters fg_mppt4_struct;
 
-        private FgMpptOptionsParameters fg_mppt_options_struct;
 
         private FgEn50530Parameters fg_en50530_struct;
 
         private FgEn50530RecordResult fg_en50530_record_result_struct_sw;
 
-        private FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui;
-        private FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et;
-        private FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up;
 
         private float fg_din_en_50530_ffu_manual;
         private float fg_din_en_50530_ffi_manual;

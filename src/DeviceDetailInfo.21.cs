@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Threading;
-using Infralution.Localization;
 using System.Timers;
 
 namespace Easy_Power
@@ -14,9 +13,6 @@ namespace Easy_Power
 	{
 		#region ###  Variable  ###
 
-		public int _index;
-		private bool _Enable;
-		private bool _FgIsLoadingCmd;
 
 		//### MPPT options ###
 		private System.Timers.Timer timer_mppt_options;
@@ -26,16 +22,8 @@ namespace Easy_Power
 		private System.Timers.Timer en50530_efficiency_by_user_timer;
 
 		//### MPPT ###
-		private float _NominalVoltage;
-		private float _NominalCurrent;
-		private float _NominalPower;
 
 		//### Struct ###
-		private SeqLogParameter device_seqlog_struct;
-		private FgMppt3Parameters fg_mppt3_struct;
-		private FgMppt4Parameters fg_mppt4_struct;
-		private FgMpptOptionsParameters fg_mppt_options_struct;
-		private FgEn50530Parameters fg_en50530_struct;
 
 		private List<float[]> list_fg_mppt4_user_curve_result_u;
 		private List<float[]> list_fg_mppt4_user_curve_result_i;
@@ -44,14 +32,10 @@ namespace Easy_Power
 		//### Struct_MPPT_Options ###
 		private GlobalVar.StateMpptOptions mppt_options_state;
 		private GlobalVar.EventMpptOptions mppt_options_event;
-		private bool mppt_options_running;
 		private int fg_mppt_options_loop_count;
 		private bool fg_mppt_options_logging_again_when_start;
 
 		//### Struct_EN50530 ###
-		private FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui;
-		private FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et;
-		private FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up;
 
 		#endregion
 

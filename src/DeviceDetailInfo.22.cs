@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.Security;
 using System.Security.Cryptography;
 
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
 
 namespace Easy_Power
 {

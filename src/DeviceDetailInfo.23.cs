@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using System.IO;
-using ElektroAutomatik.EA10000.Fx20;
 
 namespace Easy_Power
 {   

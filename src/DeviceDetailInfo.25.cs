@@ -5,15 +5,9 @@ using System.Threading;
 using System.Diagnostics;
 using System.Data.SqlClient;
 using System.Net.Sockets;
-using ObriNor;
 using System.IO.Ports;
 using System.Media;
-using ClosedXML.Excel;
-using ZylSerialPort;
-using PdfSharp.Pdf;
 using System.IO;
-using PdfSharp;
-using ClosedXML.Excel.Drawings;
 using System.Diagnostics.Eventing.Reader;
 
 namespace Easy_Power

@@ -151,6 +151,9 @@ namespace Easy_Power
             _DeviceState = 0;
             _DeviceState2 = 0;
             checkLiveCount = 0;
+            _Disconnect = true;
+            if (DisconnectEvent != null)
+                DisconnectEvent(this, EventArgs.Empty);
         }
         
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Easy_Power.Properties;
 using System.Net.Sockets;
 using System.Threading;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using ZylSerialPort;
-using FlashMagic.Flashing;
 
 namespace Easy_Power
 {
@@ -1214,9 +1212,8 @@ namespace Easy_Power
         }
         public int fg_get_mppt_options_state()
         {
-            // The private enum is exposed as its ordinal: wait_run = 0, run = 1, timeout = 2,
-            // success = 3, fail = 4. Reordering the enum changes the numbers callers compare
-            // against.
+            // GlobalVar.StateMpptOptions is exposed as its ordinal: RUNNING_MPPT3 = 0, RUNNING_MPPT4 = 1,
+            // PAUSED = 2, STOPPED = 3.
             return (int)mppt_options_state;
         }
         #endregion
@@ -1224,12 +1221,6 @@ namespace Easy_Power
         #region 变量定义区
         /* MPPT */
         private bool mppt_options_running = false;
-        /// <summary>
-        /// Members are numbered by position, so new states must be appended at the end to keep
-        /// existing values.
-        /// </summary>
-        private enum mppt_execute_state { wait_run, run, timeout, success, fail, };
-        private mppt_execute_state mppt_options_state = mppt_execute_state.wait_run;
         #endregion
         #endregion
 

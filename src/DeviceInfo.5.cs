@@ -614,13 +614,13 @@ namespace Easy_Power
         }
 
         /// <summary>
-        /// An out-of-range index is reported as valueTypeError, so it looks the same as a file
-        /// whose values have the wrong type.
+        /// An out-of-range index is reported as FORMAT_ERROR, so it looks the same as a file whose
+        /// values cannot be read.
         /// </summary>
         public int check_sequence_file(int index, string s)
         {
             if (index >= mDeviceDetail.Count())
-                return (int)SequenceFileCheckError.valueTypeError;
+                return (int)GlobalVar.SequenceFileCheckResult.FORMAT_ERROR;
 
             return mDeviceDetail[index].check_sequence_file(s);
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Integrated_Easy_Power.DataTypeSource;
-using static Easy_Power.Fg_Simulation_Data;
 
 namespace Easy_Power
 {
@@ -256,7 +254,7 @@ namespace Easy_Power
 
                 //Write-1
                 i = assign_UInt16(cmdbuf, modbus_address, i);    //addressHi,  addressLo
-                i = assign_UInt16(cmdbyf: cmdbuf, c: NumOfRegs, j: i);  //num of Regs HI & LO
+                i = assign_UInt16(cmdbuf, NumOfRegs, i);  //num of Regs HI & LO
                 // Byte-count field, 40 here. After it, i is 7, the offset where the register data
                 // starts.
                 cmdbuf[i] = (byte)(NumOfRegs * 2); i++;// no. of bytes of data
@@ -269,8 +267,8 @@ namespace Easy_Power
                     cmdbuf[ii + i] = original_setting[ii];
                 }
 
-                assign_UInt16(cmdbyf: cmdbuf, c: config_p, j: 14 + i);
-                assign_UInt16(cmdbyf: cmdbuf, c: config_i, j: 16 + i);
+                assign_UInt16(cmdbuf, config_p, 14 + i);
+                assign_UInt16(cmdbuf, config_i, 16 + i);
                 // Moves past the data: 7 + 40 = 47, the length the CRC is computed over.
                 i = i + BytesOfData;
 

@@ -1,4 +1,3 @@
-using ZylSerialPort;
 using System;
 using System.Linq;
 using System.Windows.Forms;

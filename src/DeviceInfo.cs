@@ -11,18 +11,17 @@ namespace Easy_Power
     public partial class DeviceInfo
     {
         /// <summary>
-        /// Raised with a connection type and port name so listeners can find which entry went away.
+        /// Raised with a ProcessEventArgs that carries the index of the device that went away.
         /// Entries are addressed by position, so after a removal any stored index may point at a
         /// different device.
         /// </summary>
-        public delegate void DisconnectEventHandler(object source, int type, string port);
+        public delegate void DisconnectEventHandler(object sender, EventArgs e);
         public event DisconnectEventHandler onDisconnectEvent;
 
         /// <summary>
-        /// Carries the connection type and port together with the new text, so a listener can match
-        /// the change to a device without holding an index.
+        /// Raised with a UserTextProcessEventArgs that carries the device index and the new text.
         /// </summary>
-        public delegate void UserTextEventHandler(object source, int type, string port,string text);
+        public delegate void UserTextEventHandler(object sender, EventArgs e);
         public event UserTextEventHandler onUserTextchangeEvent;
 
         #region Member Function

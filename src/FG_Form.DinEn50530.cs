@@ -1,5 +1,3 @@
-using Easy_Power.DC_Source_Control.common_func;
-using LXI_VX11;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;

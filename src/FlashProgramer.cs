@@ -3,10 +3,8 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
-using System.Resources;
 using System.Text.RegularExpressions;
 using System;
-using System.IO.Ports;
 
 
 
@@ -87,7 +85,7 @@ namespace Easy_Power
         {
             _portWrapper.Port.PortName = portName;
             _portWrapper.Port.BaudRate = baudrate;
-            _portWrapper.Port.Parity = parity;
+            _portWrapper.Port.Parity = (System.IO.Ports.Parity)parity;
         }
 
         public void OpenPort()

@@ -12,56 +12,6 @@ namespace Easy_Power
 {
     public partial class FunctionGen
     {
-        #region PARAMETER
-
-        private int device_index; //Store device_index of this form          
-
-        private Label label_arb_startOffset_min_max;
-        private Label label_arb_endOffset_min_max;
-
-        private TextBox textBox_arbitrary_time;
-        private TextBox textBox_arbitrary_phase;
-        private TextBox textBox_arbitrary_endFrequency;
-        private TextBox textBox_arbitrary_startFrequency;
-        private TextBox textBox_arbitrary_endDcOffset;
-
-        private Label label_arb_startAmp_min_max;
-        private Label label_arb_endAmp_min_max;
-
-        private TextBox textBox_arbitrary_startDcOffset;
-        private TextBox textBox_arbitrary_endAmplitude;
-        private TextBox textBox_arbitrary_startAmplitude;
-        private TextBox textBox_arbitrary_endSequence;
-        private TextBox textBox_arbitrary_startSequence;
-        private TextBox textBox_arbitrary_cycle;
-
-        private NumericUpDown numericUpDown_arbitrary_sequence;
-
-        private RadioButton radioBtn_arbitrary_mode_U;
-        private RadioButton radioBtn_arbitrary_mode_I;
-
-        private bool fg_psb_negative_support;
-        private bool fg_mode_u;
-        private bool timer1_first_tick;
-        private PictureBox pictureBox_arbitrary_start;
-
-        private Label label_arbitrary_end_dc_range;
-        private Label label_arbitrary_start_dc_range;
-        private Label label_arbitrary_end_ac_range;
-        private Label label_arbitrary_start_ac_range;
-        
-        private float fg_nominal;
-        private float fg_nominal_voltage;
-        private float fg_nominal_current;
-        private float fg_minimum_time_ms;
-
-        FGArbitraryParameters[] arrayArbSeqSetupStruct_U;
-        FGArbitraryParameters[] arrayArbSeqSetupStruct_I;
-        FGArbitraryParameters[] arrayArbSeqSetupStruct_temp;
-
-        private GlobalVar.Output_Type fg_arbitrary_output_type;
-
-        #endregion PARAMETER
 
       
         #region Function

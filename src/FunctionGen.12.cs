@@ -6,10 +6,6 @@ using System.Collections.Generic;                                   // List
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;                                         // SplitContainer
-using ChartDirector;                                                // ChartDirector、Winchart、
-using EA10000Fx20Interface;
-using Infralution.Localization;                                     // CultureManager
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace Easy_Power
 {

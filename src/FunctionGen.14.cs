@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using Infralution.Localization;
-using ChartDirector;
 using Microsoft.Win32;
 using System.Management;
 

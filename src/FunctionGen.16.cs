@@ -4,7 +4,6 @@ using System.Threading;
 using System.Diagnostics;
 
 
-using ClosedXML.Excel;
 
 namespace Easy_Power
 {

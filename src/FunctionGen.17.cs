@@ -2,11 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Resources;
 using System.Windows.Forms;
-using GeneralUtils;
-using GeneralUtils.Instruments;
-using GeneralUtils.Instruments.Error;
-using GeneralMath;
-using GlobalLib;
 
 namespace Easy_Power
 {

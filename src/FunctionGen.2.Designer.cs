@@ -5,7 +5,6 @@ using System.Globalization; // NumberStyles, CultureInfo
 
 using System.IO; // create Directory + Files
 
-using Infralution.Localization.YAXLT; // translator
 
 
 namespace Easy_Power

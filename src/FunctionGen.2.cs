@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
-using ChartDirector;
 using System.Diagnostics;
-using ClosedXML.Excel;
 using ElektroAutomatik.EA10000;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace Easy_Power
 {

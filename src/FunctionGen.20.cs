@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using ElektroAutomatik;
 using System.Threading;
 using Easy_Power.Properties;
 

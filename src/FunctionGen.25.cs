@@ -5,8 +5,6 @@ using System.IO;
 using System.Diagnostics;
 
 using System.Management;
-using EA10000Fx20;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Easy_Power
 {

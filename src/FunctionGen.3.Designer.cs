@@ -9,9 +9,6 @@ namespace Easy_Power
     using System.Resources;
     using System.Security;
     using System.Windows.Forms;
-    using Easy_Power_Lists;
-    using FlashMagicDotNet;
-    using Infralution.Localization;
     using System.Resources;
 
     public partial class FunctionGen : Form

@@ -1,4 +1,3 @@
-using Easy_Power_Function;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;

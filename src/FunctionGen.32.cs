@@ -37,7 +37,7 @@ namespace Easy_Power
                             // the unit "s".
                             light_time_float = light_time_float / 1000;
                         }
-                        textBox_din_en_50530_simulation_day_ui_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float);
+                        textBox_din_en_50530_simulation_day_ui_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float, 0);
                         label_simulation_day_ui_ms.Text = unit;
                         break;
 
@@ -48,7 +48,7 @@ namespace Easy_Power
                             unit = "s";
                             light_time_float = light_time_float / 1000;
                         }
-                        textBox_din_en_50530_simulation_day_et_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float);
+                        textBox_din_en_50530_simulation_day_et_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float, 0);
                         label_simulation_day_et_ms.Text = unit;
                         break;
 
@@ -59,7 +59,7 @@ namespace Easy_Power
                             unit = "s";
                             light_time_float = light_time_float / 1000;
                         }
-                        textBox_din_en_50530_simulation_day_up_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float);
+                        textBox_din_en_50530_simulation_day_up_time.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, light_time_float, 0);
                         label_simulation_day_up_ms.Text = unit;
                         break;
 

@@ -13,7 +13,6 @@ using System.Media;
 using System.Resources;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
-using ChartDirector;
 using System.Timers;
 using System.Drawing.Text;
 using Easy_Power.Properties;

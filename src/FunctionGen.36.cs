@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Management;
-using Infralution.Localization;
 using System.Windows;
 #pragma warning disable 618
 

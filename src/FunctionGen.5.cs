@@ -1,5 +1,3 @@
-using Microsoft.VisualBasic.PowerPacks;
-using netchartdir;
 using System;
 using System.Diagnostics;
 using System.IO;

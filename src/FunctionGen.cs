@@ -6,33 +6,17 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using ExtensionMethods;
 
-using ChartDirector;
 
-using ElektroAutomatik;
-using ElektroAutomatik.Devices.Aim;
-using ElektroAutomatik.Low;
-using ElektroAutomatik.Low.Instrument.Bundle;
-using ElektroAutomatik.Low.Instrument.Single;
 
-using Infralution.Localization;
 
-using Licensing;
 
 using Microsoft.Win32;
 
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-
-using UsefulThings;
-using UsefulThings.FileProcessing;
-using UsefulThings.OtherClasses;
-
-using ZylSerialPort;
 
 
-using ClosedXML.Excel;
+
+
 
 namespace Easy_Power
 {

@@ -8,38 +8,6 @@ namespace Easy_Power
 {
     public partial class FunctionGen : Form
     {
-        int device_index;
-
-        PictureBox pictureBox_auto_start;
-
-        TextBox textBox_auto_end_seq;
-        TextBox textBox_auto_start_seq;
-        TextBox textBox_auto_cycles;
-
-        Label label_auto_start_dc_range;
-        Label label_auto_end_dc_range;
-
-        TextBox textBox_auto_time;
-        TextBox textBox_auto_phase;
-        TextBox textBox_auto_end_freq;
-        TextBox textBox_auto_start_freq;
-        TextBox textBox_auto_end_dc;
-        Label label_auto_start_ac_range;
-        Label label_auto_end_ac_range;
-        TextBox textBox_auto_start_dc;
-        TextBox textBox_auto_end_ac;
-        TextBox textBox_auto_start_ac;
-        NumericUpDown numericUpDown_auto_sequence;
-        ComboBox comboBox_auto_mode;
-        ComboBox comboBox_auto_test;
-        ComboBox comboBox_auto_voltage_range;
-
-        bool fg_psb_negative_support;
-        bool timer1_first_tick;
-        float fg_nominal;
-        float fg_minimum_time_ms;
-        FGArbitraryParameters[] arrayAutoSetupStruct_U;
-        GlobalVar.Output_Type fg_auto_output_type;
 
         private void fg_auto_refresh_ui_setting()
         {

@@ -60,9 +60,9 @@ namespace Easy_Power
                     fg_bat_static_discharge_struct.log_over_write = e.over_write;
                     fg_bat_static_discharge_struct.log_interval = e.interval;
 
-                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticParameterId.LOG_FILENAME, fg_bat_static_discharge_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticParameterId.LOG_INTERVAL, fg_bat_static_discharge_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticParameterId.LOG_OVERWRITE, fg_bat_static_discharge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticParameterId.LOG_FILENAME, fg_bat_static_discharge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticParameterId.LOG_INTERVAL, fg_bat_static_discharge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_discharge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticParameterId.LOG_OVERWRITE, fg_bat_static_discharge_struct);
                     break;
                 case 1:     //dis dynamic
                     fg_bat_dynamic_discharge_struct.log_filename = e.file_name;
@@ -80,18 +80,18 @@ namespace Easy_Power
                     fg_bat_static_charge_struct.log_over_write = e.over_write;
                     fg_bat_static_charge_struct.log_interval = e.interval;
                     
-                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticChargeParameterId.LOG_FILENAME, fg_bat_static_charge_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticChargeParameterId.LOG_INTERVAL, fg_bat_static_charge_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryStaticChargeParameterId.LOG_OVERWRITE, fg_bat_static_charge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticChargeParameterId.LOG_FILENAME, fg_bat_static_charge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticChargeParameterId.LOG_INTERVAL, fg_bat_static_charge_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(device_index, (int)GlobalVar.BatteryStaticChargeParameterId.LOG_OVERWRITE, fg_bat_static_charge_struct);
                     break;
                 case 3:     //dyn test
                     fg_bat_dynamic_test_struct.log_filename = e.file_name;
                     fg_bat_dynamic_test_struct.log_over_write = e.over_write;
                     fg_bat_dynamic_test_struct.log_interval = e.interval;
 
-                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryDynamicTestParameterId.LOG_FN_LEN, fg_bat_dynamic_test_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryDynamicTestParameterId.LOG_MS, fg_bat_dynamic_test_struct);
-                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (UInt32)GlobalVar.BatteryDynamicTestParameterId.LOG_OW, fg_bat_dynamic_test_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (int)GlobalVar.BatteryDynamicTestParameterId.LOG_FN_LEN, fg_bat_dynamic_test_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (int)GlobalVar.BatteryDynamicTestParameterId.LOG_MS, fg_bat_dynamic_test_struct);
+                    GlobalVar.mDeviceInfo.fg_battery_dynamic_test_set_one_parameter(device_index, (int)GlobalVar.BatteryDynamicTestParameterId.LOG_OW, fg_bat_dynamic_test_struct);
                     break;
                 default:
                     // An unknown mode changes neither any struct nor the device.

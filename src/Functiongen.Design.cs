@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using ElektroAutomatik.EA10000.Fx20;
-using Infralution.Localization;
 
 namespace Easy_Power
 {

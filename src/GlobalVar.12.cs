@@ -15,7 +15,10 @@ namespace Easy_Power
             DIN40839,ARBITRARY, RAMP, XY_TABLE, PV_TABLE, FC_TABLE,
             BATTERY, SEQUENCE,
             MPPT, DIN_EN_50530, SANDIA,SAS,
-            LOGGING, AUTOMOTIVE
+            LOGGING, AUTOMOTIVE,
+            // Names of another version for the same functions.
+            EN50530 = DIN_EN_50530, SAS_EN50530 = SAS, TWO_CHANNEL = AUTOMOTIVE, BATTERY_TEST = BATTERY,
+            PV_CURRENT_MEASUREMENT = PV_TABLE
         };
 
         /// <summary>

@@ -1,4 +1,3 @@
-using AVTMC;
 
 namespace Easy_Power
 {

@@ -32,7 +32,9 @@ namespace Easy_Power
             /// <summary>
             /// WHOLE_STRUCT and SEQUENCE_NUM_MAX come last and are not single input fields.
             /// </summary>
-            WHOLE_STRUCT, SEQUENCE_NUM_MAX
+            WHOLE_STRUCT, SEQUENCE_NUM_MAX,
+            // The mode handlers send ALL: on a U/I change the setters switch the whole struct.
+            ALL = MODE_U, SEQUENCE_NUMBER = SEQUENCE_NUM
         };
     }
 }

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Security.Principal;
 using System.Drawing.Drawing2D;
 using System.Resources;
-using Infralution.Localization;
 
 namespace Easy_Power
 {

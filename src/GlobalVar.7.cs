@@ -7,7 +7,6 @@ using System.Threading;
 using System.ComponentModel;
 using SoftActivate.Licensing;
 using ClosedXML.Excel;
-using ICSharpCode.SharpZipLib.Zip.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Easy_Power

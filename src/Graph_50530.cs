@@ -1,7 +1,4 @@
 using System;
-using System.Drawing;
-using System.Linq;
-using System.IO.Ports;
 using System.Windows.Forms;
 
 using System.Diagnostics;

@@ -1,9 +1,5 @@
 using ChartDirector;
 using System;
-using System.Data;
-using System.Drawing;
-using System.IO.Ports;
-using System.Linq;
 using System.Windows.Forms;
 
 
@@ -544,66 +540,6 @@ namespace Easy_Power
             {
                 System.Diagnostics.Debug.WriteLine("### Graph FENDAREX ### graph_refresh_setting_display() exception!");
             }
-        }
-
-        /// <summary>
-        /// Each member name is identical to the ini key it writes, and the reader uses the same key
-        /// strings.
-        /// </summary>
-        public enum GraphSettingType
-        {
-            SHOW_ACTUAL_V,
-            SHOW_ACTUAL_A,
-            SHOW_ACTUAL_W,
-            SHOW_SOC,
-            SHOW_TEMPERATURE,
-            SHOW_RESISTANCE,
-
-            TRIGGER_EN_V,
-            TRIGGER_EN_A,
-            TRIGGER_EN_W,
-            TRIGGER_VALUE_V,
-            TRIGGER_VALUE_A,
-            TRIGGER_VALUE_W,
-            TRIGGER_EN_SOC,
-            TRIGGER_EN_TEMPERATURE,
-            TRIGGER_EN_RESISTANCE,
-            TRIGGER_VALUE_SOC,
-            TRIGGER_VALUE_TEMPERATURE,
-            TRIGGER_VALUE_RESISTANCE,
-
-            INTERVAL_MIN_EN,
-            INTERVAL_HOUR,
-            INTERVAL_MINUTE,
-            INTERVAL_SEC,
-            INTERVAL_MS,
-
-            AUTO_SCALE_EN,
-
-            BACK_COLOR,
-
-            PLOT_COLOR_ACTUAL_V,
-            PLOT_COLOR_ACTUAL_A,
-            PLOT_COLOR_ACTUAL_W,
-            PLOT_COLOR_SOC,
-            PLOT_COLOR_TEMPERATURE,
-            PLOT_COLOR_RESISTANCE,
-
-            SHOW_LABEL_ACTUAL_V,
-            SHOW_LABEL_ACTUAL_A,
-            SHOW_LABEL_ACTUAL_W,
-            SHOW_LABEL_SOC,
-            SHOW_LABEL_TEMPERATURE,
-            SHOW_LABEL_RESISTANCE,
-
-            PLOT_TYPE_ACTUAL_V,
-            PLOT_TYPE_ACTUAL_A,
-            PLOT_TYPE_ACTUAL_W,
-            PLOT_TYPE_SOC,
-            PLOT_TYPE_TEMPERATURE,
-            PLOT_TYPE_RESISTANCE,
-
-            DATA_PATH
         }
 
         /// <summary>

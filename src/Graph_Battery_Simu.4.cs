@@ -1,128 +1,12 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
 using System.Windows.Forms;
-using ChartDirector;
-using System.Collections.Generic;
 using System.IO;
 
 namespace Easy_Power
 {
     public partial class Graph_Battery_Simu : Form
     {
-        const int CHART_UPDATE_INTERVAL_MIN = 100;
-
-        #region windows control
-#if true
-        /// <summary>
-        /// Chart
-        /// </summary>
-        private WinChartViewer winChartViewer1;
-        private CheckBox checkBox_actual_power;
-        private CheckBox checkBox_actual_voltage;
-        private CheckBox checkBox_actual_current;
-        private TextBox textBox_trigger_voltage;
-        private TextBox textBox_trigger_current;
-        private TextBox textBox_trigger_power;
-        private CheckBox checkBox_minimum;
-        private NumericUpDown numericUpDown_ms;
-        private NumericUpDown numericUpDown_hour;
-        private NumericUpDown numericUpDown_sec;
-        private NumericUpDown numericUpDown_min;
-
-        /// <summary>
-        /// Chart Control
-        /// </summary>		
-        private PictureBox pictureBox_play;
-        private PictureBox pictureBox_pause;
-        private PictureBox pictureBox_stop;
-
-        /// <summary>
-        /// Refresh timer
-        /// </summary>
-        internal System.Windows.Forms.Timer dataRateTimer;
-
-        /// <summary>
-        /// Save Data
-        /// </summary>
-        private System.Windows.Forms.Button button_save_data;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog_log;
-        private CheckBox checkBox_resistance;
-        private CheckBox checkBox_soc;
-        private CheckBox checkBox_temperature;
-        private TextBox textBox_trigger_soc;
-        private TextBox textBox_trigger_temperature;
-        private TextBox textBox_trigger_resistance;
-
-#endif
-        #endregion
-
-        #region Graph variables
-        private DateTime[] timeStamps;
-        private float trigger_voltage_value;
-        private float trigger_current_value;
-        private float trigger_power_value;
-        private float trigger_soc_value;
-        private float trigger_temperature_value;
-        private float trigger_resistance_value;
-        private bool minimum_interval_enable;
-        private int chart_update_interval_hour = 0;
-        private int chart_update_interval_min = 0;
-        private int chart_update_interval_sec = 0;
-        private int chart_update_interval_ms = CHART_UPDATE_INTERVAL_MIN;
-        private List<float> list_actual_V;
-        private List<float> list_actual_A;
-        private List<float> list_actual_W;
-        private List<float> list_soc;
-        private List<float> list_temperature;
-        private List<float> list_resistance;
-        #endregion
-
-        #region graph stime setting variable
-        /// <summary>
-        /// Color
-        /// </summary>
-        int graph_color_background;
-        int graph_color_time_stamp;
-        int graph_color_actual_voltage;
-        int graph_color_actual_current;
-        int graph_color_actual_power;
-        int graph_color_soc;
-        int graph_color_temperature;
-        int graph_color_resistance;
-        /// <summary>
-        /// Show label
-        /// </summary>
-        bool graph_show_label_actual_V;
-        bool graph_show_label_actual_A;
-        bool graph_show_label_actual_W;
-        bool graph_show_label_soc;
-        bool graph_show_label_temperature;
-        bool graph_show_label_resistance;
-        /// <summary>
-        /// Auto scale Y
-        /// </summary>
-        bool graph_auto_scale_y;
-        bool graph_back_ground_white;
-        /// <summary>
-        /// variable
-        /// </summary>
-        GraphEvent graph_event;
-        GraphState graph_state;
-        float graph_nominal_voltage;
-        float graph_nominal_current;
-        float graph_nominal_power;
-        int graph_plot_type_actual_V;
-        int graph_plot_type_actual_A;
-        int graph_plot_type_actual_W;
-        int graph_plot_type_soc;
-        int graph_plot_type_temperature;
-        int graph_plot_type_resistance;
-        string graph_data_path;
-        string wrong_dot_local;
-        string right_dot_local;
-        #endregion
-
         #region setting menu event and function
 #if true
         /// <summary>

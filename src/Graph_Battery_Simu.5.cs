@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using ChartDirector;
 
-using Infralution.Localization;
 
 namespace Easy_Power
 {

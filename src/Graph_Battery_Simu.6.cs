@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using System.IO.Ports;
 using System.Diagnostics;
-using ChartDirector;
 
 
 namespace Easy_Power

@@ -1,20 +1,6 @@
-using Easy_Power;
-using Easy_Power.InterfaceAdapter;
-using EAModularInterface;
-using EAModularInterface.Interconnect;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Diagnostics;
-using System.Drawing;
-using System.IO.Ports;
-using System.Management;
-using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
-using System.Resources;
 
 namespace Easy_Power
 {

@@ -1,9 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using ChartDirector;
-
 namespace Easy_Power
 {
 	public partial class Graph_Battery_Simu : System.Windows.Forms.Form

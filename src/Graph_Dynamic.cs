@@ -1,9 +1,6 @@
 using System;
-using System.Runtime.InteropServices;
 using System.IO;
-using System.Management;
 using System.Collections.Generic;
-using System.Linq;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;  
 using System.Drawing;
 using System.Windows.Forms;
@@ -102,7 +101,7 @@ namespace Easy_Power
 
                     // The list item tag holds the device index used for every mDeviceInfo call.
                     int n = (int)GlobalVar.listView_device_g.Items[i].Tag;
-                    if (GlobalVar.mDeviceInfo.getConnectType(n) == (int)DeviceConnectType.IS_USING_APP)
+                    if (GlobalVar.mDeviceInfo.getConnectType(n) == (int)GlobalVar.DeviceConnectType.UNKNOWN)
                     {
                         Debug.WriteLine("### Graph Select ### Device with index {0} is in use by another APP! Do not add it to list!", n);
                         continue;
@@ -148,7 +147,7 @@ namespace Easy_Power
                     string userText = GlobalVar.mDeviceInfo.getUserText(n);
                     string connect = "";
                     // COM port devices show their port; all others show the IP address.
-                    if (GlobalVar.mDeviceInfo.getConnectType(n) == (int)DeviceConnectType.COM_PORT)
+                    if (GlobalVar.mDeviceInfo.getConnectType(n) == (int)GlobalVar.DeviceConnectType.RS232)
                     {
                         connect = GlobalVar.mDeviceInfo.getCOMPort(n);
                     }

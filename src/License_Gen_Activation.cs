@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
-using PdfSharp;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
@@ -761,8 +760,8 @@ namespace Easy_Power
                 XGraphics gfx = XGraphics.FromPdfPage(page);
 
                 // Set up two fonts for different text elements
-                XFont font = new XFont("Times New Roman", 16, XFontStyle.Regular);
-                XFont fontT = new XFont("Arial", 18, XFontStyle.Bold);
+                XFont font = new XFont("Times New Roman", 16, XFontStyleEx.Regular);
+                XFont fontT = new XFont("Arial", 18, XFontStyleEx.Bold);
 
                 // Write the text
                 gfx.DrawString("Für die von Ihnen erstandenen erweiterten Funktionen", font, XBrushes.Black,

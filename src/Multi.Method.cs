@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Management;
 using System.IO.Ports;
-using ChartDirector;
-using FlashMagic;
-using ElektroAutomatik.EA10000.Fx20;
 
 namespace Easy_Power
 {

@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Resources;
 using System.Windows.Forms;
-using ChartDirector;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Easy_Power

@@ -8,8 +8,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using ElektroAutomatik;
-using ChartDirector;
 using System.Management;
 
 namespace Easy_Power

@@ -3,10 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ElektroAutomatik;
 using Easy_Power.Properties;
-using Ethernet_Device;
-using Hantek_Device;
 
 namespace Easy_Power {
     public partial class MultiControl : Form {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Security.AccessControl;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Easy_Power
 {

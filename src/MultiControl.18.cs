@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.IO.Ports;
 using System.Drawing;
-using ZylSerialPort;
 
 namespace Easy_Power
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Runtime.CompilerServices;        // for CallerLineNumber
-using ZylSerialPort;
 using System.Threading;
 using System.Diagnostics;                   // for Stopwatch function
 using System.Runtime.InteropServices;       // for virtual key code

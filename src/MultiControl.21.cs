@@ -5,10 +5,7 @@ using System.IO.Ports;
 using System.Diagnostics;
 using System.Resources;
 
-using Easy_Power.FlashMagic.Interfaces;
-using Easy_Power.FlashMagic.Philips;
 
-using ClosedXML.Excel;
 
 namespace Easy_Power
 {

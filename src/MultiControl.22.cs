@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EA_DeviceInfo;
 using System.Drawing;
 
 namespace Easy_Power

@@ -5,9 +5,6 @@ using System.Management;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics; // using for Debug.WriteLine
-using Microsoft.VisualBasic.PowerPacks;
-using FlashMagic;
-using ElektroAutomatik;
 using Microsoft.Win32; // for registry operation
 
 

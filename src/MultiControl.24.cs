@@ -3,54 +3,10 @@ namespace Easy_Power
 {
     public partial class MultiControl : Form
     {
-        private DataGridView dataGridView_multi;
-        private Button button_xyTable_save_to_file;
-
-        private Button button_sequence_save_file;
-
-        private SaveFileDialog saveFileDialog_arbitrary;
-
-        private TabControl tabControl_mppt;
-
-        private TabPage tabPage_mppt1;
-        private PictureBox pictureBox_mppt1_start;
-        private TextBox textBox_mppt1_isc;
-        private TextBox textBox_mppt1_uoc;
-        private TextBox textBox_mppt1_interval;
-
-        private TabPage tabPage_mppt2;
-
-        private PictureBox pictureBox_mppt2_start;
-        private TextBox textBox_mppt2_delta_p;
-        private TextBox textBox_mppt2_isc;
-        private TextBox textBox_mppt2_uoc;
-        private TextBox textBox_mppt2_interval;
-
-        private TabPage tabPage_mppt3;
-        private TextBox textBox_mppt3_isc;
-        private TextBox textBox_mppt3_delta_p;
-        private TextBox textBox_mppt3_pmpp;
-        private TextBox textBox_mppt3_umpp;
-        private TextBox textBox_mppt3_interval;
-
-        private TabPage tabPage_mppt4;
-        private TextBox textBox_mppt4_repetition;
-        private TextBox textBox_mppt4_end;
-        private TextBox textBox_mppt4_start;
-        private TextBox textBox_mppt4_interval;
-
-        private TextBox textBox_mppt4_voltage;
-        private TextBox textBox_mppt3_uoc;
-        private Button button_load_mppt1;
-        private Button button_load_mppt2;
-        private Button button_load_mppt3;
-        private Button button_load_mppt4;
-        private TabPage tabPage_mppt_options;
-        private DataGridViewTextBoxColumn Voltage;
-        private ToolTip tt_fg_load;
+        private ToolTip tt_fg_load = new ToolTip();
 
         private bool fg_is_running;
-        private bool multi_timer_first_tick;
+        private bool multi_timer_first_tick = true;
         private float multi_nominal_voltage;
         private float multi_nominal_current;
         private float multi_nominal_power;
@@ -61,7 +17,7 @@ namespace Easy_Power
         /// An empty string means no XY table file has been saved or loaded yet. The save dialog
         /// then starts in the public documents folder.
         /// </summary>
-        private string fg_xyTable_file_name;
+        private string fg_xyTable_file_name = "";
         /// <summary>
         /// The save writes the first 4096 entries of this array.
         /// </summary>
@@ -70,18 +26,18 @@ namespace Easy_Power
         /// <summary>
         /// The save writes the first 100 entries of this array, one line per step.
         /// </summary>
-        private string[] arraySequenceSeqSetupString;
-        private string fg_sequence_file_name;
+        private string[] arraySequenceSeqSetupString = new string[100];
+        private string fg_sequence_file_name = "";
 
-        private FgMppt1Parameters fg_mppt1_struct;
-        private FgMppt2Parameters fg_mppt2_struct;
-        private FgMppt3Parameters fg_mppt3_struct;
+        private FgMppt1Parameters fg_mppt1_struct = new FgMppt1Parameters();
+        private FgMppt2Parameters fg_mppt2_struct = new FgMppt2Parameters();
+        private FgMppt3Parameters fg_mppt3_struct = new FgMppt3Parameters();
 
         /// <summary>
         /// 1 to 4 select the tracking pages and 5 selects the options page. The mode is locked
         /// while fg_is_running is true.
         /// </summary>
-        private int fg_mppt_mode;
+        private int fg_mppt_mode = 1;
 
 
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Diagnostics;
-using Infralution.Localization;
 
 namespace Easy_Power
 {

@@ -5,14 +5,9 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using EA10000fx20_namespace;
 using System.Management;
-using ClosedXML.Excel;
 using System.Threading;
 using Microsoft.VisualBasic;
-using FlashMagicARMCortexNET;
-using FlashMagicARMCortexEthernetNET;
-using FlashMagicExtFlashNET;
 
 namespace Easy_Power
 {

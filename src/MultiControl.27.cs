@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Licensing.Net;
-using ClosedXML.Excel;
 using System.Diagnostics;
 
 namespace Easy_Power

@@ -3,17 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices; //201902
-using EA_Power_Control.Communication.FlashMagic;
-using Easy_Power.Communication.Util;
-using EA_Power_Control;
-using International = System.Windows.Forms.International;
-using Licensing;
-using Licensing_V2;
-using Easy_Power.Supply;
-using Infralution.Localization;
-using Easy_Power.Supply.Facts;
-using Easy_Power.Language;
-using ChartDirector; //201905c
 
 namespace Easy_Power
 {

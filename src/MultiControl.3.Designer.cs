@@ -193,8 +193,8 @@ namespace Easy_Power
             this.tabPage_Devices.BackColor = System.Drawing.SystemColors.Control;
             this.tabPage_Devices.Controls.Add(this.button_show_all);
             this.tabPage_Devices.Controls.Add(this.dataGridView_multi);
-            resources.ApplyResources(this.tabPage_Devices, this.multi_tabPage_name_Devices);
-            this.tabPage_Devices.Name = this.multi_tabPage_name_Devices;
+            resources.ApplyResources(this.tabPage_Devices, multi_tabPage_name_Devices);
+            this.tabPage_Devices.Name = multi_tabPage_name_Devices;
             this.button_show_all.BackColor = System.Drawing.SystemColors.Control;
             resources.ApplyResources(this.button_show_all, "button_show_all");
             this.button_show_all.ForeColor = System.Drawing.SystemColors.MenuText;
@@ -318,8 +318,8 @@ namespace Easy_Power
             this.tabPage_Commands.Controls.Add(this.panel_send_command);
             this.tabPage_Commands.Controls.Add(this.tabLog);
             this.tabPage_Commands.Controls.Add(this.Tab_USB);
-            resources.ApplyResources(this.tabPage_Commands, this.multi_tabPage_name_Commands);
-            this.tabPage_Commands.Name = this.multi_tabPage_name_Commands;
+            resources.ApplyResources(this.tabPage_Commands, multi_tabPage_name_Commands);
+            this.tabPage_Commands.Name = multi_tabPage_name_Commands;
             this.panel_send_command.Controls.Add(this.textBox_Cmd);
             this.panel_send_command.Controls.Add(this.button_send);
             resources.ApplyResources(this.panel_send_command, "panel_send_command");
@@ -576,8 +576,8 @@ namespace Easy_Power
             this.tabPage_Sequencing.Controls.Add(this.label_seq_file_path);
             this.tabPage_Sequencing.Controls.Add(this.button_edit_seq);
             this.tabPage_Sequencing.Controls.Add(this.button_start_seq);
-            resources.ApplyResources(this.tabPage_Sequencing, this.multi_tabPage_name_Sequencing);
-            this.tabPage_Sequencing.Name = this.multi_tabPage_name_Sequencing;
+            resources.ApplyResources(this.tabPage_Sequencing, multi_tabPage_name_Sequencing);
+            this.tabPage_Sequencing.Name = multi_tabPage_name_Sequencing;
             this.panel_seq_options.Controls.Add(this.checkBox_seq_repeat);
             this.panel_seq_options.Controls.Add(this.numericUpDown_repeat);
             this.panel_seq_options.Controls.Add(this.checkBox_endless_loop);

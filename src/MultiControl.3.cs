@@ -10,12 +10,8 @@ using Easy_Power;
 using System.Runtime.Remoting.Channels;
 using System.Diagnostics.Eventing.Reader;
 using System.Media;
-using Infralution.Localization;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
 using System.Reflection.Emit;
 using static Easy_Power.GlobalVar;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace Easy_Power
 {

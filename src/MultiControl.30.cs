@@ -3,10 +3,8 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Management;
-using Infralution.Localization;
 using System.Linq.Expressions;
 
-using AutoUpdaterDotNET;
 
 namespace Easy_Power
 {

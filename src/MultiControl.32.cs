@@ -3,19 +3,14 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Infralution.Localization.Wpf;
 using System.Diagnostics;
 using System.IO;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
 
-using About;
-using ICSharpCode.SharpZipLib.Checksum;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Diagnostics.Eventing.Reader;
 using System.Data.SqlTypes;
 using System.Linq;
-using ClosedXML.Excel;
 
 
 /******************************************************************************************/

@@ -6,11 +6,6 @@ namespace Easy_Power {
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Easy_Power.Properties;
-    using FlashMagicARMCortexNET;
-    using FlashMagicExtFlashNET;
-    using Infralution.Localization;
-    using netchartdir;
-    using ZylSerialPort;
     
     public partial class MultiControl : Form {
         #region >>>>>>>>> BatteryDynamicTest <<<<<<<<

@@ -12,11 +12,6 @@ using System.Diagnostics;     // for Debug
 using System.Resources;
 using System.Threading.Tasks; // for Task
 using Microsoft.Win32;
-using Microsoft.VisualBasic.PowerPacks;
-using Easy_Power.Utils.UpdateChecker;
-using Easy_Power.Utils;
-using Easy_Power.Utils.ExcelHelper;
-using AutoUpdaterDotNET;
 
 namespace Easy_Power
 {

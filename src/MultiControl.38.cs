@@ -3,13 +3,10 @@ using System.Diagnostics;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using AutoUpdaterDotNET;
 using System.Net.NetworkInformation;
-using ChartDirector;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Security.Permissions;
-using ElektroAutomatik.EA10000;
 
 
 namespace Easy_Power

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Infralution.Localization;
 using System.IO;
 using System.Diagnostics;
-using ChartDirector;
 using System.Management;
 
 namespace Easy_Power

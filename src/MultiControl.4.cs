@@ -7,9 +7,7 @@ using System.IO.Ports;
 using System.Threading;
 using System.Management;
 using System.Security.Cryptography;
-using Microsoft.VisualBasic.PowerPacks;
 using Microsoft.Win32;
-using ZylSerialPort;
 
 namespace Easy_Power
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ElektroAutomatik;
 using ElektroAutomatik.EA10000;
 
 namespace Easy_Power

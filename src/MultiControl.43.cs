@@ -3,8 +3,6 @@ using System.Drawing.Imaging;
 using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
-using WinFormsChartDirector;
-using ClosedXML.Excel;
  
 namespace Easy_Power
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ElektroAutomatik.Driver.PowerSupply;
 
 namespace Easy_Power
 {

@@ -1,4 +1,3 @@
-using Licensing;
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -7,12 +6,6 @@ using System.IO.Ports;
 using System.Management;
 using System.Resources;
 using System.Windows.Forms;
-using ClosedXML.Excel;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing;
-using Infralution.Localization;
-using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 
 namespace Easy_Power

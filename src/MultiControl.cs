@@ -8,19 +8,10 @@ using System.Diagnostics;
 using System.IO.Ports;
 using System.Management;
 
-using ElektroAutomatik;
-using ElektroAutomatik.Protocol;
-using FlashMagic;
-using SerialUSBBase;
-using ARMCortexEthernet;
 using System.Net.Sockets;
 
-using Dongle;
 
 using System.Data.SqlClient;
-using AutoUpdaterDotNET;
-using Licensing;
-using Infralution.Localization;
 
 namespace Easy_Power
 {

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Text;
 using System.Drawing.Imaging;
 
-using ChartDirector;
 
 
 using System.Management;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
-using Infralution.Localization;
 
 namespace Easy_Power {
 	/// <summary>

@@ -1,20 +1,5 @@
 using System;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Management;
-using System.Data.OleDb;
-using Zylinx.IO.Serial;
-
-using FlashMagic;
-using FlashMagic.ARMCortex.Ethernet;
-using ARMCortexFlashMagic;
-using ARMCortexFlashMagic.Ethernet;
-
-using Easy_Power.Properties;
-using System.Net.NetworkInformation;
-using System.Resources;
-
-
 
 namespace Easy_Power
 {

@@ -1,6 +1,5 @@
 #define DEBUG
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 
@@ -36,7 +35,7 @@ namespace Easy_Power
                 e.Handled = true;
                 e.SuppressKeyPress = true;
                 // Enter sends the typed value as the measured value.
-                service_set_device_calibration_input(ServiceDeviceCalibInputType.MEASURED_VALUE);
+                service_set_device_calibration_input(ServiceDeviceCalibInputType.CALIB_MEASURED_VALUE);
             }
         }
 

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 
 namespace Easy_Power
 {
@@ -144,7 +143,7 @@ namespace Easy_Power
                 anybus_can_data_len_original = GlobalVar.mDeviceInfo.getAnyBusCanDataLen(device_index);
 
                 anybus_can_base_id_original = GlobalVar.mDeviceInfo.getAnyBusCanBaseId(device_index);
-                anybus_can_broadcast_id_original = GlobalVar.mDeviceInfo.getAnyBusCanBaseId(device_index);
+                anybus_can_broadcast_id_original = GlobalVar.mDeviceInfo.getAnyBusCanBroadcastId(device_index);
                 anybus_can_cyclic_read_original = GlobalVar.mDeviceInfo.getAnyBusCanCyclicRead(device_index);
                 anybus_can_cyclic_send_original = GlobalVar.mDeviceInfo.getAnyBusCanCyclicSend(device_index);
                 anybus_can_cyclic_read_time_status_original = GlobalVar.mDeviceInfo.getAnyBusCanCyclicReadTimeStatus(device_index);

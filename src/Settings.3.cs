@@ -1,8 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
-using Infralution.Localization;
-using System.Diagnostics;
 
 namespace Easy_Power
 {

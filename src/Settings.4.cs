@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Easy_Power.Properties;
 
 namespace Easy_Power
 {

@@ -1,5 +1,4 @@
 namespace Easy_Power {
-    using System;
     using System.Windows.Forms;
     
     
@@ -129,6 +128,7 @@ namespace Easy_Power {
                     GlobalVar.mDeviceInfo.setAnyBusType(device_index, anybus_version);
                 }
 
+                initial_remote_status = GlobalVar.mDeviceInfo.getRemoteMode(device_index);
                 bool write_operation_1=true;
                 bool write_operation_2=true;
                 write_operation_1=GlobalVar.write_single_coil(device_index,0xFF00,402);

@@ -1,13 +1,6 @@
 using System;
 using System.Windows.Forms;
-using EA_common;
-using System.Media;
 using System.Drawing;
-using Infralution.Localization;
-using System.IO.Ports;
-using System.Drawing.Printing;
-using System.Net.Sockets;
-using EA_Device_DLL_Library;
 using System.Diagnostics;
 
 namespace Easy_Power {

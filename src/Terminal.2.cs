@@ -1,7 +1,5 @@
 // .NET
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;

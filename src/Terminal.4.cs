@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Diagnostics;
-using System.Management;
 
-using Easy_Power.Properties;
 
 namespace Easy_Power
 {

@@ -62,7 +62,7 @@ namespace Easy_Power
 				{
 					PortName = portName;
 					BaudRate = baudRate;
-					Parity = parity;
+					Parity = (System.IO.Ports.Parity)parity;
 
 					if (!IsOpen)
 						Open();

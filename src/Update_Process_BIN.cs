@@ -2,10 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using ChartDirector;
 
 namespace Easy_Power
 {

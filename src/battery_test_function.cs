@@ -1,21 +1,3 @@
-using System.Windows.Forms;
-using System.IO.Ports;
-using System.Timers;
-using System.Management;
-using ZylSerialPort;
-using FlashMagic.ARMCortexEthernet;
-using ClosedXML.Excel;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using EA10000Fx20NET;
-using Licensing;
-using AutoUpdaterDotNET;
-using Infralution.Localization;
-using FlashMagic.ARMCortex;
-using FlashMagic;
-using FlashMagic.ExtFlash;
-
-
 namespace Easy_Power
 {
     /// <summary>

@@ -1,11 +1,5 @@
 using System;
-using FlashMagic;
-using System.Collections.Generic;
-using System.Linq;
-using System.Xml.Linq;
 using System.Windows.Forms;
-using System.Management;
-using Easy_Power.Device;
 using System.Drawing;
 using System.Diagnostics;
 

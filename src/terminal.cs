@@ -1,15 +1,11 @@
 #define DEBUG
 
 using System;
-using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
-using System.Management;
 
 
 namespace Easy_Power

@@ -4,55 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-namespace BrareTec
+namespace Easy_Power
 {
     public partial class MultiControl : Form
     {
-        private const int BIT_POSI_OCD = 27;
-
-        private FunctionGen_Loading mFunctionGen_Loading;
-
-        private DataGridView dataGridView_multi;            // 多台控制輸出列表
-
-        private TabControl tabControl_FG;
-
-        private SaveFileDialog saveFileDialog_arbitrary;    // 任意波存檔
-
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;   // 讀取資料
-
-        private PictureBox pictureBox_din_en_50530_stop;
-        private PictureBox pictureBox_din_en_50530_start;
-        private Button button_din_en_50530_load;
-        private Button button_din_en_50530_save;
-        private Button button_din_en_50530_show;
-
-        private Panel panel_din_en_50530_simulation_day_et;
-        private Panel panel_din_en_50530_simulation_day_ui;
-        private ComboBox comboBox_din_en_50530_simulation;
-
-        private TextBox textBox_din_en_50530_input_isc;
-        private TextBox textBox_din_en_50530_input_uoc;
-        private TextBox textBox_din_en_50530_input_impp;
-        private TextBox textBox_din_en_50530_input_umpp;
-        ComboBox comboBox_din_en_50530_input;
-        ComboBox comboBox_din_en_50530_technology;
-        private TextBox textBox_din_en_50530_input_pmpp_up;
-        private TextBox textBox_din_en_50530_input_umpp_up;
-        private Panel panel_din_en_50530_simulation_day_up;
-        private CheckBox checkBox_start_stop_efficiency_by_user;
-
-        private bool fg_is_running;                         // 是否在輸出
         private bool fg_din_en_50530_loading_cancel;        // 各分頁讀取取消鍵, 每台機器存取此值.
         private bool fg_pv_record_downloading;              // 是否在寫 PV Record.
-        bool multi_timer_first_tick;
-        private float multi_nominal_voltage;                // 基本電壓
-        private float multi_nominal_current;                // 基本電流
-        private float multi_nominal_power;                  // 基本功率
         int selected_device_index;                          // 當前選擇的機台在 GlobalVar 中的 index
-
-        DataGridViewTextBoxColumn Voltage;
-
-        private int multi_access_mode;                      // 多台控制模式
 
         private int fg_pv_record_current_count;             // PV Record Current Count. 任一台機器在下載中即為此值.
         FGPvRecordData[] fg_pv_record_data_array;		    // 光伏記錄資料集
@@ -60,12 +18,10 @@ namespace BrareTec
         private uint fg_pv_record_count_total;              // 所有台機器中最大的 PV Record index.
         private uint fg_pv_record_count_device;             // PV Record index from selected device.
 
-        private ToolTip tt_fg_load;
-
-        FgEn50530Parameters fg_en50530_struct;
-        FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui;
-        FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et;
-        FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up;
+        FgEn50530Parameters fg_en50530_struct = new FgEn50530Parameters();
+        FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui = new FgSimulationDayUi[100000];
+        FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et = new FgSimulationDayEt[100000];
+        FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up = new FgSimulationDayUp[100000];
 
         // Multi PV DIN EN 50530
         bool fg_din_en_50530_day_ui_loading;        // 在下載/上傳日 UI 階段, 此值為 true. 由 backgroundWorker1_ProgressChanged() 判斷此變數以決定進度條的顯示.
@@ -76,7 +32,7 @@ namespace BrareTec
         int fg_din_en_50530_day_et_data_loading_index;      // 請求下載日 ET 時使用的 index.
         int fg_din_en_50530_day_up_data_loading_index;      // 請求下載日 UP 時使用的 index.
 
-        string fg_din_en_50530_save_file_name;              // 多台控制時的資料存檔名稱.
+        string fg_din_en_50530_save_file_name = "";              // 多台控制時的資料存檔名稱.
 
         int fg_din_en_50530_simulation_day_et_data_download_size;   // 日 ET 下載時, 先取得共有幾筆資料.
 
@@ -209,7 +165,7 @@ namespace BrareTec
             // running.
             if (fg_is_running) return;
 
-            pictureBox_din_en_50530_start.Image = BrareTec.Properties.Resources.button_play_light_green_x48;
+            pictureBox_din_en_50530_start.Image = Properties.Resources.button_play_light_green_x48;
         }
 
         /// <summary>
@@ -219,7 +175,7 @@ namespace BrareTec
         {
             if (fg_is_running) return;
 
-            pictureBox_din_en_50530_start.Image = BrareTec.Properties.Resources.button_play_solid_green_x48;
+            pictureBox_din_en_50530_start.Image = Properties.Resources.button_play_solid_green_x48;
         }
 
         /// <summary>
@@ -246,7 +202,7 @@ namespace BrareTec
             // The stop button shows hover feedback only while running.
             if (fg_is_running == false) return;
 
-            pictureBox_din_en_50530_stop.Image = BrareTec.Properties.Resources.button_stop_light_red_x48;
+            pictureBox_din_en_50530_stop.Image = Properties.Resources.button_stop_light_red_x48;
         }
 
         /// <summary>
@@ -256,7 +212,7 @@ namespace BrareTec
         {
             if (fg_is_running == false) return;
 
-            pictureBox_din_en_50530_stop.Image = BrareTec.Properties.Resources.button_stop_solid_red_x48;
+            pictureBox_din_en_50530_stop.Image = Properties.Resources.button_stop_solid_red_x48;
         }
 
         /// <summary>
@@ -390,7 +346,7 @@ namespace BrareTec
                 if (bret)
                 {   // load success
                     pictureBox_din_en_50530_start.Enabled = true;
-                    pictureBox_din_en_50530_start.Image = BrareTec.Properties.Resources.button_play_light_green_x48;
+                    pictureBox_din_en_50530_start.Image = Properties.Resources.button_play_light_green_x48;
                 }
 
                 button_din_en_50530_load.Enabled = true;
