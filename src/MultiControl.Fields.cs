@@ -154,7 +154,7 @@ namespace Easy_Power
 
         // Commands tab
         AutoCompleteStringCollection cmd_autoComplete = new AutoCompleteStringCollection();
-        int terminal_cmd_type = 0;
+        int terminal_cmd_type = 1;
         int terminal_cmd_type_modbus = 0;
         int script_start_stop_state_previous = 0;
         int script_start_stop_state = 0;

@@ -182,11 +182,7 @@ namespace Easy_Power
                 seqlog_set_one_parameter(GlobalVar.SeqLogParaType.Log_Stop_With_Seq);
                 seqlog_set_one_parameter(GlobalVar.SeqLogParaType.Log_Stop_On_Error);
                 if (logging_start_with_seq)
-                {
-                    logging_line_number_one_file_for_all = 0;
-                    logging_oversize_index = 0;
                     multi_set_logging_file_for_checked_devices();
-                }
 
                 foreach (int device_index in multi_get_listed_devices(true))
                 {
@@ -279,6 +275,13 @@ namespace Easy_Power
                     return;
                 }
 
+                // Demo mode starts without the file and device checks.
+                if (GlobalVar.boolDemoMode)
+                {
+                    start_sequencing();
+                    return;
+                }
+
                 if (is_any_valid_device_checked() == false)
                 {
                     MessageBox.Show(GlobalVar.language_multi_put_checkmark);
@@ -322,23 +325,20 @@ namespace Easy_Power
                     }
                 }
 
-                if (!GlobalVar.boolDemoMode)
+                foreach (int device_index in multi_get_listed_devices(true))
                 {
-                    foreach (int device_index in multi_get_listed_devices(true))
+                    if (GlobalVar.is_device_error(device_index) && !GlobalVar.is_detection_error_without_alarm_set(device_index))
                     {
-                        if (GlobalVar.is_device_error(device_index) && !GlobalVar.is_detection_error_without_alarm_set(device_index))
-                        {
-                            MessageBox.Show(GlobalVar.language_seq_quit_by_device_err);
-                            return;
-                        }
+                        MessageBox.Show(GlobalVar.language_seq_quit_by_device_err);
+                        return;
+                    }
 
-                        // Bit 0x40 of the file control state refuses the start.
-                        byte[] return_array = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, @"00 03 01 f9 00 02 14 17");
-                        if ((return_array != null) && (return_array.Length > 3) && ((return_array[3] & 0x40) == 0x40))
-                        {
-                            MessageBox.Show(GlobalVar.language_terminal_onoff_disabled);
-                            return;
-                        }
+                    // Bit 0x40 of the file control state refuses the start.
+                    byte[] return_array = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, @"00 03 01 f9 00 02 14 17");
+                    if ((return_array != null) && (return_array.Length > 3) && ((return_array[3] & 0x40) == 0x40))
+                    {
+                        MessageBox.Show(GlobalVar.language_terminal_onoff_disabled);
+                        return;
                     }
                 }
 
