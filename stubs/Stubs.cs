@@ -1,1 +1,0 @@
-// Stubs: the stand-ins for outside libraries that no registry serves live in this folder, one file a library.
