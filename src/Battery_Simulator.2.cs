@@ -269,6 +269,7 @@ namespace Easy_Power
                 GlobalVar.mDeviceInfo.setBatterySimuCellType(device_index, battery_simu_battery_type);
                 GlobalVar.mDeviceInfo.setBatterySimuSeriesNum(device_index, battery_simu_series_number);
                 GlobalVar.mDeviceInfo.setBatterySimuParallelNum(device_index, battery_simu_parallel_number);
+                GlobalVar.mDeviceInfo.setBatterySimuTime(device_index, battery_simu_time);
                 GlobalVar.mDeviceInfo.setBatterySimuSoc(device_index, battery_simu_soc / 100);
                 GlobalVar.mDeviceInfo.setBatterySimuSoh(device_index, battery_simu_soh / 100);
                 GlobalVar.mDeviceInfo.setBatterySimuCapacity(device_index, battery_simu_capacity);

@@ -345,9 +345,9 @@ namespace Easy_Power
                     using (TextWriter tw = new StreamWriter(saveFileDialog_log.FileName))
                     {
                         if (GlobalVar.temperature_unit_degree_c)
-                            tw.WriteLine("U actual(V);I actual(A);P actual(W);SOC(%);Temperature(Celsius);Internal Resistance(micro Ohm);Time");
+                            tw.WriteLine("U actual(V);I actual(A);P actual(W);SOC(%);Temperature(Celsius);Internal Resistance(micro Ohm);Time".Replace(";", GlobalVar.config_separate_symbol));
                         else
-                            tw.WriteLine("U actual(V);I actual(A);P actual(W);SOC(%);Temperature(Fahrenheit);Internal Resistance(micro Ohm);Time");
+                            tw.WriteLine("U actual(V);I actual(A);P actual(W);SOC(%);Temperature(Fahrenheit);Internal Resistance(micro Ohm);Time".Replace(";", GlobalVar.config_separate_symbol));
                         string string_to_write = "";
                         for (int loop = 0; loop < list_actual_V.Count; loop++)
                         {

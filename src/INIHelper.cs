@@ -76,6 +76,8 @@ namespace Easy_Power
 
         public void Write(string section, string key, string value)
         {
+            if (string.IsNullOrEmpty(path))
+                return;     // no file named: nothing is written
             List<string> lines = read_lines();
             int header = find_section(lines, section);
             if (header < 0)
