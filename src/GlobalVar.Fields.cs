@@ -10,7 +10,7 @@ namespace Easy_Power
         // The program's data folder; every path below it is joined with backslashes.
         public static string USER_PUBLIC_DOC = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Easy_Power";
         public static string APP_NAME = "Easy Power";
-        public static string build_version = "1.00";
+        public static string build_version = "2.25";   // as Main_Win's title gives it
         public static string beta_version = "1";
         public static bool beta_release = false;
 

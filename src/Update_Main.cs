@@ -159,10 +159,10 @@ namespace Easy_Power
             Application.DoEvents();
 
             GlobalVar.delete_all_update_files();
+            // ExtractZipFile tells the user itself when the file is no .upd of this password.
             if (!GlobalVar.ExtractZipFile(upd_file, UPD_ZIP_PSWD, update_files_path()))
             {
                 label_info.Text = "";
-                MessageBox.Show(GlobalVar.language_update_file_err);
                 return;
             }
 

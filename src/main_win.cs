@@ -724,9 +724,9 @@ namespace Easy_Power
                     if (fileEntries[i].Contains(".png") || fileEntries[i].Contains(".PNG"))
                     {
                         // The source image is disposed after being copied into a 50x50 bitmap.
-                        // Image.FromFile keeps the file locked until then, and a patch may
-                        // overwrite these files.
-                        Image img = Image.FromFile(fileEntries[i]);
+                        // It is read through a stream: under Mono, Image.FromFile hands the path to
+                        // the native GDI+, which cannot open the code's backslash paths.
+                        Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(fileEntries[i])));
                         Bitmap bitmap = new Bitmap(50, 50); // create a bitmap for original size image
                         using (Graphics g = Graphics.FromImage(bitmap))
                         {
