@@ -674,53 +674,15 @@ namespace Easy_Power
         #region Reset to default
 
         /// <summary>
-        /// After the user agrees, coil 404 = 0xFF00 makes the device restore its default settings;
-        /// the dialog then waits for the device and shows the settings read again. Settings_Load
-        /// enables the button over USB only, since the defaults include the Ethernet settings.
+        /// After the user agrees, the dialog's boxes get the code's default values, as the limits'
+        /// reset does (setting_set_limit_default); Save then writes them to the device. The code
+        /// names no device command that restores the device's own defaults.
         /// </summary>
         private void button_reset_default_Click(object sender, EventArgs e)
         {
-            try
-            {
-                if (GlobalVar.mDeviceInfo.getDisconnect(device_index))
-                {
-                    MessageBox.Show(GlobalVar.language_general_detect_disconnect);
-                    return;
-                }
-
-                MessageOkCancal message_popup = new MessageOkCancal(GlobalVar.language_settings_question_want_to_reset);
-                if (message_popup.ShowDialog() != DialogResult.Yes)
-                    return;
-
-                if (!GlobalVar.mDeviceInfo.openDevice(device_index))
-                {
-                    GlobalVar.mDeviceInfo.closeDevice(device_index);
-                    MessageBox.Show(GlobalVar.language_settings_error_reset_defaults);
-                    return;
-                }
-
-                string label_text = label_reset_default.Text;
-                panel_buttons.Enabled = false;
-                label_reset_default.Text = GlobalVar.language_settings_please_wait_reset_defaults;
-                bool reset_ok = GlobalVar.write_single_coil(device_index, 0xFF00, 404);
-                if (reset_ok)
-                {
-                    // The device needs a moment to store its defaults before it is read again.
-                    GlobalVar.sleep_with_doevent(2000, 50);
-                    refresh_setting_display();
-                }
-                GlobalVar.mDeviceInfo.closeDevice(device_index);
-                label_reset_default.Text = label_text;
-                panel_buttons.Enabled = true;
-
-                if (!reset_ok)
-                    MessageBox.Show(GlobalVar.language_settings_error_reset_defaults);
-            }
-            catch
-            {
-                panel_buttons.Enabled = true;
-                Debug.WriteLine("### Settings ### button_reset_default_Click() exception!");
-            }
+            MessageOkCancal message_popup = new MessageOkCancal(GlobalVar.language_settings_question_want_to_reset);
+            if (message_popup.ShowDialog() == DialogResult.Yes)
+                button_reset_limit_Click(sender, e);
         }
 
         #endregion

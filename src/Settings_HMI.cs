@@ -284,9 +284,7 @@ namespace Easy_Power
                     //ip
                     string ip = TextBox_IP_Addr_01.Text + "." + TextBox_IP_Addr_02.Text + "." + TextBox_IP_Addr_03.Text + "." + TextBox_IP_Addr_04.Text;
                     GlobalVar.mDeviceInfo.setIP(device_index, ip);
-                    // Convert.ToInt16 accepts only 0 to 32767 for the digit-only text that txtPort
-                    // allows. A larger port number throws OverflowException, and the save fails.
-                    GlobalVar.mDeviceInfo.setPort(device_index, Convert.ToInt16(txtPort.Text));
+                    GlobalVar.mDeviceInfo.setPort(device_index, Convert.ToUInt16(txtPort.Text));
 
                     //subnet 
                     ip = TextBox_Subnet_Mask_01.Text + "." + TextBox_Subnet_Mask_02.Text + "." + TextBox_Subnet_Mask_03.Text + "." + TextBox_Subnet_Mask_04.Text;
@@ -329,8 +327,7 @@ namespace Easy_Power
                         string ip_internal = TextBox_IP_Addr_01_internal.Text + "." + TextBox_IP_Addr_02_internal.Text + "." + TextBox_IP_Addr_03_internal.Text + "." + TextBox_IP_Addr_04_internal.Text;
                         GlobalVar.mDeviceInfo.setIPAddr_internal(device_index, ip_internal);
 
-                        // The internal port goes through ToUInt16, so it accepts 0 to 65535. The
-                        // external port above uses ToInt16 instead.
+                        // The internal port goes through ToUInt16, so it accepts 0 to 65535.
                         GlobalVar.mDeviceInfo.setPort_internal(device_index, Convert.ToUInt16(textBox_port_internal.Text));
 
                         ip_internal = TextBox_Subnet_Mask_01_internal.Text + "." + TextBox_Subnet_Mask_02_internal.Text + "." + TextBox_Subnet_Mask_03_internal.Text + "." + TextBox_Subnet_Mask_04_internal.Text;
