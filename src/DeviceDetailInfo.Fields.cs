@@ -90,7 +90,7 @@ namespace Easy_Power
         private FgSasParameters fg_sas_struct = new FgSasParameters();
         private FgEn50530RecordResult fg_en50530_record_result_struct = new FgEn50530RecordResult();
         private FGBatteryTestStatus battery_dynamic_test_status = new FGBatteryTestStatus();
-        private float fg_minimum_time_ms;
+        private float fg_minimum_time_ms = 0.1f;
         private SeqLogParameter fg_auto_manual_seqlog_struct = new SeqLogParameter();
         private FGArbitraryParameters[] DinSeqSetupStruct_U = new FGArbitraryParameters[6];
         private Stopwatch stopWatch_battery_dynamic_test = new Stopwatch();

@@ -1357,9 +1357,9 @@ namespace Easy_Power
 
         #region "Sequence Data Struct"
         /// <summary>
-        /// The sequence setup uses the same two-element layout, created non-null at construction.
+        /// The sequence table: 100 entries, created by fg_init_sequence_setup_struct.
         /// </summary>
-        private FGSequenceParameters[] SequenceSeqSetupStruct = new FGSequenceParameters[2] { new FGSequenceParameters(), new FGSequenceParameters() };
+        private FGSequenceParameters[] SequenceSeqSetupStruct = new FGSequenceParameters[100];
 
         public FGSequenceParameters[] fg_get_sequence_parameter_data_struct()
         {
@@ -1425,10 +1425,10 @@ namespace Easy_Power
 
         #region "Automotive Data Structure"
         /// <summary>
-        /// Despite the _U suffix, this array holds both elements, U and I.
+        /// The automotive sequence: up to 4000 points, created by fg_init_sequence_setup_struct.
         /// </summary>
         private FGArbitraryParameters[] AutoSetupStruct_U
-            = new FGArbitraryParameters[2] { new FGArbitraryParameters(), new FGArbitraryParameters() };  /* Struct data type here uses two array, one for U, one for I */
+            = new FGArbitraryParameters[4000];
 
         public FGArbitraryParameters[] fg_get_automotive_parameter_data_struct()
         {
@@ -1472,15 +1472,9 @@ namespace Easy_Power
 
         #region 变量定义区
         /* DIN-EN-50530专用 Adaptor */
-        private FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui = new FgSimulationDayUi[366 + 1];       /* 创建366个数组索引，索引1代表1月1日，索引為366代表(12月31日)。索引0保留 */
-        /// <summary>
-        /// Same day indexing as the UI table: 1 to 366, with 0 left reserved.
-        /// </summary>
-        private FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et = new FgSimulationDayEt[366 + 1];       /* 创建366个数组索引，索引1代表1月1日，索引為366代表(12月31日)。索引0保留 */
-        /// <summary>
-        /// Same day indexing as the UI table: 1 to 366, with 0 left reserved.
-        /// </summary>
-        private FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up = new FgSimulationDayUp[366 + 1];       /* 创建366个数组索引，索引1代表1月1日，索引為366代表(12月31日)。索引0保留 */
+        private FgSimulationDayUi[] array_fg_din_en_50530_simulation_day_ui = new FgSimulationDayUi[100000];
+        private FgSimulationDayEt[] array_fg_din_en_50530_simulation_day_et = new FgSimulationDayEt[100000];
+        private FgSimulationDayUp[] array_fg_din_en_50530_simulation_day_up = new FgSimulationDayUp[100000];
 
         #endregion
 

@@ -480,7 +480,10 @@ namespace Easy_Power
 
                     if (GlobalVar.mDeviceInfo.getDisconnect(device_index))
                     {
-                        row.Cells[0].Value = false;
+                        // Only a ticked row is changed: the grid's CellValueChanged handler calls
+                        // this method again, and Mono raises that event for an unchanged value too.
+                        if (Convert.ToBoolean(row.Cells[0].Value))
+                            row.Cells[0].Value = false;
                         GlobalVar.mDeviceInfo.setMultiCheck(device_index, false);
                     }
                 }
