@@ -19,7 +19,11 @@ namespace Easy_Power.Tests
     {
         readonly ProgramFixture program;
         public BatteryGraphTests(ProgramFixture program) { this.program = program; Dialogs.Start(); }
-        public void Dispose() => Dialogs.Stop();
+        public void Dispose()
+        {
+            Dialogs.Stop();
+            Ui.Run(() => GlobalVar.mDeviceInfo.setIsShow(program.Device, false));   // no app window stays open
+        }
 
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
         static object Call(object o, string name, params object[] args) =>
