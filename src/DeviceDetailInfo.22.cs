@@ -790,6 +790,7 @@ namespace Easy_Power
                     break;
                 case 14:
                     this.device_support_struct.fg_min_time = support_struct.fg_min_time;
+                    fg_set_minimum_sequence_time(support_struct.fg_min_time / 1000f);   // the class ini gives us
                     break;
                 case 15:
                     this.device_support_struct.ethernet = support_struct.ethernet;

@@ -118,14 +118,14 @@ namespace Easy_Power
                 {
                     arrayArbSeqSetupStruct_temp[0].sequence_number = i;
                     GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.SEQUENCE_NUMBER, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.STEP_NUMBER, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.REPETITION, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.DELAY, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.VOLTAGE, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.CURRENT, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.RESISTOR, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.POWER, arrayArbSeqSetupStruct_temp);
-                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbUserInputType.RAMP, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.START_AMPLITUDE, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.END_AMPLITUDE, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.START_OFFSET, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.END_OFFSET, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.START_FREQUENCY, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.END_FREQUENCY, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.PHASE, arrayArbSeqSetupStruct_temp);
+                    GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, (int)GlobalVar.ArbitraryUserInputType.TIME, arrayArbSeqSetupStruct_temp);
                 }
 
                 // Restoring the saved number and sending SEQUENCE_NUMBER last leaves the driver

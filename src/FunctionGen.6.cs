@@ -1375,14 +1375,14 @@ namespace Easy_Power {
 
                                 fg_battery_static_calculate_total_charge_time();
 
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.VOLTAGE, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.CURRENT, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.END_CURRENT, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.ENABLE_DIS_CAPACITY, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.DIS_CAPACITY, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.ENABLE_DIS_TIME, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.TEST_HOUR, this.fg_bat_static_charge_struct);
-                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticParaType.TEST_MIN, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_VOLTAGE, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_CURRENT, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_END_CURRENT, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.ENABLE_AH_LIMIT, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_CAPACITY, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.ENABLE_TIME_LIMIT, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_TIME_TOTAL, this.fg_bat_static_charge_struct);
+                                GlobalVar.mDeviceInfo.fg_battery_static_charge_set_one_parameter(this.device_index, (int)GlobalVar.BatteryStaticChargeUserInputType.CHARGE_TIME_TOTAL, this.fg_bat_static_charge_struct);
 
 
 

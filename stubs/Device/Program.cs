@@ -163,6 +163,7 @@ namespace Device
                     return Reply(f, new[] { f[2], f[3], f[4], f[5] });
                 case 6:     // write single register
                     if (Computed(a, 1)) return Error(f, 0x02);
+                    if ((a == 550 || a == 553 || a == 556) && v > 57671) return Error(f, 0x03);  // OVP/OCP/OPP up to 110 %
                     Console.WriteLine("register {0} = 0x{1:X4}", a, v);
                     reg[a] = (ushort)v;
                     return Reply(f, new[] { f[2], f[3], f[4], f[5] });

@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Easy_Power;
+using Xunit;
+
+namespace Easy_Power.Tests
+{
+    /// <summary>
+    /// The function generator, created for the listed stand-in device (class 66) as Main_Win does behind its
+    /// licence check. Every step goes through the form's own handlers; the device is read back through the
+    /// program's own Modbus path (GlobalVar.create_modbus_read_command + DeviceInfo.sendMOBUSCommand).
+    /// </summary>
+    [Collection("program")]
+    public class FunctionGenTests
+    {
+        readonly ProgramFixture program;
+        public FunctionGenTests(ProgramFixture program) { this.program = program; }
+
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, Any).Invoke(target, args);
+        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
+        static string Dir => Path.Combine(Path.GetTempPath(), "fg_tests");
+
+        FunctionGen Open()
+        {
+            Directory.CreateDirectory(Dir);
+            var fg = Ui.Run(() => { var f = new FunctionGen(program.Device); f.Show(); return f; });
+            Ui.WaitFor(() => !Field<bool>(fg, "timer1_first_tick"), 15000);
+            return fg;
+        }
+
+        static void Close(FunctionGen fg) => Answering(() => fg.Close());
+
+        static void Tab(FunctionGen fg, string page) => Ui.Run(() => Field<TabControl>(fg, "tabControl1").SelectedTab = Field<TabPage>(fg, page));
+
+        /// <summary>Types text into a box and presses Enter (the box's KeyDown handler); returns the messages shown.</summary>
+        static List<string> Enter(FunctionGen fg, string box, string text) =>
+            Answering(() => { Field<Control>(fg, box).Text = text; Call(fg, box + "_KeyDown", null, new KeyEventArgs(Keys.Return)); });
+
+        static string Text(FunctionGen fg, string control) => Ui.Run(() => Field<Control>(fg, control).Text);
+
+        /// <summary>Clicks a button through its handler, answering what it shows; returns the texts (message boxes, other modal forms by type).</summary>
+        static List<string> Click(FunctionGen fg, string handler, params string[] files) =>
+            Answering(() => Call(fg, handler, null, EventArgs.Empty), files);
+
+        /// <summary>
+        /// Runs a on the UI thread, answering each message box (OK/Yes), each preset-zero question (No: go on),
+        /// each file dialog with the next of files, and closing any other modal form.
+        /// </summary>
+        static List<string> Answering(Action a, params string[] files)
+        {
+            var shown = new List<string>();
+            var names = new Queue<string>(files);
+            bool done = false;
+            var t = new Thread(() =>
+            {
+                while (!done)
+                {
+                    Thread.Sleep(100);
+                    Ui.Run(() =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            if (f.GetType().Name == "MessageBoxForm")
+                            {
+                                shown.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                                f.DialogResult = DialogResult.Yes;
+                            }
+                            else if (f is MessageOkCancal) { shown.Add("MessageOkCancal"); f.DialogResult = DialogResult.No; }
+                            else if (f.GetType().Name == "DialogForm")
+                            {
+                                var d = f.GetType().GetField("owner", Any).GetValue(f);
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = names.Dequeue();
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(d, new object[] { null, EventArgs.Empty });
+                            }
+                            else if (f.Modal) { shown.Add(f.GetType().Name); f.Close(); }
+                        }
+                    });
+                }
+            });
+            t.Start();
+            try { Ui.Run(a); } finally { done = true; t.Join(); }
+            return shown;
+        }
+
+        // One register or coil of the device, read through the program's own Modbus path.
+        byte[] Read(byte fc, ushort address)
+        {
+            var cmd = new byte[16];
+            int n = GlobalVar.create_modbus_read_command(fc, address, 1, cmd);
+            return Ui.Run(() => GlobalVar.mDeviceInfo.sendMOBUSCommand(program.Device, cmd.Take(n).ToArray()));
+        }
+        ushort Reg(ushort address) { var r = Read(3, address); return (ushort)(r[3] << 8 | r[4]); }
+        bool Coil(ushort address) => Read(1, address)[3] != 0;
+
+        static string Fresh(string name) { string p = Path.Combine(Dir, name); File.Delete(p); return p; }
+
+        // ---- A: entering and computing a table ----
+
+        [Fact]
+        public void Pv_table_is_computed_from_the_entered_points_and_automotive_shows_its_calculation_error()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_pvTable");
+                Enter(fg, "textBox_pvTable_UOC", "36");
+                Enter(fg, "textBox_pvTable_ISC", "10");
+                Enter(fg, "textBox_pvTable_UMPP", "30");
+                Enter(fg, "textBox_pvTable_IMPP", "9");
+                Assert.Equal(new[] { GlobalVar.language_fg_table_calculate_success }, Click(fg, "btn_pvTable_calculate_table_Click"));
+
+                // The table holds the current for 4096 voltage steps up to 1.25 x 40 V.
+                var table = Field<double[]>(fg, "dTable_pv");
+                Func<double, int> at = u => (int)Math.Round(u * 4096 / 50.0);
+                Assert.InRange(table[0], 9.95, 10.05);          // Isc at 0 V
+                Assert.InRange(table[at(30)], 8.7, 9.3);        // Impp at Umpp
+                Assert.Equal(0, table[at(36) + 2]);             // nothing beyond Uoc
+                Assert.True(Ui.Run(() => Field<Button>(fg, "button_pvTable_load").Enabled));
+                Click(fg, "btn_pvTable_show_Click");             // the graph window of the table
+                Ui.Run(() => Application.OpenForms.OfType<FrmXYZoomScroll>().Single().Close());
+
+                Tab(fg, "tabPage_automotive");
+                Assert.Equal(new[] { "Automotive calculation error!" }, Click(fg, "button_auto_calculate_Click"));
+            }
+            finally { Close(fg); }
+        }
+
+        // ---- B: files ----
+
+        [Fact]
+        public void Arbitrary_sequence_is_saved_to_a_file_and_loaded_back_into_the_form_and_driver()
+        {
+            string file = Fresh("arb.csv");
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_arbitrary");
+                Enter(fg, "textBox_arbitrary_startDcOffset", "12");
+                Enter(fg, "textBox_arbitrary_endDcOffset", "20");
+                Enter(fg, "textBox_arbitrary_startAmplitude", "2");
+                Enter(fg, "textBox_arbitrary_endAmplitude", "2");
+                Enter(fg, "textBox_arbitrary_time", "2000");
+                Click(fg, "button_save_to_file_Click", file);
+                var lines = File.ReadAllLines(file);
+                Assert.Equal(99, lines.Length);
+                Assert.Equal("2;2;0;0;0;12;20;2000000", lines[0]);   // time in us
+
+                Click(fg, "button_clear_Click");
+                Assert.Equal("0.00", Text(fg, "textBox_arbitrary_endDcOffset"));
+                Assert.Empty(Click(fg, "button_load_from_file_Click", file));
+                Assert.Equal("20.00", Text(fg, "textBox_arbitrary_endDcOffset"));
+                Assert.Equal("2000.0", Text(fg, "textBox_arbitrary_time"));
+                // what "load" will send: the driver level holds the file's values
+                var driver = Ui.Run(() => GlobalVar.mDeviceInfo.fg_get_arbitrary_parameter_data_struct(program.Device));
+                Assert.Equal(12f, driver[0].startOffset);
+                Assert.Equal(20f, driver[0].endOffset);
+                Assert.Equal(2000f, driver[0].time);
+            }
+            finally { Close(fg); }
+        }
+
+        // ---- C: sending to the device and reading back ----
+
+        [Fact]
+        public void Xy_table_loaded_into_the_device_is_read_back_by_a_new_window()
+        {
+            string file = Fresh("xy.csv");
+            File.WriteAllLines(file, Enumerable.Range(0, 4096).Select(i => (i * 30.0 / 4095).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_xyTable");
+                Assert.Empty(Click(fg, "button_xyTable_load_from_file_Click", file));
+                Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_xyTable_load_Click"));
+            }
+            finally { Close(fg); }
+
+            fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_xyTable");
+                Assert.Equal(0f, Field<float[]>(fg, "fg_xyTable_ui_data")[4095]);
+                Assert.Equal(new[] { GlobalVar.language_fg_download_data_success }, Click(fg, "button_xyTable_get_device_data_Click"));
+                var table = Field<float[]>(fg, "fg_xyTable_ui_data");
+                Assert.InRange(table[2000], 14.6, 14.7);
+                Assert.InRange(table[4095], 29.95, 30.0);
+            }
+            finally { Close(fg); }
+        }
+
+        // ---- D: start / stop and the panel ----
+
+        [Fact]
+        public void Sine_is_loaded_started_and_stopped_on_the_device()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_sine");
+                Enter(fg, "textBox_sin_offset", "10");
+                Enter(fg, "textBox_sin_amplitude", "5");
+                Enter(fg, "textBox_sin_frequency", "50");
+                Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_sin_load_Click"));
+                Assert.True(Coil(851));                       // U selected: arbitrary U mode
+
+                Click(fg, "pictureBox_sin_start_Click");
+                Assert.True(Coil(850));
+                Ui.WaitFor(() => Field<bool>(fg, "fg_is_running"), 5000);
+                Assert.False(Ui.Run(() => Field<Control>(fg, "textBox_sin_amplitude").Enabled));
+
+                Click(fg, "pictureBox_sin_stop_Click");
+                Assert.False(Coil(850));
+                Ui.WaitFor(() => !Field<bool>(fg, "fg_is_running"), 5000);
+            }
+            finally { Close(fg); }
+        }
+
+        [Fact]
+        public void Panel_switches_remote_and_output_and_sends_preset_and_ovp()
+        {
+            var fg = Open();
+            try
+            {
+                bool remote = Coil(402);
+                Click(fg, "button_remote_Click");
+                Assert.Equal(!remote, Coil(402));
+                Ui.WaitFor(() => GlobalVar.get_remote_on(program.Device) != remote, 5000);   // the window's status poll
+                if (remote) Click(fg, "button_remote_Click");
+                Assert.True(Coil(402));
+                Ui.WaitFor(() => Field<bool>(fg, "fg_remote_on"), 5000);   // the boxes take input under remote
+
+                Ui.Run(() =>
+                {
+                    var preset = Field<NumericUpDown>(fg, "numericUpDown_preset_voltage");
+                    preset.Text = "12";     // typed, then committed as Enter does
+                    typeof(NumericUpDown).GetMethod("ValidateEditText", Any).Invoke(preset, null);
+                });
+                Assert.Equal(15728, Reg(500));                // 12 V of 40 V = 0.3 x 0xCCCC
+                Enter(fg, "textBox_OVP", "30");
+                Assert.Equal(39321, Reg(550));                // 30 V = 0.75 x 0xCCCC
+
+                bool output = Coil(405);
+                Click(fg, "button_OnOff_Click");
+                Assert.Equal(!output, Coil(405));
+                Ui.WaitFor(() => GlobalVar.mDeviceInfo.getOutput(program.Device) != output, 5000);
+                Click(fg, "button_OnOff_Click");
+                Assert.Equal(output, Coil(405));
+            }
+            finally { Close(fg); }
+        }
+
+        // ---- rules the jobs rest on ----
+
+        [Fact]
+        public void Entries_outside_the_limits_are_refused_and_the_stored_value_shown_again()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_sine");
+                Enter(fg, "textBox_sin_offset", "10");
+                Enter(fg, "textBox_sin_amplitude", "5");
+                Assert.Equal(new[] { GlobalVar.language_fg_greaterErr_amp_nom50 }, Enter(fg, "textBox_sin_amplitude", "25"));   // > half of 40 V
+                Assert.Equal("5.00", Text(fg, "textBox_sin_amplitude"));
+                Assert.Equal(5f, Ui.Run(() => GlobalVar.mDeviceInfo.fg_get_sine_parameter_data_struct(program.Device).startAmplitude));
+
+                Tab(fg, "tabPage_pvTable");
+                Enter(fg, "textBox_pvTable_UOC", "36");
+                Assert.Equal(new[] { GlobalVar.language_fg_smallerErr_uoc_umpp }, Enter(fg, "textBox_pvTable_UMPP", "37"));
+                string isc = Text(fg, "textBox_pvTable_ISC");
+                Assert.Equal(new[] { GlobalVar.language_general_value_out_of_range }, Enter(fg, "textBox_pvTable_ISC", "130"));   // > 120 A
+                Assert.Equal(isc, Text(fg, "textBox_pvTable_ISC"));
+
+                Tab(fg, "tabPage_arbitrary");
+                Assert.Equal(new[] { GlobalVar.language_general_value_out_of_range }, Enter(fg, "textBox_arbitrary_time", "40000000"));   // > 10 h
+            }
+            finally { Close(fg); }
+        }
+
+        [Fact]
+        public void Fc_table_holds_the_entered_points()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_fcTable");
+                foreach (var p in new[] { ("UOC", "38"), ("ISC", "50"), ("U2", "30"), ("I2", "10"), ("U3", "20"), ("I3", "40") })
+                    Enter(fg, "textBox_fcTable_" + p.Item1, p.Item2);
+                Assert.Equal(new[] { GlobalVar.language_fg_table_calculate_success }, Click(fg, "btn_fcTable_calculate_table_Click"));
+
+                // The table holds the voltage for 4096 current steps up to 1.25 x 120 A.
+                var table = Field<double[]>(fg, "dTable_fc");
+                Func<double, int> at = i => (int)Math.Round(i * 4096 / 150.0);
+                Assert.InRange(table[0], 37.9, 38.1);           // Uoc at 0 A
+                Assert.InRange(table[at(10)], 29, 31);          // U2 at I2
+                Assert.InRange(table[at(40)], 19, 21);          // U3 at I3
+                Assert.Equal(0, table[at(50) + 2]);             // nothing beyond Isc
+                Assert.Equal(52428, Reg(502));                  // power preset set to 100 %
+            }
+            finally { Close(fg); }
+        }
+
+        [Fact]
+        public void A_table_file_with_an_error_is_reported_and_not_loaded()
+        {
+            string bad = Fresh("xy_bad.csv");
+            File.WriteAllLines(bad, Enumerable.Range(0, 4096).Select(i => i == 10 ? "50" : "1"));   // 50 V > 40 V
+            string shorter = Fresh("arb_short.csv");
+            File.WriteAllLines(shorter, new[] { "2;2;0;0;0;12;20;2000000" });
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_xyTable");
+                string name = Field<string>(fg, "fg_xyTable_file_name");
+                Assert.Equal(new[] { "Seq_File_Error" }, Click(fg, "button_xyTable_load_from_file_Click", bad));
+                Assert.Equal(0f, Field<float[]>(fg, "fg_xyTable_ui_data")[10]);   // the bad row is not taken
+                Assert.Equal(name, Field<string>(fg, "fg_xyTable_file_name"));
+
+                Tab(fg, "tabPage_arbitrary");
+                Click(fg, "button_clear_Click");
+                Assert.Equal(new[] { GlobalVar.language_fg_load_file_err }, Click(fg, "button_load_from_file_Click", shorter));
+                Assert.Equal("0.00", Text(fg, "textBox_arbitrary_endDcOffset"));
+            }
+            finally { Close(fg); }
+        }
+    }
+}
