@@ -60,8 +60,8 @@ namespace Easy_Power
 
         #endregion
 
-        private System.Windows.Forms.Label label_app_name;
-        private System.Windows.Forms.Label label_version;
+        protected System.Windows.Forms.Label label_app_name;
+        protected System.Windows.Forms.Label label_version;
         private System.Windows.Forms.Button button_ok;
     }
 }

@@ -1,25 +1,22 @@
 using System;
-using System.Windows.Forms;
 
 namespace Easy_Power
 {
     /// <summary>
-    /// About box of the battery simulator (FENDAREX): its name and the program's version.
+    /// About box of the battery simulator (FENDAREX): the About box with its name, and the program's version.
     /// </summary>
-    public partial class About_FENDAREX : Form
+    public class About_FENDAREX : About
     {
         public About_FENDAREX()
         {
-            InitializeComponent();
+            Text = "About FENDAREX";
         }
 
-        private void About_FENDAREX_Load(object sender, EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
-            string version = "V" + GlobalVar.build_version;
-            if (GlobalVar.beta_release) version += " - B" + GlobalVar.beta_version;
-
+            base.OnLoad(e);
             label_app_name.Text = "FENDAREX";
-            label_version.Text = GlobalVar.APP_NAME + " - " + version;
+            label_version.Text = GlobalVar.APP_NAME + " - " + label_version.Text;
         }
     }
 }
