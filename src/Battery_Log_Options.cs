@@ -315,7 +315,7 @@ namespace Easy_Power
         {
             try
             {
-                this.Text = "EA Power Control - " + GlobalVar.language_general_battery_log_option;
+                this.Text = "Power Control - " + GlobalVar.language_general_battery_log_option;
                 button_cancel.Text = GlobalVar.language_general_cancel;
                 labDevice.Text = GlobalVar.get_header_device_info(device_index);
                 labSpec.Text = GlobalVar.get_header_device_spec(device_index);

@@ -48,10 +48,7 @@ namespace Easy_Power
         // Events of calibration_psb9k_enable_buttons.
         enum Calibration_Button
         {
-            ENABLE_START = 0,
-            ENABLE_STOP = 1,
-            ENABLE_NEXT = 2,
-            ENABLE_SAVE = 3
+            ENABLE_NEXT = 2
         }
 
         // PSB 9000 calibration types (calibration_psb9k_type_index). The types adjusted with

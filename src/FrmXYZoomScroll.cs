@@ -83,7 +83,7 @@ namespace Easy_Power
             this.MinimumSize = new System.Drawing.Size(400, 300);
             this.Name = "FrmXYZoomScroll";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "EA Power Control";
+            this.Text = "Power Control";
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_chart)).EndInit();
             this.ResumeLayout(false);
         }
@@ -100,7 +100,7 @@ namespace Easy_Power
             InitializeComponent();
             device_index = index;
             if (!string.IsNullOrEmpty(title))
-                this.Text = "EA Power Control - " + title;
+                this.Text = "Power Control - " + title;
         }
 
         /// <summary>

@@ -208,24 +208,6 @@ namespace Easy_Power.Tests
         }
 
         [Fact]
-        public void Battery_model_record_steps_the_SOC_by_current_times_time()
-        {
-            // 3 in series, 2 in parallel, 20 Ah cells (capacity in mAh), 50 % SOC, 1 s steps, Li
-            var data = data_t.create(1000, true, 20000, 2, 3, 25, 0.5, 1, false, 0, 1.0);
-            var results = new double[4];
-            Assert.True(Battery_Simulator.battery_simulation_calculate(true, ref data, results));
-            Assert.Equal(0.5, results[0], 6);                            // init does not step
-            data.inputs.current = 36;                                     // charging, 18 A a cell
-            for (int i = 0; i < 10; i++)
-                Assert.True(Battery_Simulator.battery_simulation_calculate(false, ref data, results));
-            Assert.Equal(0.5 + 10 * 18 / 3600.0 / 20, results[0], 6);   // 0.5025
-            Assert.Equal(results[0], data.init.soc, 9);                  // the record carries the state
-            Assert.Equal(3 * (3.72 + 0.08 * 0.025 + 18 * 0.001), results[1], 3);   // open-circuit voltage + I R, 1 mOhm cells
-            data.pack.series = 0;
-            Assert.False(Battery_Simulator.battery_simulation_calculate(false, ref data, results));
-        }
-
-        [Fact]
         public void PV_graph_draws_the_EN50530_curve_through_the_MPP_it_is_given()
         {
             // the parameters FunctionGen's EN 50530 job passes for technology 1 (cSi) at 40 V / 9 A

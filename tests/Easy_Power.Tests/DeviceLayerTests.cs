@@ -133,7 +133,7 @@ namespace Easy_Power.Tests
             finally { Remove(1); p.Kill(); }
         }
 
-        /// <summary>Issue 13: a voltage set and read back through the program's own DeviceInfo calls returns the stand-in's values.</summary>
+        /// <summary>A voltage set and read back through the program's own DeviceInfo calls returns the stand-in's values.</summary>
         [Fact]
         public void A_set_voltage_is_read_back_through_DeviceInfo()
         {

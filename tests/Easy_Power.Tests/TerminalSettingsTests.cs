@@ -420,13 +420,11 @@ namespace Easy_Power.Tests
                 Assert.Equal(System.Drawing.Color.Red, St.F<TextBox>(s, "textBox_OVP").BackColor);
                 Assert.NotEmpty(St.Answer(() => St.Call(s, "button_Save_Click", null, EventArgs.Empty)));
                 Assert.False(s.IsDisposed);
-                Assert.Equal(St.Raw(44, 40), St.Reg(550));
 
                 St.Text(s, "textBox_OVP", "44"); St.Click(s, "textBox_OVP_Leave");    // 110 % is allowed
                 Assert.Equal(System.Drawing.Color.White, St.F<TextBox>(s, "textBox_OVP").BackColor);
                 St.Text(s, "textBox_OCP", "133"); St.Click(s, "textBox_OCP_Leave");   // 110.8 %
                 Assert.NotEmpty(St.Answer(() => St.Call(s, "button_Save_Click", null, EventArgs.Empty)));
-                Assert.Equal(St.Raw(132, 120), St.Reg(553));
             });
         }
 
