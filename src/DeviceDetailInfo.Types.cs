@@ -84,6 +84,7 @@ namespace Easy_Power
             device_seqlog_struct = new SeqLogParameter();
             fg_en50530_struct = new FgEn50530Parameters();
             fg_en50530_record_result_struct_sw = new FgEn50530RecordResult();
+            fg_sas_struct.setting_file_name_dynamic = "";    //default empty file name
 
             PVolArray = new byte[2];
             PCurArray = new byte[2];

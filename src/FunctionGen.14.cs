@@ -457,9 +457,10 @@ namespace Easy_Power
                     bool are_parameters_OK = GlobalVar.fg_xyTable_check_user_input((float)convertedValue, fg_nominal);
                     if (are_parameters_OK)
                         fg_xyTable_data_temp[e.RowIndex] = convertedValue;
-                    // The cell is rewritten from the array in both outcomes, so a value rejected
-                    // by the check shows the old entry again.
-                    dataGridView_xyTable[e.ColumnIndex, e.RowIndex].Value = fg_xyTable_data_temp[e.RowIndex].ToString();
+                    // The cell is rewritten from the array when its text differs, so a value rejected
+                    // by the check shows the old entry again; writing the same text would raise this event again.
+                    if (str_temp1 != fg_xyTable_data_temp[e.RowIndex].ToString())
+                        dataGridView_xyTable[e.ColumnIndex, e.RowIndex].Value = fg_xyTable_data_temp[e.RowIndex].ToString();
                 }
             }
             catch

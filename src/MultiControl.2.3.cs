@@ -344,9 +344,10 @@ namespace Easy_Power
                     if (ok)
                         fg_xyTable_data_temp[e.RowIndex] = data_temp;
 
-                    // The cell is always rewritten with the stored value, so the grid shows what
-                    // the table actually holds.
-                    dataGridView_xyTable[e.ColumnIndex, e.RowIndex].Value = fg_xyTable_data_temp[e.RowIndex].ToString();
+                    // The cell is rewritten with the stored value when its text differs, so the grid
+                    // shows what the table actually holds; writing the same text would raise this event again.
+                    if (val != fg_xyTable_data_temp[e.RowIndex].ToString())
+                        dataGridView_xyTable[e.ColumnIndex, e.RowIndex].Value = fg_xyTable_data_temp[e.RowIndex].ToString();
                 }
             }
             catch

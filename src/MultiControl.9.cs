@@ -392,9 +392,7 @@ namespace Easy_Power
                         String buf_sas_dynamic_cg = "SAS_Dynamic_Cg=" + temp_cg_dynamic.ToString();
                         String buf_sas_dynamic_alpha = "SAS_Dynamic_Alpha=" + temp_alpha_dynamic.ToString();
                         String buf_sas_dynamic_beta = "SAS_Dynamic_Beta=" + temp_beta_dynamic.ToString();
-                        // Calling ToString on a string returns the same string. If
-                        // setting_file_name_dynamic is null, this throws a NullReferenceException
-                        // and the whole save aborts.
+                        // Calling ToString on a string returns the same string.
                         String buf_sas_dynamic_setting_file = "SAS_Dynamic_Setting_File=" + temp_setting_file_name_dynamic.ToString();
                         buf_repeat_seq = multi_50530_sas_dynamic_get_test_enable_string(device_id);
                         String buf_sas_dynamic_test_enable = "SAS_Dynamic_Test_Enable=" + buf_repeat_seq;

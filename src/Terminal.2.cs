@@ -363,8 +363,12 @@ namespace Easy_Power
                 return;
             }
 
-            // Check limits
-            GlobalVar.multi_check_limit_for_new_enter_value(type, value_to_act, device_index);
+            // Check limits: a value outside them is not sent; the field gets the device value back.
+            if (!GlobalVar.multi_check_limit_for_new_enter_value(type, value_to_act, device_index))
+            {
+                show_original_preset_protection(type);
+                return;
+            }
 
             // Demo mode
             if (GlobalVar.boolDemoMode) GlobalVar.demo_mode_set_preset_value(type, value_to_act, device_index);

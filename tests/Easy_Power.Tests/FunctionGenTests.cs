@@ -194,6 +194,30 @@ namespace Easy_Power.Tests
             finally { Close(fg); }
         }
 
+        [Fact]
+        public void Xy_table_cell_typed_in_is_taken_without_the_handler_running_again()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_xyTable");
+                Click(fg, "button_xyTable_get_device_data_Click");   // fills the grid
+                int calls = 0;
+                Ui.Run(() =>
+                {
+                    var grid = Field<DataGridView>(fg, "dataGridView_xyTable");
+                    var handler = (DataGridViewCellEventHandler)Delegate.CreateDelegate(typeof(DataGridViewCellEventHandler), fg, "dataGridView_xyTable_CellValueChanged");
+                    grid.CellValueChanged -= handler;   // counted ahead of the form's handler; a loop stops at 5
+                    grid.CellValueChanged += (s, e) => { if (++calls > 5) throw new InvalidOperationException(); };
+                    grid.CellValueChanged += handler;
+                    grid[1, 7].Value = "12";            // the cell's text as Return commits it
+                });
+                Assert.Equal(1, calls);
+                Assert.Equal(12f, Field<float[]>(fg, "fg_xyTable_data_temp")[7]);
+            }
+            finally { Close(fg); }
+        }
+
         // ---- D: start / stop and the panel ----
 
         [Fact]

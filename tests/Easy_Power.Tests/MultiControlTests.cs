@@ -303,6 +303,9 @@ namespace Easy_Power.Tests
         {
             string conf = Path.Combine(program.DataDir, "multi_mc.ini");
             File.Delete(conf);
+            var detail = Field<List<DeviceDetailInfo>>(GlobalVar.mDeviceInfo, "mDeviceDetail")[program.Device];
+            var sas = Field<FgSasParameters>(detail, "fg_sas_struct");
+            SetField(detail, "fg_sas_struct", Field<FgSasParameters>(new DeviceDetailInfo(), "fg_sas_struct"));   // SAS settings never set
             var mc = Open();
             try
             {
@@ -326,11 +329,11 @@ namespace Easy_Power.Tests
                     Enter(mc, "textBox_sin_amplitude", "7");
                 });
                 Ui.WaitFor(() => GlobalVar.mDeviceInfo.getPresetVoltage(program.Device) == 0f);
-                Answering(() => Click(mc, "button_config_load_Click"), DialogResult.Yes, conf);
+                Assert.Empty(Answering(() => Click(mc, "button_config_load_Click"), DialogResult.Yes, conf));
                 Assert.Equal(52428 / 4, Reg(500));
                 Assert.Equal("5.00", Ui.Run(() => Field<TextBox>(mc, "textBox_sin_amplitude").Text));
             }
-            finally { Close(mc); GlobalVar.multi_config_path = ""; }
+            finally { Close(mc); GlobalVar.multi_config_path = ""; SetField(detail, "fg_sas_struct", sas); }
         }
 
         [Fact]

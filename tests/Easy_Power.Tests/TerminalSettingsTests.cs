@@ -401,10 +401,12 @@ namespace Easy_Power.Tests
                 St.Text(t, "numericUpDown_preset_voltage", "50");   // over the maximum (102 % = 40.8 V): not sent
                 Assert.Equal(St.Raw(20, 40), St.Reg(500));
                 St.Text(t, "numericUpDown_preset_voltage", "40");
-                // the arrow steps the digit under the caret (the tens: +10 V) and stops at the maximum;
-                // the limit check tells the user the device's limit is 40 V
+                Ui.WaitFor(() => GlobalVar.mDeviceInfo.getPresetVoltage(St.Dev) == 40f);   // the window's status poll
+                // the arrow steps the digit under the caret (the tens: +10 V) and stops at the maximum (40.8 V);
+                // the limit check tells the user the device's limit is 40 V, and nothing is written
                 var texts = St.Answer(() => St.F<NumericUpDown>(t, "numericUpDown_preset_voltage").UpButton());
-                Assert.Equal(St.Raw(40.8, 40), St.Reg(500));
+                Assert.Equal(St.Raw(40, 40), St.Reg(500));
+                Assert.Equal(40m, Ui.Run(() => St.F<NumericUpDown>(t, "numericUpDown_preset_voltage").Value));
                 Assert.Contains(texts, m => m.Contains(GlobalVar.language_general_error_greater_limit_max) && m.Contains("= 40 V"));
             });
         }
