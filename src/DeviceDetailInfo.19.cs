@@ -1043,13 +1043,13 @@ namespace Easy_Power
                 else
                     tempstr += " " + 0;
                 tempstr = tempstr.Replace(",", ".");
-                tempstr += " " + GlobalVar.fg_sandia_calculate_result_csv_file_name;
+                tempstr += " \"" + GlobalVar.fg_sandia_calculate_result_csv_file_name + "\"";
 
                 Process process = new Process();
 				ProcessStartInfo startInfo = new ProcessStartInfo();
 				startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 				startInfo.CreateNoWindow = true;
-                startInfo.FileName = "Sandia_101.exe";
+                startInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sandia_101.exe");
                 startInfo.Arguments = tempstr;
                 startInfo.UseShellExecute = false;
                 startInfo.Verb = "runas";

@@ -131,6 +131,37 @@ namespace Easy_Power.Tests
             finally { Close(fg); }
         }
 
+        [Fact]
+        public void Sandia_table_follows_the_entered_points_and_is_loaded_into_the_device()
+        {
+            GlobalVar.fg_sandia_calculate_result_csv_file_name = program.DataDir + "\\sandia_result.csv";   // the data folder's copy
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_sandia");
+                Func<double, int> at = u => (int)Math.Round(u * 4096 / 50.0);   // 4096 voltage steps up to 1.25 x 40 V
+                foreach (var p in new[] { new[] { 36, 9, 30, 8 }, new[] { 32, 60, 24, 50 } })   // Uoc, Isc, Umpp, Impp
+                {
+                    Enter(fg, "textBox_sandia_uoc", "" + p[0]);
+                    Enter(fg, "textBox_sandia_isc", "" + p[1]);
+                    Enter(fg, "textBox_sandia_umpp", "" + p[2]);
+                    Enter(fg, "textBox_sandia_impp", "" + p[3]);
+                    Assert.Equal(new[] { GlobalVar.language_fg_table_calculate_success }, Click(fg, "btn_sandia_calculate_Click"));
+                    var table = GlobalVar.dTable_sandia;
+                    Assert.InRange(table[0], p[1] - 0.01, p[1] + 0.01);               // Isc at 0 V
+                    Assert.InRange(table[at(p[2])], p[3] - 0.2, p[3] + 0.2);          // Impp at Umpp
+                    Assert.Equal(0, table[at(p[0]) + 1]);                            // nothing beyond Uoc
+                }
+                Click(fg, "btn_sandia_show_Click");             // the graph window of the table
+                Ui.Run(() => Application.OpenForms.OfType<FrmXYZoomScroll>().Single().Close());
+
+                Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "btn_sandia_load_Click"));
+                Assert.Equal(GlobalVar.u16Table_sandia[at(24)], Reg((ushort)(2600 + at(24))));
+                Assert.Equal(41942, Reg(500));                  // preset Uoc, 32 V of 40 V = 0.8 x 0xCCCC
+            }
+            finally { Close(fg); }
+        }
+
         // ---- B: files ----
 
         [Fact]
