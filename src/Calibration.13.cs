@@ -51,11 +51,11 @@ namespace Easy_Power
                     ushort volt_value = 0;
                     // The voltage setpoint depends on direction. A source gets 0, while a sink
                     // gets the same value as the other setpoint register.
-                    if (1 == calibration_source_sink) // 1 : Source
+                    if ((int)Power_Type.Power_Source == calibration_source_sink)
                     {
                         volt_value = 0;
                     }
-                    else // 0 : Sink
+                    else
                     {
                         volt_value = 0x147A;
                     }
@@ -65,11 +65,11 @@ namespace Easy_Power
                 {
                     GlobalVar.write_single_register(device_index, 0xCCCC, 501);
                     ushort volt_value = 0;
-                    if (1 == calibration_source_sink) // 1 : Source
+                    if ((int)Power_Type.Power_Source == calibration_source_sink)
                     {
                         volt_value = 0;
                     }
-                    else // 0 : Sink
+                    else
                     {
                         volt_value = 0xCCCC;
                     }

@@ -4,11 +4,11 @@ namespace Easy_Power
 {
     public partial class Calibration
     {
-        // Source or sink, as kept in calibration_source_sink (1 : Source, 0 : Sink).
+        // Source or sink, as kept in calibration_source_sink (deviceclass.ini's calibration component: 0 : Source, 1 : Sink).
         enum Power_Type
         {
-            Power_Sink = 0,
-            Power_Source = 1
+            Power_Source = 0,
+            Power_Sink = 1
         }
 
         // The basic calibration types, as calibration_basic_type_index (register 708) numbers them.

@@ -1,9 +1,11 @@
-// A stand-in for a programmable DC power supply on the LAN.
-// It listens on 127.0.0.1 at the port given as its first argument (default 10001, cmd.ini NET_PORT) and
-// answers what Easy_Power sends over TCP: raw Modbus RTU frames (no MBAP header; CRC-16 init 0xFFFF,
-// polynomial 0xA001, low byte first; unit address 0 or 1, echoed) and newline-ended SCPI lines. Its state
-// is one register model of a PSI 9040 3U (class id 66: 40 V, 120 A, 5000 W) with a plain resistive load
-// on the output: it keeps what is written and computes the status and actual values from it.
+// A stand-in for a programmable DC power supply on the LAN: Device.exe [port [class id [address]]].
+// It listens on the loopback address given (default 127.0.0.1) at the port given (default 10001, cmd.ini
+// NET_PORT) and answers what Easy_Power sends over TCP: raw Modbus RTU frames (no MBAP header; CRC-16 init
+// 0xFFFF, polynomial 0xA001, low byte first; unit address 0 or 1, echoed) and newline-ended SCPI lines. Its
+// state is one register model of a device of a class that deviceclass.ini lists (default class id 66, a
+// PSI 9040 3U: 40 V, 120 A, 5000 W; the others in Supply.Classes) with a plain resistive load on the
+// output: it keeps what is written and computes the status and actual values from it. Its serial number
+// ends in the last number of its address, so two stand-ins at two addresses are two devices.
 
 using System;
 using System.Collections.Generic;
@@ -20,10 +22,12 @@ namespace Device
         static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 10001;
-            var supply = new Supply(port);
-            var listener = new TcpListener(IPAddress.Loopback, port);
+            int class_id = args.Length > 1 ? int.Parse(args[1]) : 66;
+            IPAddress address = IPAddress.Parse(args.Length > 2 ? args[2] : "127.0.0.1");
+            var supply = new Supply(port, class_id, address);
+            var listener = new TcpListener(address, port);
             listener.Start();
-            Console.WriteLine("Stand-in power supply (class id {0}) on 127.0.0.1:{1}", Supply.ClassId, port);
+            Console.WriteLine("Stand-in power supply (class id {0}) on {1}:{2}", class_id, address, port);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
@@ -59,7 +63,13 @@ namespace Device
 
     class Supply
     {
-        public const int ClassId = 66;      // deviceclass.ini: PSI 9040 3U
+        // The classes deviceclass.ini lists: name (device type), nominal U (V), I (A), P (W)
+        static readonly Dictionary<int, (string, float, float, float)> Classes = new Dictionary<int, (string, float, float, float)>
+        {
+            [16] = ("PS 2042 B", 42, 10, 160), [32] = ("PSB 9080 3U", 80, 120, 5000), [41] = ("ELR 5080", 80, 60, 3500),
+            [58] = ("PSI 9080 3U", 80, 120, 5000), [60] = ("ELR 9080 3U", 80, 120, 5000), [66] = ("PSI 9040 3U", 40, 120, 5000),
+            [68] = ("PSI 9040 6U", 40, 240, 10000), [73] = ("PSI 10080 3U", 80, 120, 5000),
+        };
         const double LoadOhm = 1.0;         // the load on the output
         const double Full = 52428.0;        // 0xCCCC = 100 % of a nominal value
 
@@ -71,15 +81,17 @@ namespace Device
         double u, i, p;                     // actual values
         int mode;                           // regulation mode: 0 CV, 1 CR, 2 CC, 3 CP
 
-        public Supply(int port)
+        public Supply(int port, int class_id, IPAddress address)
         {
-            reg[0] = ClassId;
-            Text(1, "PSI 9040 3U", 20);             // device type
+            var (name, un, inom, pn) = Classes[class_id];
+            byte[] ip = address.GetAddressBytes();
+            reg[0] = (ushort)class_id;
+            Text(1, name, 20);                      // device type
             Text(21, "Stand-in", 20);               // manufacturer
-            Float(121, 40f); Float(123, 120f); Float(125, 5000f);  // nominal U, I, P
+            Float(121, un); Float(123, inom); Float(125, pn);  // nominal U, I, P
             Float(127, 10f); Float(129, 0.02f);     // resistance max, min
             Text(131, "SI-9040-120", 20);           // article number
-            Text(151, "1000000001", 20);            // serial number
+            Text(151, "100000000" + ip[3], 20);     // serial number
             Text(171, "LAN stand-in", 20);          // user text
             Text(191, "V3.02", 20);                 // KE firmware
             Text(211, "V2.10", 20);                 // HMI firmware
@@ -93,7 +105,7 @@ namespace Device
             for (int a = 710; a <= 740; a += 5) reg[a + 3] = reg[a + 4] = 32768;  // calibration gains
             reg[779] = reg[780] = reg[791] = reg[792] = reg[796] = reg[797] = 32768;
             reg[798] = 0xF800;                      // -2048, the program's own default
-            reg[10502] = 0x7F00; reg[10503] = 0x0001;  // IP 127.0.0.1
+            reg[10502] = (ushort)(ip[0] << 8 | ip[1]); reg[10503] = (ushort)(ip[2] << 8 | ip[3]);  // IP
             reg[10504] = 0xFF00;                    // net mask 255.0.0.0
             Text(10508, "stand-in", 27);            // host name
             reg[10567] = 0x0200; reg[10569] = 0x0001;  // MAC 02-00-00-00-00-01

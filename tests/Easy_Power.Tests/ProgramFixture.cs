@@ -44,16 +44,50 @@ namespace Easy_Power.Tests
         /// <summary>Index of the stand-in in GlobalVar.mDeviceInfo.</summary>
         public int Device => 0;
 
-        public static Process StartDevice(int port)
+        /// <summary>
+        /// A second stand-in, of class class_id, on 127.0.0.2 at Port, found from the program's start: cmd.ini's
+        /// NET_RANGE_E moves to it and Main_Win searches again, with the first stand-in's window counted as open
+        /// (so the search keeps it at Device and adds the new one after it); a gets the new one's index.
+        /// Afterwards it is stopped, the range restored and a search lists the first stand-in alone again.
+        /// </summary>
+        public void WithSecondDevice(int class_id, Action<int> a)
+        {
+            void search() => MainUi.Answering(() =>
+            {
+                GlobalVar.listView_device_g.Items[0].Selected = true;
+                MainUi.Click(MainWin, "listView_Device_DoubleClick");
+                GlobalVar.listView_device_g.Items[0].Selected = false;
+            });
+            var cmd = new INIHelper(Path.Combine(DataDir, "device_info", "cmd.ini"));
+            Process p = StartDevice(Port, class_id, "127.0.0.2");
+            try
+            {
+                cmd.Write("SETUP", "NET_RANGE_E", GlobalVar.search_ip_end = "127.0.0.2");
+                Ui.Run(() => GlobalVar.mDeviceInfo.setIsShow(Device, true));
+                search();
+                Ui.Run(() => GlobalVar.mDeviceInfo.setIsShow(Device, false));
+                Assert.Equal("127.0.0.2", GlobalVar.mDeviceInfo.getIpAddrSearch(1));
+                a(1);
+            }
+            finally
+            {
+                p.Kill();
+                cmd.Write("SETUP", "NET_RANGE_E", GlobalVar.search_ip_start = GlobalVar.search_ip_end = "127.0.0.1");
+                Ui.Run(() => { for (int i = 0; i < GlobalVar.mDeviceInfo.DeviceCount(); i++) GlobalVar.mDeviceInfo.setIsShow(i, false); });
+                search();
+            }
+        }
+
+        public static Process StartDevice(int port, int class_id = 66, string address = "127.0.0.1")
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Device.exe");
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port)
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " " + class_id + " " + address)
             { UseShellExecute = false, RedirectStandardOutput = true, CreateNoWindow = true });
             p.OutputDataReceived += (s, e) => { };
             p.BeginOutputReadLine();
             for (int i = 0; i < 100; i++)   // wait until it listens
             {
-                try { using (var c = new TcpClient("127.0.0.1", port)) return p; }
+                try { using (var c = new TcpClient(address, port)) return p; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
             throw new Exception("stand-in device did not start");
