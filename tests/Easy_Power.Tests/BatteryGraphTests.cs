@@ -389,6 +389,50 @@ namespace Easy_Power.Tests
             Ui.WaitFor(() => !GlobalVar.mDeviceInfo.getOutput(program.Device), 5000);
         }
 
+        /// <summary>
+        /// The battery simulator or PI regulator as the program starts it (its window for device 0) with a second
+        /// stand-in of class_id: its configuration dialog, pointed at that stand-in by cmd.ini, connects (and is
+        /// closed if it refuses). check gets the window; returns the message box texts.
+        /// </summary>
+        List<string> StartWithConfiguration(int class_id, Func<Form> create, Action<Form> check)
+        {
+            var cmd = new INIHelper(Path.Combine(program.DataDir, "device_info", "cmd.ini"));
+            cmd.Write("SETUP", "IP_ADDRESS", "127.0.0.2");
+            cmd.Write("SETUP", "PORT_NUMBER", program.Port.ToString());
+            int shown = Dialogs.Messages.Count;
+            program.WithSecondDevice(class_id, _ => Ui.Run(() =>
+            {
+                Dialogs.Modal = f => { Click(f, "button_config_connect_Click"); if (f.Visible) f.Close(); };
+                using (var form = create()) { form.Show(); check(form); form.Close(); }
+                // the dialog replaced the device list that Main_Win lists: its rows go too, for its next search
+                while (GlobalVar.listView_device_g.Items.Count > 1) GlobalVar.listView_device_g.Items.RemoveAt(1);
+            }));
+            return Dialogs.Messages.Skip(shown).ToList();
+        }
+
+        [Fact]
+        public void Battery_simulator_configuration_takes_a_PSB_device_and_the_start_stops_at_the_dongle_check()
+        {
+            var texts = StartWithConfiguration(32, () => new Battery_Simulator(0), bs =>
+            {
+                Assert.Equal(32, GlobalVar.mDeviceInfo.getClassID(0));
+                Click(bs, "pictureBox_battery_simu_start_Click");
+            });
+            // the dongle check at its start, then at Start
+            Assert.Equal(new[] { GlobalVar.language_bs_license_not_valid, GlobalVar.language_bs_license_not_valid }, texts);
+        }
+
+        [Fact]
+        public void PI_regulator_configuration_takes_a_10K_device_and_the_licence_keeps_P_and_I_locked()
+        {
+            var texts = StartWithConfiguration(73, () => new PID_Regulator(0), pid =>
+            {
+                Assert.Equal(73, GlobalVar.mDeviceInfo.getClassID(0));
+                Assert.False(((GroupBox)Get(pid, "groupBox_config_p_i")).Enabled);
+            });
+            Assert.Equal("Please get a valid license for PI Configurator!", texts.First());
+        }
+
         /// <summary>Answers the program's modal dialogs: message boxes are closed (their texts kept), a file dialog saves as SaveAs.</summary>
         static class Dialogs
         {

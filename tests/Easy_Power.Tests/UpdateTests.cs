@@ -11,7 +11,7 @@ namespace Easy_Power.Tests
     /// <summary>
     /// The Update app. The flashing library's stand-in finds no bootloader, so an update ends in the code's
     /// error path. Over LAN the code updates class 41 only (others need USB, which Mono's search cannot find):
-    /// the stand-in is given that class id (register 0) and deviceclass.ini a class-41 line, then searched again.
+    /// a second stand-in of that class is found by Main_Win's search.
     /// </summary>
     [Collection("program")]
     public class UpdateTests
@@ -36,50 +36,6 @@ namespace Easy_Power.Tests
             return file;
         }
 
-        void Search() => MainUi.Answering(() =>
-        {
-            GlobalVar.listView_device_g.Items[0].Selected = true;
-            MainUi.Click(Main, "listView_Device_DoubleClick");
-            GlobalVar.listView_device_g.Items[0].Selected = false;
-        });
-
-        /// <summary>Makes the stand-in a class-41 device (LAN update) for a, then restores it.</summary>
-        void AsClass41(Action a)
-        {
-            string ini = Data("device_info", "deviceclass.ini");
-            string original = File.ReadAllText(ini);
-            string support = new INIHelper(ini).Read("CLASSES", "66").Split(';')[5];
-            try
-            {
-                File.WriteAllText(ini, original.Replace("[CLASSES]", "[CLASSES]\n41=ELR 5080;1:0:HMI:0;0:0:0:0;0:0:0:0;0:0:0:0;" + support));
-                Ui.Run(() =>
-                {
-                    MainUi.Call(Main, "main_refresh_setting_for_device_class_ini");
-                    GlobalVar.mDeviceInfo.openDevice(program.Device);
-                    GlobalVar.write_single_register(program.Device, 41, 0);
-                    GlobalVar.mDeviceInfo.closeDevice(program.Device);
-                });
-                Search();
-                Assert.Equal(41, GlobalVar.mDeviceInfo.getClassID(program.Device));
-                a();
-            }
-            finally
-            {
-                Ui.Run(() =>
-                {
-                    GlobalVar.mDeviceInfo.openDevice(program.Device);
-                    GlobalVar.send_remote_command(program.Device, 0);
-                    GlobalVar.write_single_register(program.Device, 66, 0);
-                    GlobalVar.mDeviceInfo.closeDevice(program.Device);
-                });
-                File.WriteAllText(ini, original);
-                Ui.Run(() => MainUi.Call(Main, "main_refresh_setting_for_device_class_ini"));
-                if (Directory.Exists(Data("update"))) Directory.Delete(Data("update"), true);
-                Search();
-            }
-            Assert.Equal(66, GlobalVar.mDeviceInfo.getClassID(program.Device));
-        }
-
         /// <summary>
         /// Update from the app list: the device is checked (remote on and off), Update_Main unzips the .upd and
         /// flashes the HMI image over Ethernet; no bootloader answers, so it reports error 16, logs the result and
@@ -88,11 +44,11 @@ namespace Easy_Power.Tests
         [Fact]
         public void An_update_with_no_bootloader_answering_ends_in_the_error_message()
         {
-            AsClass41(() =>
+            program.WithSecondDevice(41, d =>
             {
                 string upd = Upd(Password, "HMI.hex");
                 // main_call_update asks to confirm the direct LAN connection (answered OK) and opens Update_Main
-                var texts = MainUi.Answering(() => MainUi.Call(Main, "main_call_update", program.Device));
+                var texts = MainUi.Answering(() => MainUi.Call(Main, "main_call_update", d));
                 Assert.Equal(new[] { GlobalVar.language_update_ethernet_direct_connect }, texts);
                 var update = Ui.Run(() => Application.OpenForms.OfType<Update_Main>().Single());
                 Assert.True(GlobalVar.update_is_open);
@@ -105,19 +61,19 @@ namespace Easy_Power.Tests
                 finally { Ui.Run(() => update.Close()); }
 
                 Assert.False(GlobalVar.update_is_open);
-                Assert.False(GlobalVar.mDeviceInfo.getIsOpen(program.Device));
+                Assert.False(GlobalVar.mDeviceInfo.getIsOpen(d));
                 Assert.False(Directory.Exists(Data("Update_files")));
                 Assert.Contains("HMI: Error 16", File.ReadAllText(Data("update", "update_log.txt")));
                 string error_file = Directory.GetFiles(Data("update", "error")).Single();
-                Assert.Equal(new[] { "127.0.0.1", upd }, File.ReadAllLines(error_file).Take(2));
+                Assert.Equal(new[] { "127.0.0.2", upd }, File.ReadAllLines(error_file).Take(2));
                 Ui.Run(() =>
                 {
-                    GlobalVar.mDeviceInfo.openDevice(program.Device);
-                    GlobalVar.mDeviceInfo.read_device_status_preset_actual(program.Device);
-                    GlobalVar.mDeviceInfo.closeDevice(program.Device);
+                    GlobalVar.mDeviceInfo.openDevice(d);
+                    GlobalVar.mDeviceInfo.read_device_status_preset_actual(d);
+                    GlobalVar.mDeviceInfo.closeDevice(d);
                 });
-                Assert.True(GlobalVar.mDeviceInfo.getRemoteMode(program.Device));
-                Assert.False(GlobalVar.mDeviceInfo.getOutput(program.Device));
+                Assert.True(GlobalVar.mDeviceInfo.getRemoteMode(d));
+                Assert.False(GlobalVar.mDeviceInfo.getOutput(d));
 
                 // the next start or search offers to redo it: Yes, the file checked in the error list, and it fails the same way
                 GlobalVar.up_progress = "";
@@ -131,6 +87,7 @@ namespace Easy_Power.Tests
                 Assert.Contains(GlobalVar.language_main_user_update_lan_yes, File.ReadAllText(Data("update", "update_log.txt")));
                 Assert.Equal("Error", GlobalVar.up_progress);
                 Assert.True(File.Exists(error_file));
+                Directory.Delete(Data("update"), true);     // else the next search offers it again
             });
         }
 
