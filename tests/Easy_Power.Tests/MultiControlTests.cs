@@ -26,7 +26,7 @@ namespace Easy_Power.Tests
         static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
         static void SetField(object target, string name, object value) => target.GetType().GetField(name, Any).SetValue(target, value);
 
-        /// <summary>Opens the window, waits for its first timer tick and ticks the listed device.</summary>
+        /// <summary>Opens the window, waits for its first timer tick and ticks the listed devices.</summary>
         MultiControl Open()
         {
             // the stand-in as it starts, whatever earlier tests left: local, output and R mode off, no alarm,
@@ -38,7 +38,7 @@ namespace Easy_Power.Tests
             for (int a = 9000; a <= 9009; a++) Send(6, a, (a == 9001 || a == 9003 || a == 9009) ? 0 : 0xCCCC);
             var mc = Ui.Run(() => { var f = new MultiControl(program.Device, false); f.Show(); return f; });
             Ui.WaitFor(() => !Field<bool>(mc, "multi_timer_first_tick"), 10000);
-            Ui.Run(() => Field<DataGridView>(mc, "dataGridView_multi").Rows[0].Cells[0].Value = true);
+            Ui.Run(() => { foreach (DataGridViewRow row in Field<DataGridView>(mc, "dataGridView_multi").Rows) row.Cells[0].Value = true; });
             return mc;
         }
 
@@ -105,8 +105,8 @@ namespace Easy_Power.Tests
         }
 
         // The stand-in's registers and coils, read and set over a connection of the test's own.
-        ushort Reg(int address) { var r = Send(3, address, 1); return (ushort)(r[3] << 8 | r[4]); }
-        bool Coil(int address) => Send(1, address, 1)[3] != 0;
+        ushort Reg(int address, string ip = "127.0.0.1") { var r = Send(3, address, 1, ip); return (ushort)(r[3] << 8 | r[4]); }
+        bool Coil(int address, string ip = "127.0.0.1") => Send(1, address, 1, ip)[3] != 0;
 
         /// <summary>A float the program wrote as two registers, high word first.</summary>
         float RegFloat(int address)
@@ -131,14 +131,14 @@ namespace Easy_Power.Tests
             Call(f, box + "_KeyDown", null, new KeyEventArgs(Keys.Return));
         }
 
-        /// <summary>One Modbus RTU frame (read count, or write value) to the stand-in; returns its reply.</summary>
-        byte[] Send(byte fc, int address, int value)
+        /// <summary>One Modbus RTU frame (read count, or write value) to the stand-in at ip; returns its reply.</summary>
+        byte[] Send(byte fc, int address, int value, string ip = "127.0.0.1")
         {
             var f = new byte[] { 0, fc, (byte)(address >> 8), (byte)address, (byte)(value >> 8), (byte)value, 0, 0 };
             int crc = 0xFFFF;
             for (int k = 0; k < 6; k++) { crc ^= f[k]; for (int b = 0; b < 8; b++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1; }
             f[6] = (byte)crc; f[7] = (byte)(crc >> 8);
-            using (var c = new TcpClient("127.0.0.1", program.Port))
+            using (var c = new TcpClient(ip, program.Port))
             {
                 var s = c.GetStream();
                 s.Write(f, 0, f.Length);
@@ -165,31 +165,37 @@ namespace Easy_Power.Tests
             finally { Close(mc); }
         }
 
+        /// <summary>Two stand-ins of one class, found by one search, both listed, checked and driven together.</summary>
         [Fact]
         public void Presets_protection_remote_output_and_R_mode_go_to_every_checked_device()
         {
-            var mc = Open();
-            try
+            program.WithSecondDevice(66, d =>
             {
-                Ui.Run(() => Click(mc, "button_remote_Click"));
-                Assert.True(Coil(402));
-                Ui.WaitFor(() => Field<bool>(mc, "multi_remote_on"));
+                var mc = Open();
+                try
+                {
+                    var ips = new[] { "127.0.0.1", "127.0.0.2" };
+                    Assert.Equal(ips, Ui.Run(() => Field<DataGridView>(mc, "dataGridView_multi").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[6].Value).ToArray()));
+                    Ui.Run(() => Click(mc, "button_remote_Click"));
+                    Assert.All(ips, ip => Assert.True(Coil(402, ip)));
+                    Ui.WaitFor(() => Field<bool>(mc, "multi_remote_on"));
 
-                Ui.Run(() => Type(Field<NumericUpDown>(mc, "numericUpDown_preset_voltage"), "10"));
-                Assert.Equal(52428 / 4, Reg(500));
-                Ui.Run(() => Enter(mc, "textBox_OVP", "30"));
-                Assert.Equal(52428 * 3 / 4, Reg(550));
+                    Ui.Run(() => Type(Field<NumericUpDown>(mc, "numericUpDown_preset_voltage"), "10"));
+                    Assert.All(ips, ip => Assert.Equal(52428 / 4, Reg(500, ip)));
+                    Ui.Run(() => Enter(mc, "textBox_OVP", "30"));
+                    Assert.All(ips, ip => Assert.Equal(52428 * 3 / 4, Reg(550, ip)));
 
-                Ui.Run(() => Click(mc, "button_OnOff_Click"));
-                Assert.True(Coil(405));
-                Ui.WaitFor(() => Field<Button>(mc, "button_OnOff").Text == GlobalVar.language_general_off);
-                Ui.Run(() => Click(mc, "button_OnOff_Click"));
-                Assert.False(Coil(405));
+                    Ui.Run(() => Click(mc, "button_OnOff_Click"));
+                    Assert.All(ips, ip => Assert.True(Coil(405, ip)));
+                    Ui.WaitFor(() => Field<Button>(mc, "button_OnOff").Text == GlobalVar.language_general_off);
+                    Ui.Run(() => Click(mc, "button_OnOff_Click"));
+                    Assert.All(ips, ip => Assert.False(Coil(405, ip)));
 
-                Ui.Run(() => Click(mc, "button_Rmode_onoff_Click"));
-                Assert.True(Coil(409));
-            }
-            finally { Close(mc); }
+                    Ui.Run(() => Click(mc, "button_Rmode_onoff_Click"));
+                    Assert.All(ips, ip => Assert.True(Coil(409, ip)));
+                }
+                finally { Close(mc); }
+            });
         }
 
         [Fact]
