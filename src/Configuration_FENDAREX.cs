@@ -292,7 +292,7 @@ namespace Easy_Power
             try
             {
                 // Write COM
-                fake_str = comboBox_comport.GetItemText(comboBox_comport.SelectedItem);
+                fake_str = Convert.ToString(comboBox_comport.SelectedItem);
                 iniRW_bs.Write("SETUP", "COMPORT", fake_str);
 
                 // Write IP

@@ -1178,7 +1178,7 @@ namespace Easy_Power
             String temp_str = "";
             try
             {
-                temp_str = comboBox_comport.GetItemText(comboBox_comport.SelectedItem);
+                temp_str = Convert.ToString(comboBox_comport.SelectedItem);
                 iniRW_bs.Write("SETUP", "COMPORT", temp_str);
 
                 temp_str = textBox_ip_from_1.Text + "." + textBox_ip_from_2.Text + "." + textBox_ip_from_3.Text + "." + textBox_ip_from_4.Text;

@@ -454,8 +454,8 @@ namespace Easy_Power
 
             try
             {
-                // The "update" folder under USER_PUBLIC_DOC must already exist. If it does not,
-                // File.Create throws, the exception is caught, and nothing is written.
+                // The "update" folder under USER_PUBLIC_DOC comes with the data files (data/update).
+                // Without it File.Create throws, the exception is caught, and nothing is written.
                 string file_name = USER_PUBLIC_DOC +
                     "\\update\\update_log.txt";
 

@@ -208,6 +208,39 @@ namespace Easy_Power.Tests
         }
 
         [Fact]
+        public void Configuration_dialogs_save_cmd_ini_on_closing_with_no_serial_port_listed()
+        {
+            var cmd = new INIHelper(GlobalVar.USER_PUBLIC_DOC + @"\device_info\cmd.ini");
+            string port = cmd.Read("SETUP", "PORT_NUMBER");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    GlobalVar.COMPortList = null;       // as either program starts: no port search yet, no port listed
+                    var config = new Configuration_FENDAREX(true);
+                    config.Show();
+                    ((CheckBox)Get(config, "checkBox_degree_f")).Checked = true;
+                    config.Close();
+                    Assert.Equal("0", cmd.Read("SETUP", "TEMP_UNIT_C"));
+                    Assert.Equal("°F", GlobalVar.temperature_unit_string);    // texts and limits follow the unit
+                    GlobalVar.COMPortList = null;
+                    var pid = new Configuration_PID(true);
+                    pid.Show();
+                    ((TextBox)Get(pid, "textBox_port")).Text = "10002";
+                    pid.Close();
+                    Assert.Equal("10002", cmd.Read("SETUP", "PORT_NUMBER"));
+                });
+            }
+            finally
+            {
+                cmd.Write("SETUP", "TEMP_UNIT_C", "1");
+                cmd.Write("SETUP", "PORT_NUMBER", port);
+                GlobalVar.temperature_unit_degree_c = true;
+                GlobalVar.battery_simu_temperature_unit_reset();
+            }
+        }
+
+        [Fact]
         public void PV_graph_draws_the_EN50530_curve_through_the_MPP_it_is_given()
         {
             // the parameters FunctionGen's EN 50530 job passes for technology 1 (cSi) at 40 V / 9 A

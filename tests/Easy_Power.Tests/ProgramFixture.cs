@@ -35,6 +35,7 @@ namespace Easy_Power.Tests
             Ui.Run(() =>
             {
                 GlobalVar.USER_PUBLIC_DOC = DataDir;
+                GlobalVar.update_open_file = DataDir + @"\update\update_open.txt";    // set from USER_PUBLIC_DOC at the start
                 MainWin = new Main_Win();
                 MainWin.Show();
             });

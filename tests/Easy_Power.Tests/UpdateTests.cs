@@ -74,7 +74,7 @@ namespace Easy_Power.Tests
                 });
                 File.WriteAllText(ini, original);
                 Ui.Run(() => MainUi.Call(Main, "main_refresh_setting_for_device_class_ini"));
-                if (Directory.Exists(Data("update"))) Directory.Delete(Data("update"), true);
+                if (Directory.Exists(Data("update", "error"))) Directory.Delete(Data("update", "error"), true);
                 Search();
             }
             Assert.Equal(66, GlobalVar.mDeviceInfo.getClassID(program.Device));
@@ -96,6 +96,7 @@ namespace Easy_Power.Tests
                 Assert.Equal(new[] { GlobalVar.language_update_ethernet_direct_connect }, texts);
                 var update = Ui.Run(() => Application.OpenForms.OfType<Update_Main>().Single());
                 Assert.True(GlobalVar.update_is_open);
+                Assert.True(File.Exists(Data("update", "update_open.txt")));    // the marker that blocks a second update
                 try
                 {
                     MainUi.Answering(() => MainUi.Click(update, "button_browse_Click"), files: upd);
