@@ -52,6 +52,7 @@ namespace Easy_Power.Tests
                 Assert.Equal(new[] { GlobalVar.language_update_ethernet_direct_connect }, texts);
                 var update = Ui.Run(() => Application.OpenForms.OfType<Update_Main>().Single());
                 Assert.True(GlobalVar.update_is_open);
+                Assert.True(File.Exists(Data("update", "update_open.txt")));    // the marker that blocks a second update
                 try
                 {
                     MainUi.Answering(() => MainUi.Click(update, "button_browse_Click"), files: upd);
@@ -87,7 +88,7 @@ namespace Easy_Power.Tests
                 Assert.Contains(GlobalVar.language_main_user_update_lan_yes, File.ReadAllText(Data("update", "update_log.txt")));
                 Assert.Equal("Error", GlobalVar.up_progress);
                 Assert.True(File.Exists(error_file));
-                Directory.Delete(Data("update"), true);     // else the next search offers it again
+                Directory.Delete(Data("update", "error"), true);     // else the next search offers it again
             });
         }
 
