@@ -90,6 +90,7 @@ namespace Device
             Text(21, "Stand-in", 20);               // manufacturer
             Float(121, un); Float(123, inom); Float(125, pn);  // nominal U, I, P
             Float(127, 10f); Float(129, 0.02f);     // resistance max, min
+            Float(656, un); Float(658, inom); Float(660, pn);  // a master's system nominal values (no slaves)
             Text(131, "SI-9040-120", 20);           // article number
             Text(151, "100000000" + ip[3], 20);     // serial number
             Text(171, "LAN stand-in", 20);          // user text
@@ -196,6 +197,7 @@ namespace Device
             if (a == 411) { if (on) alarms = 0; return; }   // acknowledge alarms
             if (a == 405 && on && alarms != 0) return;      // no output on while an alarm stands
             if (a == 406) calibrating = on;
+            if (a == 654 && on) reg[655] = 0xFFFF;          // master init: done at once
             if ((a == 402 || a == 405) && !on) calibrating = false;
             coil[a] = on;
         }

@@ -26,10 +26,12 @@ namespace Easy_Power.Tests
         static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
         static string Dir => Path.Combine(Path.GetTempPath(), "fg_tests");
 
-        FunctionGen Open()
+        FunctionGen Open() => Open(program.Device);
+
+        FunctionGen Open(int device)
         {
             Directory.CreateDirectory(Dir);
-            var fg = Ui.Run(() => { var f = new FunctionGen(program.Device); f.Show(); return f; });
+            var fg = Ui.Run(() => { var f = new FunctionGen(device); f.Show(); return f; });
             Ui.WaitFor(() => !Field<bool>(fg, "timer1_first_tick"), 15000);
             return fg;
         }
@@ -89,14 +91,15 @@ namespace Easy_Power.Tests
         }
 
         // One register or coil of the device, read through the program's own Modbus path.
-        byte[] Read(byte fc, ushort address)
+        byte[] Read(byte fc, ushort address, int device)
         {
             var cmd = new byte[16];
             int n = GlobalVar.create_modbus_read_command(fc, address, 1, cmd);
-            return Ui.Run(() => GlobalVar.mDeviceInfo.sendMOBUSCommand(program.Device, cmd.Take(n).ToArray()));
+            return Ui.Run(() => GlobalVar.mDeviceInfo.sendMOBUSCommand(device, cmd.Take(n).ToArray()));
         }
-        ushort Reg(ushort address) { var r = Read(3, address); return (ushort)(r[3] << 8 | r[4]); }
-        bool Coil(ushort address) => Read(1, address)[3] != 0;
+        ushort Reg(ushort address) => Reg(address, program.Device);
+        ushort Reg(ushort address, int device) { var r = Read(3, address, device); return (ushort)(r[3] << 8 | r[4]); }
+        bool Coil(ushort address) => Read(1, address, program.Device)[3] != 0;
 
         static string Fresh(string name) { string p = Path.Combine(Dir, name); File.Delete(p); return p; }
 
@@ -383,6 +386,85 @@ namespace Easy_Power.Tests
                 Assert.Equal("0.00", Text(fg, "textBox_arbitrary_endDcOffset"));
             }
             finally { Close(fg); }
+        }
+
+        // ---- E: the tabs other device classes show (a second stand-in of the class, found by Main_Win) ----
+
+        static bool Shown(FunctionGen fg, string page) => Ui.Run(() => Field<TabControl>(fg, "tabControl1").TabPages.Contains(Field<TabPage>(fg, page)));
+
+        /// <summary>A simple generator (class 41) has the Sequence tab: the step typed in is loaded into the device
+        /// (step registers from 900, start/end/cycles 859-861) and read back from it.</summary>
+        [Fact]
+        public void Sequence_steps_are_loaded_into_a_simple_generator_and_read_back()
+        {
+            program.WithSecondDevice(41, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Assert.True(Shown(fg, "tabPage_sequence"));
+                    Tab(fg, "tabPage_sequence");
+                    Enter(fg, "textBox_sequence_voltage", "24");
+                    Enter(fg, "textBox_sequence_current", "10");
+                    Enter(fg, "textBox_sequence_time", "2");
+                    Enter(fg, "textBox_sequence_endSequence", "1");
+                    Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_sequence_load_Click"));
+                    Assert.Equal(1, Reg(860, d));
+                    Enter(fg, "textBox_sequence_voltage", "30");     // typed, not loaded
+                    Assert.Equal(new[] { GlobalVar.language_fg_download_data_success }, Click(fg, "button_sequence_get_device_data_Click"));
+                    Assert.Equal("24.00", Text(fg, "textBox_sequence_voltage"));
+                    Assert.Equal("10.00", Text(fg, "textBox_sequence_current"));
+                }
+                finally { Close(fg); }
+            });
+        }
+
+        /// <summary>A simple generator (class 41) has the MPPT tab: mode 1 with its Uoc, Isc and interval is loaded into the device.</summary>
+        [Fact]
+        public void Mppt_mode_1_is_loaded_into_a_simple_generator()
+        {
+            program.WithSecondDevice(41, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Assert.True(Shown(fg, "tabPage_mppt"));
+                    Tab(fg, "tabPage_mppt");
+                    Ui.Run(() => { var t = Field<TabControl>(fg, "tabControl_mppt"); t.SelectedTab = t.TabPages["tabPage_mppt1"]; });
+                    Enter(fg, "textBox_mppt1_uoc", "60");
+                    Enter(fg, "textBox_mppt1_isc", "30");
+                    Enter(fg, "textBox_mppt1_interval", "500");
+                    Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_load_mppt1_Click"));
+                    Assert.Equal(1, Reg(11000, d));                 // mode
+                    Assert.Equal(39321, Reg(11001, d));             // Uoc 60 V of 80 V = 0.75 x 0xCCCC
+                    Assert.Equal(26214, Reg(11002, d));             // Isc 30 A of 60 A
+                    Assert.Equal(500, Reg(11013, d));               // interval
+                }
+                finally { Close(fg); }
+            });
+        }
+
+        /// <summary>A device with EN 50530 (class 73) has its tab: the technology, Umpp and Impp are loaded into the device.</summary>
+        [Fact]
+        public void En_50530_curve_settings_are_loaded_into_the_device()
+        {
+            program.WithSecondDevice(73, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Assert.True(Shown(fg, "tabPage_din_en_50530"));
+                    Tab(fg, "tabPage_din_en_50530");
+                    Ui.Run(() => Field<ComboBox>(fg, "comboBox_din_en_50530_technology").SelectedIndex = 1);   // Mc_Si
+                    Enter(fg, "textBox_din_en_50530_input_umpp", "40");
+                    Enter(fg, "textBox_din_en_50530_input_impp", "60");
+                    Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_din_en_50530_load_Click"));
+                    Assert.Equal(1, Reg(12016, d));                 // technology
+                    Assert.Equal(26214, Reg(12050, d));             // Umpp 40 V of 80 V
+                    Assert.Equal(26214, Reg(12051, d));             // Impp 60 A of 120 A
+                }
+                finally { Close(fg); }
+            });
         }
     }
 }

@@ -23,9 +23,9 @@ namespace Easy_Power.Tests
         public static void Text(object t, string control, string text) => Ui.Run(() => F<Control>(t, control).Text = text);
         public static string Text(object t, string control) => Ui.Run(() => F<Control>(t, control).Text);
 
-        /// <summary>Opens app `app` (0 Terminal, 1 Settings, 3 Sequence_Log) for the listed device the way the
+        /// <summary>Opens app `app` (0 Terminal, 1 Settings, 3 Sequence_Log) for a listed device the way the
         /// user does: double-click on the app, then the device's item in Main_Win's menu.</summary>
-        public static T Open<T>(ProgramFixture p, int app, string field) where T : Form
+        public static T Open<T>(ProgramFixture p, int app, string field, int device = Dev) where T : Form
         {
             Answer(() =>
             {
@@ -34,7 +34,7 @@ namespace Easy_Power.Tests
                 Call(p.MainWin, "listView_Apps_DoubleClick", null, EventArgs.Empty);
                 var menu = F<ContextMenuStrip>(p.MainWin, "contextMenuStrip1");
                 menu.Hide();
-                Call(p.MainWin, "contextMenuStrip1_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[0]));
+                Call(p.MainWin, "contextMenuStrip1_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().First(i => (int)i.Tag == device)));
             });
             return Ui.Run(() => F<T>(p.MainWin, field));
         }
@@ -70,27 +70,27 @@ namespace Easy_Power.Tests
         }
 
         // The device read and written through the program's own ModBus calls, opened for it if no app holds it.
-        static T OnDevice<T>(Func<T> f) => Ui.Run(() =>
+        static T OnDevice<T>(Func<T> f, int dev = Dev) => Ui.Run(() =>
         {
-            bool was_open = GlobalVar.mDeviceInfo.getIsOpen(Dev);
-            if (!was_open) GlobalVar.mDeviceInfo.openDevice(Dev);
-            try { return f(); } finally { if (!was_open) GlobalVar.mDeviceInfo.closeDevice(Dev); }
+            bool was_open = GlobalVar.mDeviceInfo.getIsOpen(dev);
+            if (!was_open) GlobalVar.mDeviceInfo.openDevice(dev);
+            try { return f(); } finally { if (!was_open) GlobalVar.mDeviceInfo.closeDevice(dev); }
         });
-        static byte[] Read(byte fc, int address) => OnDevice(() =>
+        static byte[] Read(byte fc, int address, int dev = Dev) => OnDevice(() =>
         {
             var cmd = new byte[8];
             GlobalVar.mDeviceInfo.createMOBUSCommand(0, fc, (ushort)address, 1, cmd);
-            return GlobalVar.mDeviceInfo.sendMOBUSCommand(Dev, cmd);
-        });
+            return GlobalVar.mDeviceInfo.sendMOBUSCommand(dev, cmd);
+        }, dev);
         public static ushort Reg(int address) { var r = Read(3, address); return (ushort)(r[3] << 8 | r[4]); }
-        public static bool Coil(int address) => Read(1, address)[3] != 0;
+        public static bool Coil(int address, int dev = Dev) => Read(1, address, dev)[3] != 0;
         public static void SetReg(int address, ushort value) => OnDevice(() => GlobalVar.write_single_register(Dev, value, (ushort)address));
-        public static void SetCoil(int address, bool on) => OnDevice(() =>
+        public static void SetCoil(int address, bool on, int dev = Dev) => OnDevice(() =>
         {
-            GlobalVar.write_single_coil(Dev, (ushort)(on ? 0xFF00 : 0), (ushort)address);
-            GlobalVar.mDeviceInfo.read_device_status_preset_actual(Dev);   // the program's status follows
+            GlobalVar.write_single_coil(dev, (ushort)(on ? 0xFF00 : 0), (ushort)address);
+            GlobalVar.mDeviceInfo.read_device_status_preset_actual(dev);   // the program's status follows
             return true;
-        });
+        }, dev);
         /// <summary>A set value as the device holds it: 0xCCCC = 100 % of nominal.</summary>
         public static ushort Raw(double value, double nominal) => (ushort)Math.Round(value / nominal * 52428);
         public static void Close(Form f) => Answer(() => f.Close(), yes: true);
@@ -364,16 +364,27 @@ namespace Easy_Power.Tests
             });
         }
 
+        /// <summary>On a device with master/slave advanced (class 73) set up as master, Settings shows the master's
+        /// init state; Init starts the init (coil 654), Settings_Master_Init waits for the device to report it
+        /// done, and the state and the system found are shown.</summary>
         [Fact]
-        public void Settings_master_init_starts_the_init_on_the_device_and_waits_for_it()
+        public void Settings_master_init_on_a_master_starts_the_init_and_shows_the_system_found()
         {
-            St.SetCoil(654, false);
-            St.SetReg(655, 0xFFFF);   // the device reports the init done
-            WithSettings(s =>
+            program.WithSecondDevice(73, d =>
             {
-                var texts = St.Answer(() => St.Call(s, "button_init_Click", null, EventArgs.Empty));
-                Assert.True(St.Coil(654));
-                Assert.DoesNotContain(GlobalVar.language_settings_master_init_ng, texts);
+                St.SetCoil(653, true, d); St.SetCoil(650, true, d);   // master/slave on, as master
+                var s = St.Open<Settings>(program, 1, "mSettings", d);
+                try
+                {
+                    Assert.Equal(GlobalVar.language_settings_not_initialized, St.Text(s, "label_master_init_state"));
+                    var texts = St.Answer(() => St.Call(s, "button_init_Click", null, EventArgs.Empty));
+                    Assert.True(St.Coil(654, d));
+                    Assert.Equal(new[] { GlobalVar.language_settings_master_init_ok }, texts);
+                    Assert.Equal(GlobalVar.language_settings_init_ok, St.Text(s, "label_master_init_state"));
+                    Assert.Equal("0", St.Text(s, "label_slave_num"));
+                    Assert.Equal("80 V", St.Text(s, "label_nom_voltage"));
+                }
+                finally { St.Answer(() => St.Call(s, "button_Cancel_Click", null, EventArgs.Empty)); }
             });
         }
 
