@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Easy_Power;
 using Xunit;
+using static Easy_Power.Tests.MainUi;
 
 namespace Easy_Power.Tests
 {
@@ -20,10 +21,6 @@ namespace Easy_Power.Tests
         readonly ProgramFixture program;
         public CalibrationTests(ProgramFixture program) { this.program = program; }
 
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, Any).Invoke(target, args);
-        static void Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
-        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
         static void Enter(Calibration c, string box, string text)
         {
             Field<TextBox>(c, box).Text = text;

@@ -13,7 +13,7 @@ namespace Easy_Power.Tests
     /// <summary>Drives the main window's own handlers and answers the dialogs they show.</summary>
     static class MainUi
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        public const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         public static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, Any).Invoke(target, args);
         public static void Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
         public static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);

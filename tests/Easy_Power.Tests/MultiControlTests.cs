@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Easy_Power;
 using Xunit;
+using static Easy_Power.Tests.MainUi;
 
 namespace Easy_Power.Tests
 {
@@ -20,10 +21,6 @@ namespace Easy_Power.Tests
         readonly ProgramFixture program;
         public MultiControlTests(ProgramFixture program) { this.program = program; }
 
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, Any).Invoke(target, args);
-        static void Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
-        static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
         static void SetField(object target, string name, object value) => target.GetType().GetField(name, Any).SetValue(target, value);
 
         /// <summary>Opens the window, waits for its first timer tick and ticks the listed devices.</summary>
