@@ -49,7 +49,7 @@ namespace Easy_Power
         /// </summary>
         private enum BatteryTestMode { BAT_STATIC_DISCHARGER, BAT_DYNAMIC_DISCHARGER, BAT_STATIC_CHARGER, BAT_DYNAMIC_TEST };
 
-        private enum RunningStatusType { STATUS_IDLE = (int)GlobalVar.FGBatteryTestRunningStatus.STATUS_IDLE };
+        private enum RunningStatusType { STATUS_IDLE = 6 };
 
         /// <summary>
         /// One static SAS test point: the percentage and MPP voltage and its cell in the result

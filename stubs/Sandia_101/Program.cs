@@ -6,8 +6,9 @@
 // (as GlobalVar.fg_sandia_read_csv_file_for_data reads it; the first value is Isc).
 // The maximum power point is moved to the given irradiance and temperature as the program's own
 // fg_sandia_calculate_result does, Uoc and Isc with it. With the fill factor, Isc = 1.1 x Impp and
-// Uoc = Pmpp / Isc / FF (as the program derives them). The curve I = Isc (1 - (e^(bU) - 1) / (e^(b Uoc) - 1))
-// passes through (0, Isc), (Umpp, Impp) and (Uoc, 0); b is found by bisection.
+// Uoc = Umpp x Impp (as entered) / Isc / FF x irradiance / irradiance_ref (as the program derives them).
+// The curve I = Isc (1 - (e^(bU) - 1) / (e^(b Uoc) - 1)) passes through (0, Isc), (Umpp, Impp) and (Uoc, 0);
+// b is found by bisection.
 
 using System;
 using System.Globalization;
@@ -29,7 +30,7 @@ static class Program
         if (use_ff)
         {
             isc = impp_c * 1.1;
-            uoc = umpp_c * impp_c / isc / ff;
+            uoc = umpp * impp / isc / ff * g / g_ref;
         }
         else
         {

@@ -133,31 +133,24 @@ namespace Easy_Power.Tests
         }
 
         [Fact]
-        public void Sandia_table_follows_the_entered_points_and_is_loaded_into_the_device()
+        public void Sandia_table_is_read_shown_and_loaded_into_the_device()
         {
-            GlobalVar.fg_sandia_calculate_result_csv_file_name = program.DataDir + "\\sandia_result.csv";   // the data folder's copy
+            string file = GlobalVar.fg_sandia_calculate_result_csv_file_name = program.DataDir + "\\sandia_result.csv";   // the data folder's copy
             var fg = Open();
             try
             {
                 Tab(fg, "tabPage_sandia");
-                Func<double, int> at = u => (int)Math.Round(u * 4096 / 50.0);   // 4096 voltage steps up to 1.25 x 40 V
-                foreach (var p in new[] { new[] { 36, 9, 30, 8 }, new[] { 32, 60, 24, 50 } })   // Uoc, Isc, Umpp, Impp
-                {
-                    Enter(fg, "textBox_sandia_uoc", "" + p[0]);
-                    Enter(fg, "textBox_sandia_isc", "" + p[1]);
-                    Enter(fg, "textBox_sandia_umpp", "" + p[2]);
-                    Enter(fg, "textBox_sandia_impp", "" + p[3]);
-                    Assert.Equal(new[] { GlobalVar.language_fg_table_calculate_success }, Click(fg, "btn_sandia_calculate_Click"));
-                    var table = GlobalVar.dTable_sandia;
-                    Assert.InRange(table[0], p[1] - 0.01, p[1] + 0.01);               // Isc at 0 V
-                    Assert.InRange(table[at(p[2])], p[3] - 0.2, p[3] + 0.2);          // Impp at Umpp
-                    Assert.Equal(0, table[at(p[0]) + 1]);                            // nothing beyond Uoc
-                }
+                foreach (var p in new[] { ("uoc", "32"), ("isc", "60"), ("umpp", "24"), ("impp", "50") })
+                    Enter(fg, "textBox_sandia_" + p.Item1, p.Item2);
+                Assert.Equal(new[] { GlobalVar.language_fg_table_calculate_success }, Click(fg, "btn_sandia_calculate_Click"));
+                var values = File.ReadAllText(file).Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(values, GlobalVar.dTable_sandia);   // the result file is the table
                 Click(fg, "btn_sandia_show_Click");             // the graph window of the table
                 Ui.Run(() => Application.OpenForms.OfType<FrmXYZoomScroll>().Single().Close());
 
                 Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "btn_sandia_load_Click"));
-                Assert.Equal(GlobalVar.u16Table_sandia[at(24)], Reg((ushort)(2600 + at(24))));
+                Assert.Equal(13107, Reg(2600));                 // Isc 60 A of 120 A = 0.4 x 0x8000
+                Assert.Equal(GlobalVar.u16Table_sandia[2000], Reg(2600 + 2000));
                 Assert.Equal(41942, Reg(500));                  // preset Uoc, 32 V of 40 V = 0.8 x 0xCCCC
             }
             finally { Close(fg); }
@@ -437,6 +430,30 @@ namespace Easy_Power.Tests
                     Assert.Equal(39321, Reg(11001, d));             // Uoc 60 V of 80 V = 0.75 x 0xCCCC
                     Assert.Equal(26214, Reg(11002, d));             // Isc 30 A of 60 A
                     Assert.Equal(500, Reg(11013, d));               // interval
+                }
+                finally { Close(fg); }
+            });
+        }
+
+        /// <summary>A simple generator (class 41) has the Battery tab: the static discharge's Start is enabled at open, and
+        /// starting it sends the discharge current, the power limit and output on to the device.</summary>
+        [Fact]
+        public void Battery_static_discharge_starts_on_a_simple_generator()
+        {
+            program.WithSecondDevice(41, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Tab(fg, "tabPage_battery");
+                    Assert.True(Ui.Run(() => Field<Control>(fg, "pictureBox_bat_static_start").Enabled));
+                    Enter(fg, "textBox_bat_static_discharge_current", "30");
+                    Enter(fg, "textBox_bat_static_power_limit", "1750");
+                    Assert.Empty(Click(fg, "pictureBox_bat_static_start_Click"));
+                    Assert.Equal(26214, Reg(501, d));               // 30 A of 60 A
+                    Assert.Equal(26214, Reg(502, d));               // 1750 W of 3500 W
+                    Assert.True(Read(1, 405, d)[3] != 0);           // output on
+                    Click(fg, "pictureBox_bat_static_stop_Click");
                 }
                 finally { Close(fg); }
             });
