@@ -49,9 +49,9 @@ namespace Easy_Power
                 {
                     GlobalVar.write_single_register(device_index, 0, 501);
                     ushort volt_value = 0;
-                    // The voltage setpoint depends on direction. A source gets 0, while a sink
-                    // gets the same value as the other setpoint register.
-                    if ((int)Power_Type.Power_Source == calibration_source_sink)
+                    // The voltage setpoint depends on direction. A sink gets 0 so that it draws
+                    // current, while a source gets the same value as the other setpoint register.
+                    if ((int)Power_Type.Power_Sink == calibration_source_sink)
                     {
                         volt_value = 0;
                     }
@@ -65,7 +65,7 @@ namespace Easy_Power
                 {
                     GlobalVar.write_single_register(device_index, 0xCCCC, 501);
                     ushort volt_value = 0;
-                    if ((int)Power_Type.Power_Source == calibration_source_sink)
+                    if ((int)Power_Type.Power_Sink == calibration_source_sink)
                     {
                         volt_value = 0;
                     }

@@ -417,6 +417,7 @@ namespace Easy_Power
                         break;
                     case 3: //input issue
                         button_start_enable = true;
+                        button_save_enable = true;
                         button_mode_chx_enable = true;
                         break;
                     default:
@@ -427,7 +428,6 @@ namespace Easy_Power
                 button_device_10k_start.Enabled = button_start_enable;
                 button_device_10k_stop.Enabled = button_stop_enable;
                 button_device_10k_next.Enabled = button_next_enable;
-                // Save is disabled for every event type in this method.
                 button_device_10k_save.Enabled = button_save_enable;
                 comboBox_device_10k_select_mode.Enabled = button_mode_chx_enable;
 

@@ -27,9 +27,9 @@ namespace Easy_Power.Tests
             Call(c, box + "_KeyDown", null, new KeyEventArgs(Keys.Return));
         }
 
-        Calibration Open()
+        Calibration Open(int d = 0)
         {
-            var c = Ui.Run(() => { var f = new Calibration(program.Device); f.Show(); return f; });
+            var c = Ui.Run(() => { var f = new Calibration(d); f.Show(); return f; });
             Ui.WaitFor(() => !Field<bool>(c, "calibration_first_timer_tick") && Field<System.Windows.Forms.Timer>(c, "timer1").Enabled, 20000);
             return c;
         }
@@ -78,14 +78,14 @@ namespace Easy_Power.Tests
         }
 
         // The stand-in's registers and coils, read through the program's own Modbus calls
-        byte[] Read(byte fc, int address, int count)
+        byte[] Read(byte fc, int address, int count, int d = 0)
         {
             var cmd = new byte[8];
             GlobalVar.create_modbus_read_command(fc, (ushort)address, (ushort)count, cmd);
-            return Ui.Run(() => GlobalVar.mDeviceInfo.sendMOBUSCommand(program.Device, cmd));
+            return Ui.Run(() => GlobalVar.mDeviceInfo.sendMOBUSCommand(d, cmd));
         }
         ushort Reg(int address) { var r = Read(3, address, 1); return (ushort)(r[3] << 8 | r[4]); }
-        bool Coil(int address) => Read(1, address, 1)[3] == 0xFF;
+        bool Coil(int address, int d = 0) => Read(1, address, 1, d)[3] == 0xFF;
         float Float(int address) { var r = Read(3, address, 2); return BitConverter.ToSingle(new[] { r[6], r[5], r[4], r[3] }, 0); }
         void SetReg(int address, ushort value) => Assert.True(Ui.Run(() => GlobalVar.write_single_register(program.Device, value, (ushort)address)));
         void SetCoil(int address, ushort value) => Assert.True(Ui.Run(() => GlobalVar.write_single_coil(program.Device, value, (ushort)address)));
@@ -128,6 +128,43 @@ namespace Easy_Power.Tests
                 Assert.True(Coil(707));
             }
             finally { Close(c); }
+        }
+
+        /// <summary>Starting the current calibration of a source (class 66): the voltage set value (500) gets the current's value, so that it can drive it.</summary>
+        [Fact]
+        public void Current_calibration_of_a_source_gives_it_a_voltage()
+        {
+            var c = Open();
+            try
+            {
+                Answering(() => { Click(c, "button_basic_preset_current_Click"); Click(c, "button_basic_start_Click"); });
+                Assert.Equal(0, Reg(501));
+                Assert.Equal(0x147A, Reg(500));
+                Answering(() => Click(c, "button_basic_stop_Click"), DialogResult.Yes);
+            }
+            finally { Close(c); }
+        }
+
+        /// <summary>A 10K device (class 73) runs its whole wizard (voltage, sense, current); Save is then enabled and saves the calibration.</summary>
+        [Fact]
+        public void Completed_10K_calibration_can_be_saved()
+        {
+            program.WithSecondDevice(73, d =>
+            {
+                var c = Open(d);
+                try
+                {
+                    Answering(() => Click(c, "button_device_10k_start_Click"));
+                    for (int step = 0; step < 10; step++)
+                        Answering(() => { Enter(c, "textBox_device_10k_measured_value", "1"); Click(c, "button_device_10k_next_Click"); });
+                    Assert.False(Field<bool>(c, "calibration_running"));
+                    Assert.True(Ui.Run(() => Field<Button>(c, "button_device_10k_save").Enabled));
+                    Answering(() => Click(c, "button_device_10k_save_Click"), DialogResult.No);
+                    Assert.True(Coil(415, d));
+                    Assert.True(Coil(707, d));
+                }
+                finally { Close(c); }
+            });
         }
 
         [Fact]
