@@ -550,9 +550,9 @@ namespace Easy_Power
         }
 
         /// <summary>
-        /// A connection timeout is a whole number of 1..65535 (0, off, is set by the deactivate box).
-        /// As in IPAddress_Validating, a number above the maximum is cut to it and anything else keeps
-        /// the focus in the box.
+        /// A connection timeout is a whole number of 1..65535 (0, off, is set by the deactivate box,
+        /// which disables the box: a disabled box is not refused). As in IPAddress_Validating, a number
+        /// above the maximum is cut to it and anything else keeps the focus in the box.
         /// </summary>
         private void timeout_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -565,7 +565,7 @@ namespace Easy_Power
                     long val;
                     if (Int64.TryParse(_TextBox.Text, out val))
                     {
-                        if (val >= 1 && val <= 65535)
+                        if ((val >= 1 && val <= 65535) || !_TextBox.Enabled)
                         {
                             return;
                         }

@@ -363,12 +363,8 @@ namespace Easy_Power
                 return;
             }
 
-            // Check limits: a value outside them is not sent; the field gets the device value back.
-            if (!GlobalVar.multi_check_limit_for_new_enter_value(type, value_to_act, device_index))
-            {
-                show_original_preset_protection(type);
-                return;
-            }
+            // Check limits
+            GlobalVar.multi_check_limit_for_new_enter_value(type, value_to_act, device_index);
 
             // Demo mode
             if (GlobalVar.boolDemoMode) GlobalVar.demo_mode_set_preset_value(type, value_to_act, device_index);

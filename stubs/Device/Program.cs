@@ -66,7 +66,7 @@ namespace Device
         // The classes deviceclass.ini lists: name (device type), nominal U (V), I (A), P (W)
         static readonly Dictionary<int, (string, float, float, float)> Classes = new Dictionary<int, (string, float, float, float)>
         {
-            [16] = ("PS 2042 B", 42, 10, 160), [32] = ("PSB 9080 3U", 80, 120, 5000), [41] = ("ELR 5080", 80, 60, 3500),
+            [32] = ("PSB 9080 3U", 80, 120, 5000), [41] = ("ELR 5080", 80, 60, 3500),
             [58] = ("PSI 9080 3U", 80, 120, 5000), [60] = ("ELR 9080 3U", 80, 120, 5000), [66] = ("PSI 9040 3U", 40, 120, 5000),
             [68] = ("PSI 9040 6U", 40, 240, 10000), [73] = ("PSI 10080 3U", 80, 120, 5000),
         };
@@ -177,6 +177,7 @@ namespace Device
                 case 6:     // write single register
                     if (Computed(a, 1)) return Error(f, 0x02);
                     if ((a == 550 || a == 553 || a == 556) && v > 57671) return Error(f, 0x03);  // OVP/OCP/OPP up to 110 %
+                    if (a >= 500 && a <= 502 && v > reg[9000 + 2 * (a - 500)]) return Error(f, 0x03);  // set U/I/P up to their limits
                     Console.WriteLine("register {0} = 0x{1:X4}", a, v);
                     reg[a] = (ushort)v;
                     return Reply(f, new[] { f[2], f[3], f[4], f[5] });
@@ -197,7 +198,7 @@ namespace Device
             if (a == 411) { if (on) alarms = 0; return; }   // acknowledge alarms
             if (a == 405 && on && alarms != 0) return;      // no output on while an alarm stands
             if (a == 406) calibrating = on;
-            if (a == 654 && on) reg[655] = 0xFFFF;          // master init: done at once
+            if (a == 654 && on) reg[655] = coil[653] && coil[650] ? (ushort)0xFFFF : (ushort)0xFFFE;  // master init: done at once as a master, else failed
             if ((a == 402 || a == 405) && !on) calibrating = false;
             coil[a] = on;
         }

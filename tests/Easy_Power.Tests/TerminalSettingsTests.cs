@@ -364,16 +364,18 @@ namespace Easy_Power.Tests
             });
         }
 
-        /// <summary>On a device with master/slave advanced (class 73) set up as master, Settings shows the master's
-        /// init state; Init starts the init (coil 654), Settings_Master_Init waits for the device to report it
-        /// done, and the state and the system found are shown.</summary>
+        /// <summary>On a device with master/slave advanced (class 73) set up as master in Settings and saved, Settings
+        /// shows the master's init state; Init starts the init (coil 654), Settings_Master_Init waits for the device
+        /// to report it done (it does only as a master), and the state and the system found are shown.</summary>
         [Fact]
         public void Settings_master_init_on_a_master_starts_the_init_and_shows_the_system_found()
         {
             program.WithSecondDevice(73, d =>
             {
-                St.SetCoil(653, true, d); St.SetCoil(650, true, d);   // master/slave on, as master
                 var s = St.Open<Settings>(program, 1, "mSettings", d);
+                Ui.Run(() => St.F<ComboBox>(s, "comboBox_master_slave_onoff").SelectedIndex = 1);   // master
+                St.Answer(() => St.Call(s, "button_Save_Click", null, EventArgs.Empty));
+                s = St.Open<Settings>(program, 1, "mSettings", d);
                 try
                 {
                     Assert.Equal(GlobalVar.language_settings_not_initialized, St.Text(s, "label_master_init_state"));
@@ -385,6 +387,23 @@ namespace Easy_Power.Tests
                     Assert.Equal("80 V", St.Text(s, "label_nom_voltage"));
                 }
                 finally { St.Answer(() => St.Call(s, "button_Cancel_Click", null, EventArgs.Empty)); }
+            });
+        }
+
+        /// <summary>The class-73 stand-in's internal connection timeout is 0: its box is deactivated, and the
+        /// dialog still closes on Cancel and on Save (Mono validates every box as the form closes).</summary>
+        [Fact]
+        public void Settings_with_a_deactivated_timeout_closes_on_Cancel_and_on_Save()
+        {
+            program.WithSecondDevice(73, d =>
+            {
+                foreach (string button in new[] { "button_Cancel_Click", "button_Save_Click" })
+                {
+                    var s = St.Open<Settings>(program, 1, "mSettings", d);
+                    Assert.False(Ui.Run(() => St.F<TextBox>(s, "TextBox_connect_tmeout_internal").Enabled));
+                    St.Answer(() => St.Call(s, button, null, EventArgs.Empty));
+                    Assert.True(s.IsDisposed);
+                }
             });
         }
 
@@ -414,7 +433,7 @@ namespace Easy_Power.Tests
                 St.Text(t, "numericUpDown_preset_voltage", "40");
                 Ui.WaitFor(() => GlobalVar.mDeviceInfo.getPresetVoltage(St.Dev) == 40f);   // the window's status poll
                 // the arrow steps the digit under the caret (the tens: +10 V) and stops at the maximum (40.8 V);
-                // the limit check tells the user the device's limit is 40 V, and nothing is written
+                // the limit check tells the user the device's limit is 40 V, the device refuses the write, the field returns
                 var texts = St.Answer(() => St.F<NumericUpDown>(t, "numericUpDown_preset_voltage").UpButton());
                 Assert.Equal(St.Raw(40, 40), St.Reg(500));
                 Assert.Equal(40m, Ui.Run(() => St.F<NumericUpDown>(t, "numericUpDown_preset_voltage").Value));
