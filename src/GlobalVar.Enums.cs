@@ -108,10 +108,10 @@ namespace Easy_Power
                 CAP_DIS = 2, W_DIS = 3, PAUSED = 5, IDLE = 6;
         }
         public enum BatteryTestState { BT_CHARGE_CC = 0, BT_CHARGE_CV = 1, BT_DISCHARGE_CC = 2, BT_DISCHARGE_CV = 3, BT_END_BY_AH = 5, BT_END_BY_WH = 6 }
-        // Battery test events, numbered as EventBatteryTest (0 start, 1 stop, 2 pause, 3-15 stop reasons).
+        // Battery test events, numbered as EventBatteryTest (0 start, 1 stop, 2 pause, 3-16 stop reasons).
         public static class TestEventBat
         {
-            public const int LOG_START = 0, LOG_STOP = 1, LOG_PAUSE = 2, BAT_TIME = 4, BAT_V = 5, BAT_DYNAMIC_W = 6,
+            public const int LOG_START = 0, LOG_STOP = 1, LOG_PAUSE = 2, BAT_TIME = 4, BAT_V = 16, BAT_DYNAMIC_W = 6,
                 BAT_CAP_1 = 7, TIMESET_STOP = 8, BAT_DYNAMIC_CAP = 9, IDLE_STOP = 12, BAT_DYNAMIC_3_CAP = 13, BAT_I = 14,
                 STOP_WITH_DEVICE = 15;
         }

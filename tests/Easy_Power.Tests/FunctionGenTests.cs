@@ -459,6 +459,25 @@ namespace Easy_Power.Tests
             });
         }
 
+        /// <summary>A running static discharge stops by itself once the device reads below its end voltage (the
+        /// stand-in reads 0 V): the output goes off and Start is enabled again.</summary>
+        [Fact]
+        public void Battery_static_discharge_stops_below_its_end_voltage()
+        {
+            program.WithSecondDevice(41, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Tab(fg, "tabPage_battery");
+                    Enter(fg, "textBox_bat_static_UDV", "30");
+                    Click(fg, "pictureBox_bat_static_start_Click");
+                    Ui.WaitFor(() => Read(1, 405, d)[3] == 0 && Field<Control>(fg, "pictureBox_bat_static_start").Enabled, 5000);
+                }
+                finally { Close(fg); }
+            });
+        }
+
         /// <summary>A device with EN 50530 (class 73) has its tab: the technology, Umpp and Impp are loaded into the device.</summary>
         [Fact]
         public void En_50530_curve_settings_are_loaded_into_the_device()
