@@ -556,14 +556,14 @@ namespace Easy_Power
                             // and the dynamic test end by other conditions.
                             if (_ActualVoltage < fg_bat_static_discharge_struct.end_voltage)
                             {
-                                battery_static_discharge_status.stop_event = fg_battery_test_event;
+                                battery_static_discharge_status.stop_event = (int)BatteryTestEvent.BAT_EVENT_STOP_BY_UDV;
                                 any_stop_test_event = true;
                             }
                             break;
                         case 1:     // 1: dynamic discharger
                             if (_ActualVoltage < fg_bat_dynamic_discharge_struct.end_voltage)
                             {
-                                battery_dynamic_discharge_status.stop_event = fg_battery_test_event;
+                                battery_dynamic_discharge_status.stop_event = (int)BatteryTestEvent.BAT_EVENT_STOP_BY_UDV;
                                 any_stop_test_event = true;
                             }
                             break;

@@ -39,9 +39,9 @@ namespace Easy_Power
             BAT_EVENT_STOP_BY_TIME_LIMIT = 8,
             BAT_EVENT_STOP_BY_TEST_CYCLES = 9,
             BAT_EVENT_STOP_BY_DEVICE_ERROR = 12,
-            BAT_EVENT_STOP_BY_END_VOLTAGE = 13,
+            BAT_EVENT_STOP_BY_END_VOLTAGE = 16,
             BAT_EVENT_STOP_BY_DEVICE_DISCONNECT = 15,
-            BAT_EVENT_STOP_BY_UDV = 16
+            BAT_EVENT_STOP_BY_UDV = 13
         };
 
         /// <summary>

@@ -111,8 +111,8 @@ namespace Easy_Power
         // Battery test events, numbered as EventBatteryTest (0 start, 1 stop, 2 pause, 3-16 stop reasons).
         public static class TestEventBat
         {
-            public const int LOG_START = 0, LOG_STOP = 1, LOG_PAUSE = 2, BAT_TIME = 4, BAT_V = 16, BAT_DYNAMIC_W = 6,
-                BAT_CAP_1 = 7, TIMESET_STOP = 8, BAT_DYNAMIC_CAP = 9, IDLE_STOP = 12, BAT_DYNAMIC_3_CAP = 13, BAT_I = 14,
+            public const int LOG_START = 0, LOG_STOP = 1, LOG_PAUSE = 2, BAT_TIME = 4, BAT_V = 13, BAT_DYNAMIC_W = 6,
+                BAT_CAP_1 = 7, TIMESET_STOP = 8, BAT_DYNAMIC_CAP = 9, IDLE_STOP = 12, BAT_DYNAMIC_3_CAP = 16, BAT_I = 14,
                 STOP_WITH_DEVICE = 15;
         }
         public static class TestEventBatDynamic

@@ -460,7 +460,7 @@ namespace Easy_Power.Tests
         }
 
         /// <summary>A running static discharge stops by itself once the device reads below its end voltage (the
-        /// stand-in reads 0 V): the output goes off and Start is enabled again.</summary>
+        /// stand-in reads 0 V): the output goes off, Start is enabled again and the stop reason the window reads is the end voltage.</summary>
         [Fact]
         public void Battery_static_discharge_stops_below_its_end_voltage()
         {
@@ -473,6 +473,7 @@ namespace Easy_Power.Tests
                     Enter(fg, "textBox_bat_static_UDV", "30");
                     Click(fg, "pictureBox_bat_static_start_Click");
                     Ui.WaitFor(() => Read(1, 405, d)[3] == 0 && Field<Control>(fg, "pictureBox_bat_static_start").Enabled, 5000);
+                    Assert.Equal(13, Ui.Run(() => GlobalVar.mDeviceInfo.fg_battery_test_get_status_structure(d, 0).stop_event));  // "end voltage reached"
                 }
                 finally { Close(fg); }
             });
