@@ -624,6 +624,7 @@ namespace Easy_Power
 
 
                 fg_battery_test_event = GlobalVar.TestEventBat.LOG_START;
+                fg_battery_test_get_status_structure(fg_bat_test_mode).stop_event = fg_battery_test_event;
                 // Returns true once the event is handled, even if the start handler returned
                 // early.
                 fg_battery_test_event_handler();

@@ -460,7 +460,8 @@ namespace Easy_Power.Tests
         }
 
         /// <summary>A running static discharge stops by itself once the device reads below its end voltage (the
-        /// stand-in reads 0 V): the output goes off, Start is enabled again and the stop reason the window reads is the end voltage.</summary>
+        /// stand-in reads 0 V): the output goes off, Start is enabled again and the stop reason the window reads is the end voltage;
+        /// a user's Stop of the next test does not repeat it.</summary>
         [Fact]
         public void Battery_static_discharge_stops_below_its_end_voltage()
         {
@@ -474,6 +475,13 @@ namespace Easy_Power.Tests
                     Click(fg, "pictureBox_bat_static_start_Click");
                     Ui.WaitFor(() => Read(1, 405, d)[3] == 0 && Field<Control>(fg, "pictureBox_bat_static_start").Enabled, 5000);
                     Assert.Equal(13, Ui.Run(() => GlobalVar.mDeviceInfo.fg_battery_test_get_status_structure(d, 0).stop_event));  // "end voltage reached"
+
+                    // The next test, stopped by the user, does not repeat that reason: the window shows no message for it.
+                    Enter(fg, "textBox_bat_static_UDV", "0");
+                    Click(fg, "pictureBox_bat_static_start_Click");
+                    Ui.WaitFor(() => Field<bool>(fg, "fg_is_running"), 5000);
+                    Click(fg, "pictureBox_bat_static_stop_Click");
+                    Assert.NotEqual(13, Ui.Run(() => GlobalVar.mDeviceInfo.fg_battery_test_get_status_structure(d, 0).stop_event));
                 }
                 finally { Close(fg); }
             });
