@@ -855,6 +855,7 @@ namespace Easy_Power
                 }
 
                 //Check device error
+                logging_is_running = multi_check_logging_running();
                 int dev_index = 0;
                 foreach (DataGridViewRow dgr in dataGridView_multi.Rows)
                 {
@@ -871,7 +872,7 @@ namespace Easy_Power
                     // Start checkbox
                     if (Convert.ToBoolean(dgr.Cells[0].Value))
                     {
-                        if (GlobalVar.is_device_error(dev_index))
+                        if (!logging_is_running && GlobalVar.is_device_error(dev_index))
                         {
                             bool ret_bol = GlobalVar.is_detection_error_without_alarm_set(dev_index);
 
