@@ -323,8 +323,7 @@ namespace Easy_Power
 
                 // The timer is paused while the tick runs, so a slow device read or a modal
                 // MessageBox cannot start another tick. Each early return below has to re-enable
-                // it, or polling stops. The disconnect path leaves it disabled on purpose, and an
-                // exception also leaves it off.
+                // it, or polling stops. The disconnect path leaves it disabled on purpose.
                 timer1.Enabled = false;
 
                 if (GlobalVar.mDeviceInfo.getDisconnect(device_index))
@@ -517,6 +516,7 @@ namespace Easy_Power
             catch
             {
                 Debug.WriteLine("### Bat Simu ### timer1_Tick() exception!");
+                timer1.Enabled = true;
             }
         }
         /// <summary>
