@@ -853,8 +853,9 @@ namespace Easy_Power
                 fg_pv_show_loading_window(false, (uint)fg_din_en_50530_simulation_day_et_data_download_size);
 
                 // On success, the last requested index equals the number of stored entries. After
-                // a cancel, the entry at that index was never read, so one less is kept.
-                if (fg_din_en_50530_loading_cancel == false)
+                // a cancel, a timeout or a failed index write, the entry at that index was never
+                // read, so one less is kept.
+                if (fg_din_en_50530_loading_cancel == false && wruc_ret && buf_timeout == false)
                 {                
                     fg_din_en_50530_reset_cycles_set_upload_size((int)fg_pv_simulation_day_et_index);
                     fg_en50530_copy_day_setting_to_device_level_after_download((int)fg_pv_simulation_day_et_index);
@@ -862,7 +863,7 @@ namespace Easy_Power
                 }
                 else
                 {   // it did not complete loading operation.
-                    // The cancel check runs before the read, so the last set index was not stored.
+                    // The loop stops before the read of the last set index, so it was not stored.
                     // Subtracting 1 keeps only the completed entries.
                     fg_din_en_50530_reset_cycles_set_upload_size((int)fg_pv_simulation_day_et_index - 1);
                     fg_en50530_copy_day_setting_to_device_level_after_download((int)fg_pv_simulation_day_et_index - 1);
