@@ -759,7 +759,7 @@ namespace Easy_Power
                 GlobalVar.set_config_mode(device_index, false);
 
                 Debug.WriteLine("### Calibration ### calibration_upload_data_to_device() save calibration.");
-                return true;
+                return cmd;
             }
             catch
             {
