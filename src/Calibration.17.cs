@@ -89,6 +89,7 @@ namespace Easy_Power
                     isMove2NextStep = true;
                     // power output
                     result = GlobalVar.write_single_register(device_index, 520 + 4, 500);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 3) // step 3
                 {
@@ -97,6 +98,7 @@ namespace Easy_Power
                     isMove2NextStep = true;
                     // power output
                     result = GlobalVar.write_single_register(device_index, 52428, 500);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 4) // step 4, calculate the offset and gain. 
                 {
