@@ -411,6 +411,10 @@ namespace Easy_Power
                     string actual_voltage_percent = iniReader_config.Read(section_device, "507"); //ok
                     string actual_curr_percent = iniReader_config.Read(section_device, "508"); //ok
                     string actual_power_percent = iniReader_config.Read(section_device, "509"); //ok
+                    nominal_voltage = nominal_voltage.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point);
+                    nominal_current = nominal_current.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point);
+                    nominal_power = nominal_power.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point);
+                    max_internal_resistance = max_internal_resistance.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point);
                     if (state_bits_device != "")
                     {
                         if (nominal_voltage != "") { calibration_nominal_voltage = float.Parse(nominal_voltage); }
@@ -433,10 +437,9 @@ namespace Easy_Power
                         if ((state_bits_device_int & (1 << 6)) != 0) { textBox_state_mst.Text = "Master"; } else { textBox_state_mst.Text = "Slave"; }
                         if ((state_bits_device_int & (1 << 7)) != 0) { textBox_state_stby.Text = "On"; } else { textBox_state_stby.Text = "Off"; }
                         if ((state_bits_device_int & (1 << 8)) != 0) { textBox_state_cal.Text = on; } else { textBox_state_cal.Text = off; }
-                        // Only bit 12 survives the 0x02 mask after the shift by 11, so reg_state
-                        // is always 0 or 2. The 0x04 and 0x06 cases never match, and the display
-                        // shows only CV or CR.
-                        byte reg_state = (byte)((state_bits_device_int >> 11) & 0x02);
+                        // The regulation mode is in bits 9 and 10, so after the shift by 8 the
+                        // 0x06 mask gives 0, 2, 4 or 6.
+                        byte reg_state = (byte)((state_bits_device_int >> 8) & 0x06);
                         switch (reg_state)
                         {
                             case 0x00: textBox_state_reg.Text = "CV"; break;
