@@ -144,6 +144,8 @@ namespace Easy_Power
                     case 1: checkBox_chinese.Checked = true; break;
                     case 2: checkBox_german.Checked = true; break;
                     case 3: checkBox_russia.Checked = true; break;
+                    case 4: checkBox_french.Checked = true; break;
+                    case 5: checkBox_spanish.Checked = true; break;
                     default:
                         checkBox_english.Checked = true;
                         CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("En");
@@ -335,6 +337,8 @@ namespace Easy_Power
                         case 1: CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("zh-Hans"); break;
                         case 2: CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("De"); break;
                         case 3: CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("Ru"); break;
+                        case 4: CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("Fr"); break;
+                        case 5: CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("Es"); break;
                         default:
                             CultureManager.ApplicationUICulture = new System.Globalization.CultureInfo("En");
                             Debug.WriteLine("### Config FENDAREX ### Configuration_FormClosing() language error!");
@@ -1040,7 +1044,7 @@ namespace Easy_Power
                         }
                         else
                         {
-                            if ((0xA8 == rt_val[4]) && (0xA8 == rt_val[5]))
+                            if ((0xA8 == rt_val[3]) && (0xA8 == rt_val[4]))
                             {
                                 Debug.WriteLine("### Config FENDAREX ### LAN sees device is with TFT display");
                                 classnum = classnum + 900;
