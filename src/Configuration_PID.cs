@@ -40,6 +40,7 @@ namespace Easy_Power
         {
             try
             {
+                GlobalVar.COMPortList = SerialPort.GetPortNames();
                 String str = "";
                 String[] dev_name = new String[GlobalVar.COMPortList.Length];
                 String[] _name = new String[GlobalVar.COMPortList.Length];
@@ -89,10 +90,8 @@ namespace Easy_Power
                 save_index = 0;
                 save_com = iniRW_bs.Read("SETUP", "COMPORT");
 
-                // Friendly names above were matched against the port list as it stood before this
-                // call. The list is re-read only here, and dev_name keeps the earlier length and
-                // order.
-                GlobalVar.COMPortList = SerialPort.GetPortNames();
+                // Friendly names above were matched against the port list read at the start of
+                // this call, so dev_name has the same length and order.
                 comboBox_comport.Items.Clear();
                 if (GlobalVar.COMPortList.Length == 0)
                 {
@@ -402,7 +401,7 @@ namespace Easy_Power
                 read_buf = rs232.RS232sendMOBUSCommand(send_buf);
                 // A reply counts as valid only when byte 3 equals 86. The text is then the 5 bytes
                 // from offset 3, and a failed read leaves "V0.00".
-                if (read_buf[3] != 86)
+                if (null == read_buf || read_buf[3] != 86)
                 {
                     HW_HMI_ver = "V0.00";
                     System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus HMI ver read error 1!");
@@ -741,7 +740,7 @@ namespace Easy_Power
                     //Get device info
                     send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 d3 00 14 b5 ed");//Read HMI ver
                     read_buf = socket.sendMOBUSCommand(send_buf);
-                    if (read_buf[3] != 86)
+                    if (null == read_buf || read_buf[3] != 86)
                     {
                         HW_HMI_ver = "V0.00";
                         System.Diagnostics.Debug.WriteLine("### Config PID ### LAN Modbus HMI ver read error!");
