@@ -239,6 +239,17 @@ namespace Easy_Power
 
         }
 
+        // Checks the reply to a sequence write. A missing or exception reply sets seq_cmd_error.
+        private Boolean sequence_reply_ok(Byte[] reply)
+        {
+            if ((null == reply) || (reply[1] > 0x10))
+            {
+                device_seqlog_struct.seq_cmd_error = true;
+                return false;
+            }
+            return true;
+        }
+
         // Set voltage/current/power and relay CMD ENTRY  - main program //
         private Boolean sequence_send_current_index_cmd()
         {
@@ -386,11 +397,13 @@ namespace Easy_Power
                         if (Previous_set_value != set_value)
                         {
                             response_buffer = sendMOBUSCommand(MODBUS_command);
+                            if (false == sequence_reply_ok(response_buffer)) return false;
                         }
                     }
                     else
                     {
                         response_buffer = sendMOBUSCommand(MODBUS_command);
+                        if (false == sequence_reply_ok(response_buffer)) return false;
                     }
                 }
 
@@ -426,11 +439,13 @@ namespace Easy_Power
                             if (Previous_set_value != set_value)
                             {
                                 response_buffer = sendMOBUSCommand(MODBUS_command);
+                                if (false == sequence_reply_ok(response_buffer)) return false;
                             }
                         }
                         else
                         {
                             response_buffer = sendMOBUSCommand(MODBUS_command);
+                            if (false == sequence_reply_ok(response_buffer)) return false;
                         }
                     }
                 }
@@ -444,9 +459,8 @@ namespace Easy_Power
 
                 #region ### Negative Device ###
 
-                // Only the voltage block checks the reply. The current, power, sink and resistance
-                // writes keep their response_buffer but never inspect it, so a failed write there
-                // does not stop the step.
+                // Every setpoint write checks its reply. A failed write ends the step with
+                // seq_cmd_error set.
                 if(device_support_struct.psb_negative)
                 {
                     // -- Sink Current --
@@ -469,11 +483,13 @@ namespace Easy_Power
                             if(Previous_set_value != set_value)
                             {
                                 response_buffer = sendMOBUSCommand(MODBUS_command);
+                                if (false == sequence_reply_ok(response_buffer)) return false;
                             }
                         }
                         else
                         {
                             response_buffer = sendMOBUSCommand(MODBUS_command);
+                            if (false == sequence_reply_ok(response_buffer)) return false;
                         }
 
                       }
@@ -502,11 +518,13 @@ namespace Easy_Power
                             if(Previous_set_value != set_value)
                             {
                                 response_buffer = sendMOBUSCommand(MODBUS_command);
+                                if (false == sequence_reply_ok(response_buffer)) return false;
                             }
                         }
                         else
                         {
                             response_buffer = sendMOBUSCommand(MODBUS_command);
+                            if (false == sequence_reply_ok(response_buffer)) return false;
                         }
                       }
 
@@ -539,11 +557,13 @@ namespace Easy_Power
                                         if(Previous_set_value != set_value)
                                         {
                                             response_buffer = sendMOBUSCommand(MODBUS_command);
+                                            if (false == sequence_reply_ok(response_buffer)) return false;
                                         }
                                     }
                                     else
                                     {
                                         response_buffer = sendMOBUSCommand(MODBUS_command);
+                                        if (false == sequence_reply_ok(response_buffer)) return false;
                                     }
 
                                 }
@@ -618,11 +638,13 @@ namespace Easy_Power
                                 if(NowOutput_R != PreviousOutput_R)
                                 {
                                     response_buffer = sendMOBUSCommand(MODBUS_command);
+                                    if (false == sequence_reply_ok(response_buffer)) return false;
                                 }
                             }
                             else
                             {
                                 response_buffer = sendMOBUSCommand(MODBUS_command);
+                                if (false == sequence_reply_ok(response_buffer)) return false;
                             }
 
                             if ("" == list_seq_resistance_str[device_seqlog_struct.seq_current_cmd_index])
@@ -644,11 +666,13 @@ namespace Easy_Power
                                     if (Previous_set_value != set_value)
                                     {
                                         response_buffer = sendMOBUSCommand(MODBUS_command);
+                                        if (false == sequence_reply_ok(response_buffer)) return false;
                                     }
                                 }
                                 else
                                 {
                                     response_buffer = sendMOBUSCommand(MODBUS_command);
+                                    if (false == sequence_reply_ok(response_buffer)) return false;
                                 }
                             }
 
