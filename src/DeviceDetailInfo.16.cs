@@ -754,9 +754,8 @@ namespace Easy_Power
             if (this.fg_battery_dynamic_test_cycle_complete_count >= this.fg_bat_dynamic_test_struct.cycles)
             {
                 this.fg_bat_dynamic_test_event = 9;
-                // The stop event is taken from fg_battery_test_event, not from
-                // fg_bat_dynamic_test_event, which was just set to 9.
-                this.battery_dynamic_test_status.stop_event = this.fg_battery_test_event;
+                // The stop event is taken from fg_bat_dynamic_test_event, which was just set to 9.
+                this.battery_dynamic_test_status.stop_event = this.fg_bat_dynamic_test_event;
                 return true;
             }
 
