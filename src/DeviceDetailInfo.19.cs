@@ -625,7 +625,7 @@ namespace Easy_Power
                 mid_variable_of_upper = i2 / 2;
                 mid_variable_of_slope_l = (dmid1 - uoc) * (i2 - 2 * mid_variable_of_point_l) / (Math.Log((i2 - mid_variable_of_point_l) / mid_variable_of_point_l) * (mid_variable_of_point_l - i2) * (mid_variable_of_point_l - i2));
                 mid_variable_of_abs_dk = mid_variable_of_dk < 0 ? (0 - mid_variable_of_dk) : mid_variable_of_dk;
-                mid_variable_of_difference = (mid_variable_of_slope_l - mid_variable_of_dk) / mid_variable_of_abs_dk;
+                mid_variable_of_difference = (mid_variable_of_slope_l + mid_variable_of_dk) / mid_variable_of_abs_dk;
                 mid_variable_of_abs_difference = mid_variable_of_difference < 0 ? (0 - mid_variable_of_difference) : mid_variable_of_difference;
                 while ((mid_variable_of_abs_difference > 0.3) && (mid_value_1 <= 254))
                 {
@@ -668,7 +668,7 @@ namespace Easy_Power
                 mid_variable_of_upper = isc;
                 mid_variable_of_slope_r = u3 * (2 * mid_variable_of_point_r - i3 - isc) / (2 * (Math.Log(isc - mid_variable_of_point_r) - Math.Log(mid_variable_of_point_r - i3)) * (mid_variable_of_point_r - i3) * (mid_variable_of_point_r - i3));
                 mid_variable_of_abs_dk = mid_variable_of_dk < 0 ? (0 - mid_variable_of_dk) : mid_variable_of_dk;
-                mid_variable_of_difference = (mid_variable_of_slope_r - mid_variable_of_dk) / mid_variable_of_abs_dk;
+                mid_variable_of_difference = (mid_variable_of_slope_r + mid_variable_of_dk) / mid_variable_of_abs_dk;
                 mid_variable_of_abs_difference = mid_variable_of_difference < 0 ? (0 - mid_variable_of_difference) : mid_variable_of_difference;
                 while ((mid_variable_of_abs_difference > 0.3) && (mid_value_1 <= 254) && (mid_variable_of_lower < mid_variable_of_upper))
                 {
