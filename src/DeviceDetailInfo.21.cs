@@ -415,7 +415,8 @@ namespace Easy_Power
 				Debug.WriteLine("### Device ### mppt_options_timeup_mppt3_handler() Switch to MPPT4");
 				mppt_options_send_start_mode2_mppt4_cmd();
 				mppt_options_state = GlobalVar.StateMpptOptions.RUNNING_MPPT4;
-				mppt_options_event = GlobalVar.EventMpptOptions.CHECK_STATUS;
+				if (GlobalVar.EventMpptOptions.STOP_TEST != mppt_options_event)
+					mppt_options_event = GlobalVar.EventMpptOptions.CHECK_STATUS;
 			}
 			catch
 			{
@@ -439,7 +440,8 @@ namespace Easy_Power
 
 				mppt_options_send_start_mode1_mppt3_cmd();
 				mppt_options_state = GlobalVar.StateMpptOptions.RUNNING_MPPT3;
-				mppt_options_event = GlobalVar.EventMpptOptions.CHECK_STATUS;
+				if (GlobalVar.EventMpptOptions.STOP_TEST != mppt_options_event)
+					mppt_options_event = GlobalVar.EventMpptOptions.CHECK_STATUS;
 
 				// The stopwatch is restarted so the next MPPT3 phase again lasts the full
 				// step1_period.
@@ -751,7 +753,7 @@ namespace Easy_Power
 				string data_p = "";
 				String file_fullname = fg_mppt_optiions_get_result_file_name();
 				string unit_serial = "";
-				int index_s = 0;
+				int index_s = _index;
 				int index_ui = 0;
 				string V = "";
 				string A = "";
