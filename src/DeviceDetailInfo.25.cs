@@ -497,9 +497,8 @@ namespace Easy_Power
                 if (format_us) format_us_string = "1";
                 INIHelper ini_config_1 = new INIHelper(GlobalVar.USER_PUBLIC_DOC + "\\device_info\\cmd.ini");
                 ini_config_1.Write("SETUP", "FORMAT_US", format_us_string);
-                // config_format_us is set to true whatever the bit says. The chosen format goes
-                // only into the INI value.
-                GlobalVar.config_format_us = true;
+                // config_format_us follows the bit, matching the value written to the INI file.
+                GlobalVar.config_format_us = format_us;
                 GlobalVar.set_decimal_and_separator_symbol();
 
                 //stby_after_remote:数据下发设备
