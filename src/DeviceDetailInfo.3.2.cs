@@ -64,6 +64,11 @@ namespace Easy_Power
                     // reopen during the timer's reconnect path creates the timer again here.
                     if (!GlobalVar.update_is_open && !settings_is_open)
                     {
+                        if (device_timer != null)
+                        {
+                            device_timer.Enabled = false;
+                            device_timer.Dispose();
+                        }
                         device_timer = new System.Timers.Timer();
                         device_timer.Interval = GlobalVar.status_refresh_interval;
                         device_timer.Elapsed += new System.Timers.ElapsedEventHandler(device_timer_event);
