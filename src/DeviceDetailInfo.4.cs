@@ -1059,8 +1059,8 @@ namespace Easy_Power
 
         /// <summary>
         /// Writes default calibration to every enabled block: offsets 0 and gains 32768. The
-        /// results of the individual writes are ignored, so the method returns true as long as no
-        /// exception is raised, even if some writes failed.
+        /// method returns true only if the enable, every write and the disable succeeded, and no
+        /// exception was raised.
         /// </summary>
         public bool calibration_psb10k_set_default_calibration_data()
         {
@@ -1072,75 +1072,75 @@ namespace Easy_Power
 
                 if (calib_support_struct.addr_710)
                 {
-                    write_one_calib_data_uint16(710, 0);
-                    write_one_calib_data_int16(711, 0);
-                    write_one_calib_data_int16(712, 0);
+                    result &= write_one_calib_data_uint16(710, 0);
+                    result &= write_one_calib_data_int16(711, 0);
+                    result &= write_one_calib_data_int16(712, 0);
                     // 32768 is the midpoint of the unsigned 16-bit range and is used here as the
                     // default for the last two registers of each block.
-                    write_one_calib_data_uint16(713, 32768);
-                    write_one_calib_data_uint16(714, 32768);
+                    result &= write_one_calib_data_uint16(713, 32768);
+                    result &= write_one_calib_data_uint16(714, 32768);
                 }
                 if (calib_support_struct.addr_715)
                 {
-                    write_one_calib_data_uint16(715, 0);
-                    write_one_calib_data_int16(716, 0);
-                    write_one_calib_data_int16(717, 0);
-                    write_one_calib_data_uint16(718, 32768);
-                    write_one_calib_data_uint16(719, 32768);
+                    result &= write_one_calib_data_uint16(715, 0);
+                    result &= write_one_calib_data_int16(716, 0);
+                    result &= write_one_calib_data_int16(717, 0);
+                    result &= write_one_calib_data_uint16(718, 32768);
+                    result &= write_one_calib_data_uint16(719, 32768);
                 }
                 if (calib_support_struct.addr_720)
                 {
-                    write_one_calib_data_uint16(720, 0);
-                    write_one_calib_data_int16(721, 0);
-                    write_one_calib_data_int16(722, 0);
-                    write_one_calib_data_uint16(723, 32768);
-                    write_one_calib_data_uint16(724, 32768);
+                    result &= write_one_calib_data_uint16(720, 0);
+                    result &= write_one_calib_data_int16(721, 0);
+                    result &= write_one_calib_data_int16(722, 0);
+                    result &= write_one_calib_data_uint16(723, 32768);
+                    result &= write_one_calib_data_uint16(724, 32768);
                 }
 
                 if (calib_support_struct.addr_776)
                 {
-                    write_one_calib_data_int16(776, 0);
-                    write_one_calib_data_int16(777, 0);
-                    write_one_calib_data_int16(778, 0);
-                    write_one_calib_data_uint16(779, 32768);
-                    write_one_calib_data_uint16(780, 32768);
+                    result &= write_one_calib_data_int16(776, 0);
+                    result &= write_one_calib_data_int16(777, 0);
+                    result &= write_one_calib_data_int16(778, 0);
+                    result &= write_one_calib_data_uint16(779, 32768);
+                    result &= write_one_calib_data_uint16(780, 32768);
                 }
                 if (calib_support_struct.addr_788)
                 {
-                    write_one_calib_data_int16(788, 0);
-                    write_one_calib_data_int16(789, 0);
-                    write_one_calib_data_int16(790, 0);
-                    write_one_calib_data_uint16(791, 32768);
-                    write_one_calib_data_uint16(792, 32768);
+                    result &= write_one_calib_data_int16(788, 0);
+                    result &= write_one_calib_data_int16(789, 0);
+                    result &= write_one_calib_data_int16(790, 0);
+                    result &= write_one_calib_data_uint16(791, 32768);
+                    result &= write_one_calib_data_uint16(792, 32768);
                 }
                 if (calib_support_struct.addr_793)
                 {
-                    write_one_calib_data_int16(793, 0);
-                    write_one_calib_data_int16(794, 0);
-                    write_one_calib_data_int16(795, 0);
-                    write_one_calib_data_uint16(796, 32768);
-                    write_one_calib_data_uint16(797, 32768);
+                    result &= write_one_calib_data_int16(793, 0);
+                    result &= write_one_calib_data_int16(794, 0);
+                    result &= write_one_calib_data_int16(795, 0);
+                    result &= write_one_calib_data_uint16(796, 32768);
+                    result &= write_one_calib_data_uint16(797, 32768);
                 }
 
                 // Register 798 has a non-zero default of -2048, so it goes through the signed
                 // writer.
                 if (calib_support_struct.addr_798)
                 {
-                    write_one_calib_data_int16(798, -2048);
+                    result &= write_one_calib_data_int16(798, -2048);
                 }
 
                 if (calib_support_struct.addr_786)
                 {
-                    write_one_calib_data_int16(786, 0);
+                    result &= write_one_calib_data_int16(786, 0);
                 }
 
                 // Calibration writing is turned off again at the end. If an exception is thrown
                 // earlier, this step is skipped and the coil stays on.
-                result = GlobalVar.write_single_coil(_index, 0x0000, 787);      //Calibration disable
+                result &= GlobalVar.write_single_coil(_index, 0x0000, 787);      //Calibration disable
                 // A 20 ms pause lets the disable take effect before the next command is sent.
                 System.Threading.Thread.Sleep(20);
 
-                return true;
+                return result;
             }
             catch
             {
