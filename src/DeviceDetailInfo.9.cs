@@ -902,7 +902,11 @@ namespace Easy_Power
                     sequence_timer_precise = new My_Timer(3, next_transmit_time, deleg);
                     sequence_timer_precise.Start();
                 }
-                else Debug.WriteLine("### Device ### timer_callback_sequence() send cmd error!");
+                else
+                {
+                    Debug.WriteLine("### Device ### timer_callback_sequence() send cmd error!");
+                    stop_sequencing();
+                }
             }
             catch
             {
@@ -961,10 +965,6 @@ namespace Easy_Power
 
                 list_logging.Clear();
 
-                My_Timer.ElapsedTimerDelegate deleg = this.timer_callback_logging;
-                logging_timer_precise = new My_Timer(3, device_seqlog_struct.log_interval, deleg);
-                logging_timer_precise.Start();
-
                 stopWatch_logging.Start();
 
                 // file_name uncheck further
@@ -1003,6 +1003,9 @@ namespace Easy_Power
                 }
                 string str_tmp = make_a_logging_record_line();
                 list_logging.Add(str_tmp);
+                My_Timer.ElapsedTimerDelegate deleg = this.timer_callback_logging;
+                logging_timer_precise = new My_Timer(3, device_seqlog_struct.log_interval, deleg);
+                logging_timer_precise.Start();
                 device_seqlog_struct.log_is_running = true;
                 return true;
             }
@@ -1075,9 +1078,11 @@ namespace Easy_Power
                         {
                             logging_oversize_index++;
                             // The part number goes before the extension. For example, "log.csv"
-                            // becomes "log_1.csv", then "log_2.csv". A name without ".csv" is left
-                            // unchanged.
+                            // becomes "log_1.csv", then "log_2.csv". A name without ".csv" gets the
+                            // part number and ".csv" appended at the end.
                             logging_filename_oversize_one_file_for_each = device_seqlog_struct.log_file_name.Replace(".csv", "_" + logging_oversize_index.ToString() + ".csv");
+                            if (logging_filename_oversize_one_file_for_each == device_seqlog_struct.log_file_name)
+                                logging_filename_oversize_one_file_for_each += "_" + logging_oversize_index.ToString() + ".csv";
                             if (!File.Exists(logging_filename_oversize_one_file_for_each))
                                 (File.Create(logging_filename_oversize_one_file_for_each)).Dispose();
                             if (device_seqlog_struct.log_file_overwrite)
