@@ -434,9 +434,10 @@ namespace Easy_Power
                 Array.Copy(buffer, 0, cmd, 0, length);
                 // Get rid of the repeated command
                 Boolean cmd_valid = false;
-                // Step index 0 is always sent. A later step is sent only when its voltage differs
-                // from the previous list entry, so a run of equal values costs one Modbus write.
-                if (fg_auto_manual_seqlog_struct.seq_current_cmd_index < 1)
+                // Step index 0 and the start step are always sent. A later step is sent only when its
+                // voltage differs from the previous list entry, so a run of equal values costs one Modbus write.
+                if (fg_auto_manual_seqlog_struct.seq_current_cmd_index < 1
+                    || fg_auto_manual_seqlog_struct.seq_current_cmd_index == AutoSetupStruct_U[0].start_sequence_num - 1)
                 {
                     reply = sendMOBUSCommand(cmd);
                     cmd_valid = true;
@@ -445,9 +446,8 @@ namespace Easy_Power
                 {
                     float Real_Value_Amplitude_Pre = 0f;
                     Real_Value_Amplitude_Pre = (float)fg_auto_manual_list_seq_voltage[fg_auto_manual_seqlog_struct.seq_current_cmd_index - 1];
-                    // The previous entry is compared by list position, so after a cycle wraps to
-                    // start_sequence_num the value is compared with the step just before start,
-                    // not with the last step of the cycle.
+                    // The previous entry is compared by list position. The start step, reached
+                    // again after a cycle wraps, never gets here.
                     if (Real_Value_Amplitude_Pre != Real_Value_Amplitude)
                     {
                         reply = sendMOBUSCommand(cmd);
@@ -629,10 +629,10 @@ namespace Easy_Power
                 Boolean ret = fg_auto_manual_sequence_send_current_index_cmd();
                 if (ret)
                 {
-                    // A step shorter than 10 ms returns without re-arming the timer, so the
-                    // sequence halts silently with seq_is_running still true.
+                    // A step shorter than 10 ms stops the sequence without re-arming the timer.
                     if (fg_auto_manual_list_seq_interval_ms[fg_auto_manual_seqlog_struct.seq_current_cmd_index] < 10)
                     {
+                        fg_auto_manual_stop_sequencing();
                         return;
                     }
                     int interval_next = 0;
