@@ -122,9 +122,9 @@ namespace Easy_Power
 
                 // refresh rated pmpp
                 fg_en50530_struct.input_pmpp = fg_en50530_struct.input_umpp * fg_en50530_struct.input_impp;
-                label_simulation_up_rated_pmpp_value.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, fg_nominal_power, fg_en50530_struct.input_pmpp_up);
+                label_simulation_up_rated_pmpp_value.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, fg_nominal_power, fg_en50530_struct.input_pmpp);
                 // refresh actual pmpp
-                tmp_str = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, fg_nominal_power, fg_en50530_struct.input_pmpp_up * fg_en50530_struct.simulation_up_percent / 100);
+                tmp_str = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, fg_nominal_power, fg_en50530_struct.input_pmpp * fg_en50530_struct.simulation_up_percent / 100);
                 // Actual power is rated power scaled by the percentage. For example, 1000 W at 80
                 // gives 800 W.
                 label_simulation_up_actual_pmpp_value.Text = tmp_str;
