@@ -54,12 +54,15 @@ namespace Easy_Power
                         sectionData.Data.AddRange(ParseResult[i].Data);
                     }
 
-                    // The last section is added by reference only when the final record is not
-                    // type 4. If it is type 4, the pending section is never added.
+                    // The last section is added by reference here when the final record is not
+                    // type 4. If it is type 4, the pending section is added after the loop.
                     if(i == ParseResult.Count - 1)
                         _dataSections.Add(sectionData);
                 }
             }
+
+            if (ParseResult.Count > 0 && ParseResult[ParseResult.Count - 1].Type == 4 && sectionData.Data.Count != 0)
+                _dataSections.Add(sectionData);
         }
 
         /// <summary>
@@ -81,8 +84,11 @@ namespace Easy_Power
                     isExtendedSegAddr = true;
                     isFirstData = true;
                     // The section starts at the record after the type-4 one. If that record is
-                    // also type 4, the index never matches a data record.
-                    _sectionBeginLine.Add(i + 1);
+                    // also type 4, the recorded index is moved past it.
+                    if (_sectionBeginLine.Count > 0 && _sectionBeginLine[_sectionBeginLine.Count - 1] == i)
+                        _sectionBeginLine[_sectionBeginLine.Count - 1] = i + 1;
+                    else
+                        _sectionBeginLine.Add(i + 1);
                 } else
                 {
                     if (ParseResult[i].Type != 0)
