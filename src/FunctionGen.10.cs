@@ -395,7 +395,7 @@ namespace Easy_Power
                         textBox_arbitrary_startAmplitude.Text = tempString;
 
                         //Special case, check start offset and auto change for real output data check
-                        if (arrayArbSeqSetupStruct_temp[currentSequnceIndex].startOffset < arrayArbSeqSetupStruct_temp[currentSequnceIndex].startAmplitude)
+                        if (!(fg_psb_negative_support && !arrayArbSeqSetupStruct_temp[0].mode_u) && arrayArbSeqSetupStruct_temp[currentSequnceIndex].startOffset < arrayArbSeqSetupStruct_temp[currentSequnceIndex].startAmplitude)
                         {
                             arrayArbSeqSetupStruct_temp[currentSequnceIndex].startOffset = arrayArbSeqSetupStruct_temp[currentSequnceIndex].startAmplitude;
                             GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, 2, arrayArbSeqSetupStruct_temp);
@@ -438,7 +438,7 @@ namespace Easy_Power
                         textBox_arbitrary_endAmplitude.Text = tempString;
 
                         //Special case, check end offset and auto change for real output data check
-                        if (arrayArbSeqSetupStruct_temp[currentSequnceIndex].endOffset < arrayArbSeqSetupStruct_temp[currentSequnceIndex].endAmplitude)
+                        if (!(fg_psb_negative_support && !arrayArbSeqSetupStruct_temp[0].mode_u) && arrayArbSeqSetupStruct_temp[currentSequnceIndex].endOffset < arrayArbSeqSetupStruct_temp[currentSequnceIndex].endAmplitude)
                         {
                             arrayArbSeqSetupStruct_temp[currentSequnceIndex].endOffset = arrayArbSeqSetupStruct_temp[currentSequnceIndex].endAmplitude;
                             GlobalVar.mDeviceInfo.fg_arbitrary_set_one_sequence_parameter(device_index, 3, arrayArbSeqSetupStruct_temp);
