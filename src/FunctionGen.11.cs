@@ -337,7 +337,7 @@ namespace Easy_Power
             byte[] byte_read_end_offset = new byte[4];
             byte[] byte_read_time = new byte[4];
             // The loop adds inquantity before each read, so the first sequence is read from 884 +
-            // 16 = 900, not from 884.
+            // 16 = 900, where the load writes sequence 1.
             ushort inregister = 884;        // seq1 offset = 0x0374 = 884
             ushort inquantity = 16;         // 1 seq = 32 Bytes = 16 UInt16
             int read_byte_amount = 32;
@@ -359,13 +359,14 @@ namespace Easy_Power
                 start_seq_num = GlobalVar.read_holding_reg_uint16("00 03 03 5B 00 01 F4 4C", device_index);
                 end_seq_num = GlobalVar.read_holding_reg_uint16("00 03 03 5C 00 01 45 8D", device_index);
                 cycles = GlobalVar.read_holding_reg_uint16("00 03 03 5D 00 01 14 4D", device_index);
+                bool device_mode_u = GlobalVar.read_coil_reg_uint16("00 01 03 53 00 01 0C 4E", device_index);
+                
+                if (device_mode_u) arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_U; else arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_I;
+
+                arrayArbSeqSetupStruct_temp[0].mode_u = device_mode_u;
                 arrayArbSeqSetupStruct_temp[0].start_sequence_num = start_seq_num;
                 arrayArbSeqSetupStruct_temp[0].end_sequence_num = end_seq_num;
                 arrayArbSeqSetupStruct_temp[0].cycles = cycles;
-
-                arrayArbSeqSetupStruct_temp[0].mode_u = GlobalVar.read_coil_reg_uint16("00 01 03 53 00 01 0C 4E", device_index);
-                
-                if (arrayArbSeqSetupStruct_temp[0].mode_u) arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_U; else arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_I;
 
          
                 for (int i = 0; i < 99; i++)
