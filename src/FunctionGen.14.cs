@@ -94,7 +94,6 @@ namespace Easy_Power
                     else
                         Debug.WriteLine("### FG ### FC table save file error!");
 
-                    fg_fcTable_file_name = saveFileDialog_arbitrary.FileName;
                     File.Create(saveFileDialog_arbitrary.FileName).Dispose();
                     using (TextWriter tw = new StreamWriter(saveFileDialog_arbitrary.FileName))
                     {
@@ -107,10 +106,12 @@ namespace Easy_Power
                         }
                         tw.Close();
                     }
+                    fg_fcTable_file_name = saveFileDialog_arbitrary.FileName;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 Debug.WriteLine("### FG ### btn_fcTable_save_to_file_Click() exception!");
             }
         }
@@ -188,8 +189,8 @@ namespace Easy_Power
                     data_temp = float.Parse(str_temp);
                     if (fg_psb_negative_support)
                     {
-                        // Only an upper bound against nominal is checked here; every mode branch
-                        // applies the same test.
+                        // Only an upper bound against nominal is checked here; the voltage mode
+                        // branch also rejects negative values.
                         if (data_temp > fg_nominal)
                         {
                             error_info = fg_make_an_error_message(i + 1, GlobalVar.language_general_value_out_of_range);
@@ -200,7 +201,7 @@ namespace Easy_Power
                     {
                         if (fg_xyTable_mode_ui)
                         {
-                            if (data_temp > fg_nominal)
+                            if (data_temp > fg_nominal || data_temp < 0)
                             {
                                 error_info = fg_make_an_error_message(i + 1, GlobalVar.language_general_value_out_of_range);
                                 error_list.Add(error_info);
