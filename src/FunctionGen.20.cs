@@ -927,12 +927,14 @@ namespace Easy_Power
             // first request.
             GlobalVar.mDeviceInfo.setFgIsLoadingCmd(device_index, true);
             Thread.Sleep(50);
-            // The read result is not checked; the file is written from whatever the result buffers
-            // hold.
-            fg_mppt4_read_user_curve_result();
+            // The file is written only when every result block was read.
+            bool read_ok = fg_mppt4_read_user_curve_result();
             GlobalVar.mDeviceInfo.setFgIsLoadingCmd(device_index, false);
 
-            fg_mppt4_save_user_curve_result_to_file();
+            if (read_ok == true)
+                fg_mppt4_save_user_curve_result_to_file();
+            else
+                fg_show_message_after_downloading(false);
         }
 
         private bool fg_mppt4_read_user_curve_voltage_from_device()
@@ -973,10 +975,12 @@ namespace Easy_Power
 
                     recv_buffer = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, send_buffer);
 
-                    // A failed block is only logged; its slots keep their previous values and the
-                    // method still returns true.
+                    // A failed block is logged and aborts the read; the method then returns false.
                     if ((recv_buffer == null) || (recv_buffer[1] > 16))
+                    {
                         System.Diagnostics.Debug.WriteLine("### FG ### Read MOD_ADDR_MPPT_4_USER_CURVE error!");
+                        return false;
+                    }
                     else
                     {
                         byte[] temp_array = new byte[receive_data_length];
