@@ -718,7 +718,7 @@ namespace Easy_Power
                 // The window is closed before the result message, so that message is not hidden
                 // behind the progress dialog.
                 fg_pv_show_loading_window(false, (uint)fg_din_en_50530_simulation_day_et_data_download_size);
-                if (!fg_din_en_50530_loading_cancel)
+                if (!fg_din_en_50530_loading_cancel && write_ok && !read_fail)
                 {
                     // On a full run, current_index equals the last row read. For example, with 300
                     // rows it ends at 300, and that becomes the new upload size.
@@ -934,7 +934,7 @@ namespace Easy_Power
                 }
 
                 fg_pv_show_loading_window(false, (uint)fg_din_en_50530_simulation_day_ui_data_download_size);
-                if (!fg_din_en_50530_loading_cancel)
+                if (!fg_din_en_50530_loading_cancel && write_ok && !read_fail)
                 {
                     // On a full run, current_index equals the last row read, and that becomes the
                     // new upload size.
