@@ -71,7 +71,7 @@ namespace Easy_Power
                             // Resistance text is checked against Minimum before use; a smaller
                             // value restores the shown preset and shows an error instead of
                             // sending.
-                            pre_number_limit = decimal.Parse(current_text);
+                            pre_number_limit = decimal.Parse(current_text.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point));
                             if (pre_number_limit < number_min)
                             {
                                 // The displayed value is restored before the message box so the
@@ -86,7 +86,7 @@ namespace Easy_Power
                             current_value = numericUpDown_preset_resistance_psb_sink.Value;
                             number_max = numericUpDown_preset_resistance_psb_sink.Maximum;
                             number_min = numericUpDown_preset_resistance_psb_sink.Minimum;
-                            pre_number_limit = decimal.Parse(current_text);
+                            pre_number_limit = decimal.Parse(current_text.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point));
                             if (pre_number_limit < number_min)
                             {
                                 show_original_preset_protection(type);
@@ -128,7 +128,7 @@ namespace Easy_Power
                             number_max = numericUpDown_preset_resistance.Maximum;
                             number_min = numericUpDown_preset_resistance.Minimum;
                             // Same minimum check as for the PSB resistance fields.
-                            pre_number_limit = decimal.Parse(current_text);
+                            pre_number_limit = decimal.Parse(current_text.Replace(GlobalVar.os_wrong_decimal_point, GlobalVar.os_right_decimal_point));
                             if (pre_number_limit < number_min)
                             {
                                 show_original_preset_protection(type);
