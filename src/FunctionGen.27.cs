@@ -176,8 +176,9 @@ namespace Easy_Power
                     return false; // error
                 }
 
-                StreamReader reader = new System.IO.StreamReader(File.OpenRead(GlobalVar.fg_sandia_calculate_result_csv_file_name));
-                string first_line = reader.ReadLine();
+                string first_line;
+                using (StreamReader reader = new System.IO.StreamReader(File.OpenRead(GlobalVar.fg_sandia_calculate_result_csv_file_name)))
+                    first_line = reader.ReadLine();
                 if (first_line_handling == false)
                 {
                     first_line_handling = true;
