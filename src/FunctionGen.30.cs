@@ -439,8 +439,8 @@ namespace Easy_Power
                 fg_pv_show_loading_window(false, (uint)fg_din_en_50530_simulation_day_up_data_download_size);
 
                 // A full run leaves readSetupIndex equal to the number of points read. An abort
-                // leaves it one past the last point read, hence the - 1.
-                if (false == fg_din_en_50530_loading_cancel)
+                // or a failed index write or read leaves it one past the last point read, hence the - 1.
+                if (false == fg_din_en_50530_loading_cancel && result && !breakCmd)
                 {
                     // The upload size and cycle limits are reset to the number of points actually
                     // read, so a later upload never sends stale points.
