@@ -832,6 +832,7 @@ namespace Easy_Power
                         TextWriter.WriteLine(temp_str_1Q);
                         TextWriter.WriteLine(temp_str_1R);
                         TextWriter.WriteLine(temp_str_1S);
+                        TextWriter.WriteLine(temp_str_1T);
                         TextWriter.WriteLine(temp_str_1U);
                         TextWriter.WriteLine("");
                     }
