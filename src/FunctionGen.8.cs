@@ -16,9 +16,8 @@ namespace Easy_Power
             // only writes a debug line, so a failure here is silent to the user.
             try
             {
-                // sz_tmp is reused for every formatted value. Its empty start matters in the
-                // time-unit block below, which can assign it to a text box without formatting
-                // anything new.
+                // sz_tmp is reused for every formatted value. Each use below formats a new value
+                // before assigning it to a text box.
                 string sz_tmp = "";
                 // curve_num and item_num are only used by the MPPT4 section near the end.
                 int curve_num = 0;
@@ -171,18 +170,23 @@ namespace Easy_Power
                 //UI index: 9# Time unit switch
                 if (fg_en50530_struct.simulation_day_ui_time_unit_sec == true)
                     sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, (float)fg_en50530_struct.simulation_day_ui_time / 1000.0f, 0);
+                else
+                    sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, fg_en50530_struct.simulation_day_ui_time, 0);
                 // This line runs whether or not the flag is set. When the flag is false, sz_tmp
-                // still holds the last string formatted before it, which is the up-mode time from
-                // the block above, and that text is written here.
+                // holds the UI time formatted as in the block above, and that text is written here.
                 textBox_din_en_50530_simulation_day_ui_time.Text = sz_tmp;
                 if (fg_en50530_struct.simulation_day_et_time_unit_sec == true)
                     sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, (float)fg_en50530_struct.simulation_day_et_time / 1000.0f, 0);
-                // When the flag is false, this writes whatever sz_tmp currently holds, as in the
+                else
+                    sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, fg_en50530_struct.simulation_day_et_time, 0);
+                // When the flag is false, this writes the field's own time text, as in the
                 // previous step.
                 textBox_din_en_50530_simulation_day_et_time.Text = sz_tmp;
                 if (fg_en50530_struct.simulation_day_up_time_unit_sec == true)
                     sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, (float)fg_en50530_struct.simulation_day_up_time / 1000.0f, 0);
-                // When the flag is false, this writes whatever sz_tmp currently holds, as in the
+                else
+                    sz_tmp = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, fg_en50530_struct.simulation_day_up_time, 0);
+                // When the flag is false, this writes the field's own time text, as in the
                 // previous step.
                 textBox_din_en_50530_simulation_day_up_time.Text = sz_tmp;
                 // The check boxes are set after the texts. Any CheckedChanged handlers therefore
