@@ -755,6 +755,7 @@ namespace Easy_Power
             catch
             {
                 System.Diagnostics.Debug.WriteLine("### FG Timer ### timer1_Tick() exception!");
+                timer1.Enabled = true;
             }
         }
 
