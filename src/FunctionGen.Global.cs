@@ -296,9 +296,10 @@ namespace Easy_Power
                 float endOffset = 0;
                 float time = 0;
                 String writingString = "";
-                // Outside manual mode 99 rows are always written, whatever number of steps was
-                // loaded.
-                int count = 99;
+                // Outside manual mode one row is written for each step of the sequence; with no
+                // file loaded or profile calculated, the 99 device steps are written.
+                int count = arrayAutoSetupStruct_U[0].sequence_number_max;
+                if (count < 1) count = 99;
 
                 if ((int)GlobalVar.Control_SeqKind.UserSequenceForManual == arrayAutoSetupStruct_U[0].auto_seq_type)
                     count = fg_auto_user_seq_count;
@@ -477,7 +478,8 @@ namespace Easy_Power
                     {
                         // The row count must match the one used when the string array was filled,
                         // otherwise stale rows are written.
-                        int count = 99;
+                        int count = arrayAutoSetupStruct_U[0].sequence_number_max;
+                        if (count < 1) count = 99;
                         if ((int)GlobalVar.Control_SeqKind.UserSequenceForManual == arrayAutoSetupStruct_U[0].auto_seq_type)
                             count = fg_auto_user_seq_count;
                         for (int i = 0; i < count; i++)
