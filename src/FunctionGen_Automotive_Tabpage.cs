@@ -356,7 +356,7 @@ namespace Easy_Power
                         textBox_auto_start_dc.Text = display_str;
                         // For sequence type 7 the end offset follows the start offset, and the end
                         // box shows the same text.
-                        if (7 == arrayAutoSetupStruct_U[0].auto_seq_type)
+                        if (arbitraryInputValid && (7 == arrayAutoSetupStruct_U[0].auto_seq_type))
                         {
                             arrayAutoSetupStruct_U[array_seq_index].endOffset = value1F;
                             fg_auto_range_refresh();
