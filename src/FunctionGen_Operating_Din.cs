@@ -54,8 +54,8 @@ namespace Easy_Power
         }   
         private void fg_din_set_outputType_nominal_structPointer()
         {
-            arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_U;
-            fg_arbitrary_output_type = GlobalVar.Output_Type.Voltage;
+            arrayDinSeqSetupStruct_temp = arrayDinSeqSetupStruct_U;
+            fg_din_output_type = GlobalVar.Output_Type.Voltage;
             fg_nominal = fg_nominal_voltage;
         }
         //---------------------------------- End Din40129 ---------------------------------
