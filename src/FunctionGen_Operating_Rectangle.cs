@@ -81,6 +81,8 @@ namespace Easy_Power
                 // Amplitude is the high level minus the low level. For example, endOffset 30 in
                 // step 0 and startOffset 10 in step 1 give an amplitude of 20.
                 arrayRectangleSeqSetupStruct_temp[0].startAmplitude = arrayRectangleSeqSetupStruct_temp[0].endOffset - arrayRectangleSeqSetupStruct_temp[1].startOffset;
+                fg_rectangle_amplitude = arrayRectangleSeqSetupStruct_temp[0].startAmplitude;
+                fg_rectangle_offset = arrayRectangleSeqSetupStruct_temp[1].startOffset;
                 String temp_str = GlobalVar.get_string_with_right_digit_point(fg_rectangle_output_type, fg_nominal, arrayRectangleSeqSetupStruct_temp[0].startAmplitude);
                 textBox_rectangle_amplitude.Text = temp_str;
                 temp_str = GlobalVar.get_string_with_right_digit_point(fg_rectangle_output_type, fg_nominal, arrayRectangleSeqSetupStruct_temp[1].startOffset);
