@@ -947,8 +947,11 @@ namespace Easy_Power
                     MessageBox.Show(GlobalVar.language_fg_load_file_err);
                     return false;
                 }
-                StreamReader sr = new StreamReader(File.OpenRead(fg_sandia_calculate_result_csv_file_name));
-                string str = sr.ReadLine();
+                string str;
+                using (StreamReader sr = new StreamReader(File.OpenRead(fg_sandia_calculate_result_csv_file_name)))
+                {
+                    str = sr.ReadLine();
+                }
                 if (false == first_line)
                 {
                     first_line = true;
@@ -1239,7 +1242,8 @@ namespace Easy_Power
         }
         /// <summary>
         /// Counts 64 KiB blocks. Files up to 64 KiB, including empty ones, count as one block.
-        /// Larger files use the whole-block count plus one, so 200000 bytes gives 3 + 1 = 4. If the
+        /// Larger files use the whole-block count, plus one for a partial last block, so 200000 bytes
+        /// gives 3 + 1 = 4. If the
         /// file cannot be read, the result is 0.
         /// </summary>
         public static int update_stm32_calculate_total_block_number(string fw_file)
@@ -1254,7 +1258,8 @@ namespace Easy_Power
                 if (file_byte > block_size_bytes)
                 {
                     total_block = (int)(file_byte / block_size_bytes);
-                    total_block++;
+                    if (file_byte % block_size_bytes != 0)
+                        total_block++;
                 }
                 else
                 {
