@@ -332,7 +332,7 @@ namespace Easy_Power
 
                 // Leftovers from an earlier run are removed first. The final MoveTo throws if the
                 // .cal already exists.
-                if (Directory.Exists(directory_path)) Directory.Delete(directory_path);
+                if (Directory.Exists(directory_path)) Directory.Delete(directory_path, true);
                 if (File.Exists(Ini_Path_InZip)) File.Delete(Ini_Path_InZip);
                 if (File.Exists(zip_Path_OutPut)) File.Delete(zip_Path_OutPut);
                 if (File.Exists(cal_Path_OutPut)) File.Delete(cal_Path_OutPut);
@@ -400,6 +400,7 @@ namespace Easy_Power
             catch
             {
                 Debug.WriteLine("### Global ### compressDirectoryWithPassword() exception!");
+                if (File.Exists(OutputFilePath)) File.Delete(OutputFilePath);
             }
         }
         //==========================================================================================
