@@ -127,6 +127,7 @@ namespace Easy_Power
         /// </summary>
         private List<float> list_set_A_sink = new List<float>();
         private List<float> list_set_W_sink = new List<float>();
+        private List<DateTime> list_time = new List<DateTime>();
 
         // Graph option
         private int graph_color_background = 0xFFFFFF;
@@ -310,6 +311,7 @@ namespace Easy_Power
         /// Last device shown through the device combo box. Selecting it again is ignored.
         /// </summary>
         private int graph_previous_device_index = 0;
+        private List<int> graph_multi_combobox_device_index = new List<int>();
         private bool graph_master_slave_adv_support = false;
         /// <summary>
         /// Guards against re-entering drawChart while a chart is being built.
@@ -482,7 +484,7 @@ namespace Easy_Power
 
         /// <summary>
         /// Lists the checked devices of the multi view as model name / user text. The list position
-        /// is later used as an index into multi_checked_device_index_array.
+        /// is later mapped to its device through graph_multi_combobox_device_index.
         /// </summary>
         private void graph_multi_init_select_device_combobox()
         {
@@ -494,6 +496,7 @@ namespace Easy_Power
             try
             {
                 comboBox_graph_select_device.Items.Clear();
+                graph_multi_combobox_device_index.Clear();
                 for (int i = 0; i < GlobalVar.multi_checked_device_count; i++)
                 {
                     // Get index
@@ -508,6 +511,7 @@ namespace Easy_Power
                     string_serial_number = GlobalVar.mDeviceInfo.getSerialNumber(multi_checked_device_index);
                     string_user_text_10 = GlobalVar.get_user_text_10(multi_checked_device_index);
                     string_combobox_item = string_model_name + " / " + string_user_text_10;
+                    graph_multi_combobox_device_index.Add(multi_checked_device_index);
                     comboBox_graph_select_device.Items.Add(string_combobox_item);
 
                 }
@@ -613,6 +617,7 @@ namespace Easy_Power
                     max_actual_power = actual_power;
 
                     // Clear these list when first enter
+                    list_time.Clear();
                     list_actual_V.Clear();
                     // The export lists are cleared here rather than in reset_graph_data. Until the
                     // next sample arrives they still hold the previous run.
@@ -706,6 +711,7 @@ namespace Easy_Power
                 }
 
                 // Get the data into current arrays
+                list_time.Add(nextDataTime);
                 timeStamps[currentIndex] = nextDataTime;
                 // currentIndex is below 20000 here, because a full buffer was shifted above.
                 dataSeriesVoltageActual[currentIndex] = actual_voltage;
@@ -820,6 +826,12 @@ namespace Easy_Power
 
                 if (graph_psb_negative_support == true)
                 {
+                    bool operation_mode_sink = GlobalVar.mDeviceInfo.getOperation_Mode_sink(device_index);
+                    if (operation_mode_sink == true)
+                    {
+                        actual_current *= -1;
+                        actual_power *= -1;
+                    }
                     preset_current_sink = GlobalVar.mDeviceInfo.getPresetCurrent_sink(device_index);
                     preset_power_sink = GlobalVar.mDeviceInfo.getPresetPower_sink(device_index);
                 }
@@ -836,6 +848,7 @@ namespace Easy_Power
                     max_actual_power = actual_power;
 
                     // Clear these list when first enter
+                    list_time.Clear();
                     list_actual_V.Clear();
                     list_actual_A.Clear();
                     list_actual_W.Clear();
@@ -921,6 +934,7 @@ namespace Easy_Power
                 }
 
                 // Get the data into current arrays
+                list_time.Add(nextDataTime);
                 timeStamps[currentIndex] = nextDataTime;
                 dataSeriesVoltageActual[currentIndex] = actual_voltage;
                 dataSeriesCurrentActual[currentIndex] = actual_current;
@@ -2030,7 +2044,7 @@ namespace Easy_Power
                             // 24-hour time with milliseconds. The replacement below also changes
                             // the '.' before the milliseconds when that is the configured wrong
                             // decimal point.
-                            strTime = timeStamps[i].ToString("HH:mm:ss.fff");
+                            strTime = list_time[i].ToString("HH:mm:ss.fff");
 
                             // Use the configured decimal point
                             strV = strV.Replace(GlobalVar.config_wrong_decimal_point, GlobalVar.config_right_decimal_point);
@@ -3314,6 +3328,7 @@ namespace Easy_Power
             }
             catch
             {
+                graph_is_drawing_now = false;
                 Debug.WriteLine("### Graph Dynamic ### drawChart() exception!");
             }
         }
@@ -3691,11 +3706,11 @@ namespace Easy_Power
         /// </summary>
         private void comboBox_graph_select_device_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Maps the combo position back through multi_checked_device_index_array. Selecting the
+            // Maps the combo position back through graph_multi_combobox_device_index. Selecting the
             // device already shown returns at once.
             try
             {
-                device_index = GlobalVar.multi_checked_device_index_array[comboBox_graph_select_device.SelectedIndex];
+                device_index = graph_multi_combobox_device_index[comboBox_graph_select_device.SelectedIndex];
                 if (graph_previous_device_index == device_index)
                 {
                     Debug.WriteLine("### Graph_Dynamic #### Select same device.");
