@@ -12,6 +12,8 @@ namespace Easy_Power
     {
         //List of times
         private DateTime[] timeStamps = new DateTime[sampleSize];
+        // Time of every sample since the run started, kept in step with the unbounded CSV lists.
+        private List<DateTime> list_time_stamps = new List<DateTime>();
         /// <summary>
         /// Capacity of the chart ring, in samples, shared by timeStamps and by every
         /// Device_Graph_Info series. When it fills, the oldest 1001 samples are dropped and the
@@ -538,6 +540,7 @@ namespace Easy_Power
                         // with the chart buffers.
                         if (first_data_tick)
                         {
+                            list_time_stamps.Clear();
                             device_graph_info_list[j].list_actual_V.Clear();
                             device_graph_info_list[j].list_actual_A.Clear();
                             device_graph_info_list[j].list_actual_W.Clear();
@@ -555,6 +558,9 @@ namespace Easy_Power
                         device_graph_info_list[j].list_set_A.Add(preset_current1);
                         device_graph_info_list[j].list_set_W.Add(preset_power1);
 
+                        if (device_graph_info_list[j].list_actual_V.Count > list_time_stamps.Count)
+                            list_time_stamps.Add(nextDataTime);
+
                         // Shift the chart to left by 20000-19000 sample if it is full
                         if (currentIndex >= timeStamps.Length)
                         {
@@ -567,12 +573,15 @@ namespace Easy_Power
                                 // 0..18998 and the oldest 1001 samples are discarded.
                                 int delta = (i + sampleSize - currentIndex);
                                 timeStamps[i] = timeStamps[delta];
-                                device_graph_info_list[j].dataSeriesVoltageActual[i] = device_graph_info_list[j].dataSeriesVoltageActual[delta];
-                                device_graph_info_list[j].dataSeriesCurrentActual[i] = device_graph_info_list[j].dataSeriesCurrentActual[delta];
-                                device_graph_info_list[j].dataSeriesPowerActual[i] = device_graph_info_list[j].dataSeriesPowerActual[delta];
-                                device_graph_info_list[j].dataSeriesVoltageSet[i] = device_graph_info_list[j].dataSeriesVoltageSet[delta];
-                                device_graph_info_list[j].dataSeriesCurrentSet[i] = device_graph_info_list[j].dataSeriesCurrentSet[delta];
-                                device_graph_info_list[j].dataSeriesPowerSet[i] = device_graph_info_list[j].dataSeriesPowerSet[delta];
+                                foreach (Device_Graph_Info dgi in device_graph_info_list)
+                                {
+                                    dgi.dataSeriesVoltageActual[i] = dgi.dataSeriesVoltageActual[delta];
+                                    dgi.dataSeriesCurrentActual[i] = dgi.dataSeriesCurrentActual[delta];
+                                    dgi.dataSeriesPowerActual[i] = dgi.dataSeriesPowerActual[delta];
+                                    dgi.dataSeriesVoltageSet[i] = dgi.dataSeriesVoltageSet[delta];
+                                    dgi.dataSeriesCurrentSet[i] = dgi.dataSeriesCurrentSet[delta];
+                                    dgi.dataSeriesPowerSet[i] = dgi.dataSeriesPowerSet[delta];
+                                }
                             }
                         }
 
@@ -715,6 +724,7 @@ namespace Easy_Power
 
                         if (first_data_tick)
                         {
+                            list_time_stamps.Clear();
                             device_graph_info_list[j].list_actual_V.Clear();
                             device_graph_info_list[j].list_actual_A.Clear();
                             device_graph_info_list[j].list_actual_W.Clear();
@@ -730,6 +740,9 @@ namespace Easy_Power
                         device_graph_info_list[j].list_set_A.Add(preset_current1);
                         device_graph_info_list[j].list_set_W.Add(preset_power1);
 
+                        if (device_graph_info_list[j].list_actual_V.Count > list_time_stamps.Count)
+                            list_time_stamps.Add(nextDataTime);
+
                         // Shift the chart to left by 20000-19000 sample if it is full
                         if (currentIndex >= timeStamps.Length)
                         {
@@ -738,12 +751,15 @@ namespace Easy_Power
                             {
                                 int delta = (i + sampleSize - currentIndex);
                                 timeStamps[i] = timeStamps[delta];
-                                device_graph_info_list[j].dataSeriesVoltageActual[i] = device_graph_info_list[j].dataSeriesVoltageActual[delta];
-                                device_graph_info_list[j].dataSeriesCurrentActual[i] = device_graph_info_list[j].dataSeriesCurrentActual[delta];
-                                device_graph_info_list[j].dataSeriesPowerActual[i] = device_graph_info_list[j].dataSeriesPowerActual[delta];
-                                device_graph_info_list[j].dataSeriesVoltageSet[i] = device_graph_info_list[j].dataSeriesVoltageSet[delta];
-                                device_graph_info_list[j].dataSeriesCurrentSet[i] = device_graph_info_list[j].dataSeriesCurrentSet[delta];
-                                device_graph_info_list[j].dataSeriesPowerSet[i] = device_graph_info_list[j].dataSeriesPowerSet[delta];
+                                foreach (Device_Graph_Info dgi in device_graph_info_list)
+                                {
+                                    dgi.dataSeriesVoltageActual[i] = dgi.dataSeriesVoltageActual[delta];
+                                    dgi.dataSeriesCurrentActual[i] = dgi.dataSeriesCurrentActual[delta];
+                                    dgi.dataSeriesPowerActual[i] = dgi.dataSeriesPowerActual[delta];
+                                    dgi.dataSeriesVoltageSet[i] = dgi.dataSeriesVoltageSet[delta];
+                                    dgi.dataSeriesCurrentSet[i] = dgi.dataSeriesCurrentSet[delta];
+                                    dgi.dataSeriesPowerSet[i] = dgi.dataSeriesPowerSet[delta];
+                                }
                             }
                         }
 
@@ -2514,7 +2530,7 @@ namespace Easy_Power
 
                             // 24-hour time with milliseconds. The date is written once in the
                             // header instead.
-                            s6 = timeStamps[k].ToString("HH:mm:ss.fff");
+                            s6 = list_time_stamps[k].ToString("HH:mm:ss.fff");
                             // Converts each field to the configured decimal point before the
                             // separator swap below.
                             s0 = s0.Replace(GlobalVar.config_wrong_decimal_point, GlobalVar.config_right_decimal_point);
