@@ -224,6 +224,7 @@ namespace Easy_Power
             catch
             {
                 Debug.WriteLine("### Graph Select ### add_all_devices_to_list() exception!");
+                dataGridView_graph.AllowUserToAddRows = false;
             }
         }
 
