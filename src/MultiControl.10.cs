@@ -239,13 +239,12 @@ namespace Easy_Power
                         string user_text = GlobalVar.mDeviceInfo.getUserText(device_index);
                         string port = "";
 
-                        // Connect type 0 ends the search for this config entry at once, so any
-                        // later listed device with the same serial is not reached and the entry
-                        // shows as not connected.
+                        // A device with connect type 0 is skipped and the search goes on with
+                        // the next listed device.
                         if (GlobalVar.mDeviceInfo.getConnectType(device_index) == 0)
                         {
                             System.Diagnostics.Debug.WriteLine("### Multi ### Device with index {0} is in use by another APP! Disable it!", device_index);
-                            break;
+                            continue;
                         }
                         else if (GlobalVar.mDeviceInfo.getConnectType(device_index) == 1)
                             port = GlobalVar.mDeviceInfo.getCOMPort(device_index);
@@ -850,7 +849,7 @@ namespace Easy_Power
                 //
                 // Update preset on GUI & on flash global variable
                 //
-                GlobalVar.mDeviceInfo.read_device_status_preset_actual(selected_device_index);
+                GlobalVar.mDeviceInfo.read_device_status_preset_actual(device_index);
             }
             catch
             {
