@@ -113,20 +113,22 @@ namespace Easy_Power
 
         // Load time unit
         if (fg_en50530_struct.simulation_day_ui_time_unit_sec) temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_ui_time / 1000) , 0);
-        // Line 87 already formatted day_ui_time, so temp_string holds that text here. When the
-        // seconds flag is set it is replaced by the stored value divided by 1000, which gives
-        // seconds if the stored value is in milliseconds (5000 shows as 5). Removing the if branch
-        // or reusing temp_string before this line would write the wrong text.
+        else temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_ui_time) , 0);
+        // Without the seconds flag the box shows day_ui_time as above. With the seconds flag
+        // it shows the stored value divided by 1000, which gives seconds if the stored value is in
+        // milliseconds (5000 shows as 5).
         textBox_din_en_50530_simulation_day_ui_time.Text = temp_string;
 
         if (fg_en50530_struct.simulation_day_et_time_unit_sec) temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_et_time / 1000) , 0);
-        // This has the same dependency on temp_string as the day_ui block. The text from line 97
-        // is written again unless the seconds flag replaces it with day_et_time / 1000.
+        else temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_et_time) , 0);
+        // The same for day_et_time: the text above, or day_et_time / 1000 with the seconds
+        // flag.
         textBox_din_en_50530_simulation_day_et_time.Text = temp_string;
 
         if (fg_en50530_struct.simulation_day_up_time_unit_sec) temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_up_time / 1000) , 0);
-        // This has the same dependency on temp_string for day_up_time. It falls back to the text
-        // from line 107 when the seconds flag is clear.
+        else temp_string = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Time, ((float)fg_en50530_struct.simulation_day_up_time) , 0);
+        // The same for day_up_time: the text above, or day_up_time / 1000 with the seconds
+        // flag.
         textBox_din_en_50530_simulation_day_up_time.Text = temp_string;
 
         // The check boxes are set after the time text boxes have been written. Any change handlers
