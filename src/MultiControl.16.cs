@@ -39,14 +39,15 @@ namespace Easy_Power {
             float temp_time = 0f;
 
             try {
-                arrayArbSeqSetupStruct_temp[0].start_sequence_num = GlobalVar.read_holding_reg_uint16("00 03 03 5B 00 01 F4 4C", selected_device_index);
-                arrayArbSeqSetupStruct_temp[0].end_sequence_num = GlobalVar.read_holding_reg_uint16("00 03 03 5C 00 01 45 8D", selected_device_index);
-                arrayArbSeqSetupStruct_temp[0].cycles = GlobalVar.read_holding_reg_uint16("00 03 03 5D 00 01 14 4D", selected_device_index);
-                arrayArbSeqSetupStruct_temp[0].mode_u = GlobalVar.read_coil_reg_uint16("00 01 03 53 00 01 0C 4E", selected_device_index);
-                if (arrayArbSeqSetupStruct_temp[0].mode_u)
+                bool read_mode_u = GlobalVar.read_coil_reg_uint16("00 01 03 53 00 01 0C 4E", selected_device_index);
+                if (read_mode_u)
                     arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_U;
                 else
                     arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_I;
+                arrayArbSeqSetupStruct_temp[0].mode_u = read_mode_u;
+                arrayArbSeqSetupStruct_temp[0].start_sequence_num = GlobalVar.read_holding_reg_uint16("00 03 03 5B 00 01 F4 4C", selected_device_index);
+                arrayArbSeqSetupStruct_temp[0].end_sequence_num = GlobalVar.read_holding_reg_uint16("00 03 03 5C 00 01 45 8D", selected_device_index);
+                arrayArbSeqSetupStruct_temp[0].cycles = GlobalVar.read_holding_reg_uint16("00 03 03 5D 00 01 14 4D", selected_device_index);
 
                 for (int i = 0; i < 99; i++) {
                     // The address moves forward before the first read, so sequence 0 is read at
