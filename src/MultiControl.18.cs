@@ -369,8 +369,8 @@ namespace Easy_Power
 
         void fg_din_set_outputType_nominal_structPointer()
         {
-            arrayArbSeqSetupStruct_temp = arrayArbSeqSetupStruct_U;
-            fg_arbitrary_output_type = GlobalVar.Output_Type.Voltage;
+            arrayDinSeqSetupStruct_temp = arrayDinSeqSetupStruct_U;
+            fg_din_output_type = GlobalVar.Output_Type.Voltage;
             multi_nominal = multi_nominal_voltage;
         }
 
