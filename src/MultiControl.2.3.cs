@@ -48,6 +48,7 @@ namespace Easy_Power
             string error_str = "";
             List<string> err_data_list = new List<string>();
             err_data_list.Clear();
+            float[] data_list = new float[4096];
 
             // The pointer and nominal must be chosen before values are checked against
             // multi_nominal.
@@ -101,7 +102,7 @@ namespace Easy_Power
                     //-----------------------
 
                     if (err_data_list.Count == 0)
-                        fg_xyTable_data_temp[k] = data_temp;
+                        data_list[k] = data_temp;
                 }
 
                 // All out-of-range lines are collected first and then shown together in one
@@ -118,6 +119,7 @@ namespace Easy_Power
                     return false;
                 }
 
+                Array.Copy(data_list, fg_xyTable_data_temp, 4096);
                 rd.Close();
                 return true;
             }
