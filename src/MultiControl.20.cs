@@ -112,9 +112,10 @@ namespace Easy_Power
             }
             catch
             {
-                // If an exception occurs, the buttons disabled at the start are not re-enabled
-                // here.
+                // If an exception occurs, the buttons disabled at the start are re-enabled here.
                 Debug.WriteLine("### Multi ### btn_fcTable_calculate_table_Click() exception!");
+                fg_fcTable_enable_save_show_load(true);
+                MessageBox.Show(GlobalVar.language_fg_table_calculate_err);
             }
         }
 
@@ -184,9 +185,10 @@ namespace Easy_Power
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Debug.WriteLine("### Multi ### btn_fcTable_save_to_file_Click() exception!");
+                MessageBox.Show(ex.Message);
             }
         }
 
