@@ -1017,9 +1017,9 @@ namespace Easy_Power
 
                     if (Convert.ToBoolean(dr.Cells[0].Value))
                     {
-                        // Each checked device overwrites start_status, so the value tested
-                        // afterwards is the result from the last checked device that was started.
-                        start_status = GlobalVar.mDeviceInfo.fg_battery_test_start(device_level);
+                        // A failure from any checked device clears start_status and stays cleared,
+                        // while every checked device is still started.
+                        start_status &= GlobalVar.mDeviceInfo.fg_battery_test_start(device_level);
                     }
                 }
                 // The error box appears at most once, after the whole loop, not once per device.
