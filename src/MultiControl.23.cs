@@ -891,6 +891,7 @@ namespace Easy_Power
         private void button_save_to_file_Click(object sender, EventArgs e)
         {
             string line = "";
+            string previous_file_name = fg_arbitrary_file_name;
             try
             {
                 if ("" == fg_arbitrary_file_name)
@@ -946,9 +947,11 @@ namespace Easy_Power
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Debug.WriteLine("### Multi ### button_save_to_file_Click() exception!");
+                fg_arbitrary_file_name = previous_file_name;
+                MessageBox.Show(ex.Message);
             }
         }
         private void button_save_to_file_MouseHover(object sender, EventArgs e)
