@@ -969,9 +969,8 @@ namespace Easy_Power
                     if ((reply == null) || reply[1] > 0x10)
                     {
                         Debug.WriteLine("### Multi ### Read MOD_ADDR_MPPT_4_USER_CURVE error!");
-                        // A failed block is skipped, and its 20 entries keep their previous
-                        // values. The method still returns true unless an exception occurs.
-                        continue;
+                        // A failed block ends the read, and the method returns false.
+                        return false;
                     }
 
                     //read every point data!
