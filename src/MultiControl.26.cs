@@ -89,6 +89,7 @@ namespace Easy_Power
             string strErrLine = "";
             List<string> loadArbRepeatedErrors = new List<string>();
             loadArbRepeatedErrors.Clear();
+            float[] tempVoltage = new float[100];
 
             StreamReader sr = new StreamReader(File.OpenRead(file_name));
 
@@ -116,7 +117,7 @@ namespace Easy_Power
                     // Once any line has failed, later valid lines are no longer stored.
                     if (loadArbRepeatedErrors.Count == 0) // No error
                     {
-                        fg_mppt4_voltage[i] = tempFloat;
+                        tempVoltage[i] = tempFloat;
                     }
                 }
 
@@ -132,6 +133,9 @@ namespace Easy_Power
                     sr.Close();
                     return false;
                 }
+
+                for (int i = 0; i < 100; i++)
+                    fg_mppt4_voltage[i] = tempVoltage[i];
 
                 sr.Close();
                 return true;
