@@ -72,6 +72,10 @@ namespace Easy_Power
             list_multi_conf_check.Clear();
             list_multi_conf_remote.Clear();
             list_multi_conf_row_id.Clear();
+            list_multi_conf_class_id.Clear();
+            list_multi_conf_device_icon_id.Clear();
+            list_multi_conf_user_text.Clear();
+            list_multi_conf_model_name.Clear();
 
             list_sas_static_pv_tech.Clear();
             list_sas_static_imp.Clear();
