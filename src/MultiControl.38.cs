@@ -741,13 +741,12 @@ namespace Easy_Power
                     if (GlobalVar.mDeviceInfo.getDisconnect(row_tag)) continue;
                     if (Convert.ToBoolean(r.Cells[(int)GlobalVar.DataGridViewMulti.DataGridViewMulti_Check].Value))
                     {
-                        // Stops the checked devices one by one and stops at the first failure.
-                        // Devices further down the grid are then not sent a stop.
-                        result = GlobalVar.mDeviceInfo.fg_stop(row_tag);
-                        if (!result)
+                        // Stops the checked devices one by one. A failure is logged and the
+                        // devices further down the grid are still sent a stop.
+                        if (!GlobalVar.mDeviceInfo.fg_stop(row_tag))
                         {
                             Debug.WriteLine("### Multi ### multi_send_stop_to_all() error!");
-                            break;
+                            result = false;
                         }
                     }
                 }
