@@ -88,8 +88,8 @@ namespace Easy_Power
 
         /// <summary>
         /// Runs on the form's timer. Each tick turns the timer off first and turns it back on only
-        /// on the normal exit paths, so a slow tick cannot overlap the next one. If an exception is
-        /// caught, or the method returns early because the grid has no rows, the timer stays off
+        /// on the normal exit paths and after a caught exception, so a slow tick cannot overlap the
+        /// next one. If the method returns early because the grid has no rows, the timer stays off
         /// and polling stops.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
@@ -450,6 +450,7 @@ namespace Easy_Power
                 catch
                 {
                     Debug.WriteLine("### Multi Timer ### timer1_Tick() exception!");
+                    timer1.Enabled = true;
                 }
             }
         }
@@ -546,8 +547,8 @@ namespace Easy_Power
                 if (update_file_flag)
                 {
                     #region === Get the first Checked Device Index to count logging list count number ===
-                    // Finds the first checked, connected device. Its buffer length sets how many
-                    // rows are written. If no device is checked, index 0 is used.
+                    // Finds the checked, connected device with the most buffered lines. Its buffer
+                    // length sets how many rows are written. If no device is checked, index 0 is used.
                     foreach (DataGridViewRow row in this.dataGridView_multi.Rows)
                     {
                         if (row.Tag == null)
@@ -569,16 +570,18 @@ namespace Easy_Power
 
                         if (Convert.ToBoolean(row.Cells[0].Value))
                         {
-                            device_index_first = device_index;
-                            break;
+                            if (num_of_log_list_this <= GlobalVar.multi_logging_onefile_list[device_index].Count)
+                            {
+                                num_of_log_list_this = GlobalVar.multi_logging_onefile_list[device_index].Count;
+                                device_index_first = device_index;
+                            }
                         }
                     }
                     #endregion
 
                     // Each output row index i takes line i from every checked device in grid
-                    // order. This assumes every checked buffer holds at least this many lines; a
-                    // shorter buffer throws, the catch skips the write, and the clear below is
-                    // skipped too.
+                    // order. A checked buffer with fewer lines is skipped for the rows it does
+                    // not have.
                     num_of_log_list_this = GlobalVar.multi_logging_onefile_list[device_index_first].Count;
 
                     if (0 != num_of_log_list_this)
@@ -671,7 +674,7 @@ namespace Easy_Power
                                         continue;
                                     }
 
-                                    if (Convert.ToBoolean(row.Cells[0].Value))
+                                    if (Convert.ToBoolean(row.Cells[0].Value) && (i < GlobalVar.multi_logging_onefile_list[device_index].Count))
                                     {
                                         sw.WriteLine(GlobalVar.multi_logging_onefile_list[device_index][i]);
                                     }
