@@ -252,8 +252,9 @@ namespace Easy_Power
         /// Applies one setting to every ticked, connected device in the grid. Each device gets its
         /// own Modbus write, scaled against that device's own nominal value, so the same typed
         /// value can become a different register value on different models. A parse failure, a
-        /// limit failure or a missing reply ends the whole loop, so devices in later rows are not
-        /// written. The focus_disable argument is not read in this method.
+        /// limit failure on the selected device or a missing reply ends the whole loop, so devices
+        /// in later rows are not written. A limit failure on another device skips only that device.
+        /// The focus_disable argument is not read in this method.
         /// </summary>
         private void textbox_send_command(int type, bool focus_disable)
         {
@@ -463,15 +464,18 @@ namespace Easy_Power
 
                     /******** 3 check and limit input data ********/
                     bool ret = GlobalVar.multi_check_limit_for_new_enter_value(type, (float)user_current_enter_value, device_index);
-                    // The limit check is done per device, so a value allowed on one model can stop
-                    // the loop at another.
+                    // The limit check is done per device, so a value allowed on one model can be
+                    // rejected at another.
                     if (false == ret)
                     {
                         // Only the selected device has its value shown in the panel, so only that
                         // device needs the old value restored.
                         if (device_index == selected_device_index)
+                        {
                             show_original_preset_protection(type); //input value is out of range: show original value!
-                        return;
+                            return;
+                        }
+                        continue;
                     }
 
                     // In demo mode the value is stored locally and the Modbus send below still
