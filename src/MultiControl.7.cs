@@ -1159,8 +1159,7 @@ namespace Easy_Power
             try
             {
                 // The timer stays off while the row is removed so a tick cannot read the grid
-                // mid-change. If any step throws, the catch skips the line that turns the timer
-                // back on.
+                // mid-change. If any step throws, the catch turns the timer back on.
                 timer1.Enabled = false;
                 // Read the tag before the row is removed, because the device calls below need it
                 // and the row is gone afterwards.
@@ -1193,6 +1192,7 @@ namespace Easy_Power
             catch
             {
                 System.Diagnostics.Debug.WriteLine("### Multi ### delete_one_row_from_list() exception!");
+                timer1.Enabled = true;
             }
         }
         //----------------------------------------------------------------------------------------
