@@ -251,9 +251,9 @@ namespace Easy_Power
                         int device_icon_index = GlobalVar.mDeviceInfo.getMultiDeviceIconIndex(device_id);
                         String buf_user_text = GlobalVar.mDeviceInfo.getUserText(device_id);
                         String buf_device_name = GlobalVar.mDeviceInfo.getModelName(device_id);
-                        // This reads the remote flag for selected_device_index, not for device_id.
-                        // Every device block therefore gets the same REMOTE value within one save.
-                        remote_mode = GlobalVar.mDeviceInfo.getRemoteMode(selected_device_index);
+                        // This reads the remote flag for device_id, so each device block records
+                        // its own REMOTE value.
+                        remote_mode = GlobalVar.mDeviceInfo.getRemoteMode(device_id);
 
                         String buf_preset_v_out = "PRESET_V=" + preset_v.ToString();
                         String buf_preset_a_out = "PRESET_A=" + preset_a.ToString();
