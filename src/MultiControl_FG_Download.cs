@@ -212,7 +212,7 @@ namespace Easy_Power
                 // On a normal finish index equals the point count, since it is n + 1 of the last
                 // pass. A break after a failed index write or a timeout also lands here, with
                 // index counting a point that was not stored.
-                if (fg_din_en_50530_loading_cancel == false)
+                if (fg_din_en_50530_loading_cancel == false && fg_write_ok && !fg_is_time_out)
                 {   // loading success, reset upload size, copy to dev
                     // The upload size and device-level copy use index so the copied range matches
                     // the points actually read.
@@ -221,8 +221,8 @@ namespace Easy_Power
                     MessageBox.Show(GlobalVar.language_fg_download_data_success);
                 }
                 else
-                {// if you pushed cancel button, we need to copy applied data to device
-                    // After cancel the current index was never read, so one fewer point is kept.
+                {// if you pushed cancel button or reading stopped, we need to copy applied data to device
+                    // After cancel or a failed read the current index was never stored, so one fewer point is kept.
                     fg_din_en_50530_reset_cycles_set_upload_size((int)index - 1);
                     fg_en50530_copy_day_setting_to_device_level_after_download((int)index - 1);
                 }
