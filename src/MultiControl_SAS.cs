@@ -334,9 +334,10 @@ namespace Easy_Power
                     SendBuf = GlobalVar.ArabicNumStrToHexValue("00 03 2E DRASANEX 00 06 EC C5");
                     RecBuf = GlobalVar.mDeviceInfo.sendMOBUSCommand(selected_device_index, SendBuf);
                     // A second byte above 16 is treated as an error reply, as with the count
-                    // request above. Only then does the retry loop run, for up to 100 tries 10 ms
-                    // apart.
-                    if ((RecBuf == null) || (RecBuf[1] > 16))
+                    // request above. An error reply, or an echoed index other than the one just
+                    // set, starts the retry loop, for up to 100 tries 10 ms apart.
+                    if ((RecBuf == null) || (RecBuf[1] > 16)
+                        || ((uint)((RecBuf[3] << 24) | (RecBuf[4] << 16) | (RecBuf[5] << 8) | RecBuf[6]) != index))
                     {
                         // retry for 1000ms: 100 * 10ms
                         for (int i_error = 0; i_error < 100; i_error++)
@@ -378,8 +379,8 @@ namespace Easy_Power
 						break;
 
                     // On the retry path the bytes were already parsed once to check the index, and
-                    // they are parsed again here from the same RecBuf. On the first-try path this
-                    // is the only parse, so no index check happens for that point.
+                    // they are parsed again here from the same RecBuf. On the first-try path the
+                    // echoed index was already compared in the test above.
                     ByteDataTemp = new byte[4 * 3];
                     for (int j = 0; j < 4 * 3; j++)
                         ByteDataTemp[j] = RecBuf[3 + j];
@@ -415,7 +416,7 @@ namespace Easy_Power
 
 				fg_pv_show_loading_window(false, (uint)fg_din_en_50530_simulation_day_up_data_download_size);
 
-				if (!fg_din_en_50530_loading_cancel)
+				if (!fg_din_en_50530_loading_cancel && boolCmdSuccess && !boolTimeout)
 				{
 					// On normal completion index equals the last 1-based point read, which is also
 					// the point count. For example, 120 points leave index at 120.
@@ -428,7 +429,7 @@ namespace Easy_Power
 				}
 				else
 				{
-					// On cancel the current index was written but not read, so one is subtracted.
+					// On cancel or failure the current index was not read, so one is subtracted.
 					// Cancelling right after writing index 5 keeps the 4 points already read.
 					fg_din_en_50530_reset_cycles_set_upload_size((int)index - 1);
 
