@@ -15,6 +15,7 @@ namespace Easy_Power
         private int total_RX_ping_count = 0;                            // When ping reply reach, add 1
         private List<string> ping_ok_ip_list = new List<string>();		// Store the IP that get ping reply
         private AutoResetEvent waiter = new AutoResetEvent(false);
+        private volatile bool ping_send_done = false;                   // Set when every ping of the range is sent
 
         public SearchForDevice()
         {
@@ -144,6 +145,7 @@ namespace Easy_Power
             string[] ip_start_array = ip_start.Split(new char[] { '.' });
             string[] ip_end_array = ip_end.Split(new char[] { '.' });
 
+            ping_send_done = false;
             total_TX_ping_count = 0;
             total_RX_ping_count = 0;
             ping_ok_ip_list.Clear();
@@ -180,8 +182,10 @@ namespace Easy_Power
                 Debug.WriteLine("### Search ### Ping sender exception!");
             }
 
-            // No PC LAN can be used
-            if (total_TX_ping_count == 0)
+            ping_send_done = true;
+
+            // No PC LAN can be used, or every reply already came in while sending
+            if (total_RX_ping_count == total_TX_ping_count)
                 waiter.Set();
         }
 
@@ -232,7 +236,7 @@ namespace Easy_Power
 
                 // The event arrives through UserState, which is the same waiter passed to
                 // SendAsync.
-                if (total_RX_ping_count == total_TX_ping_count)
+                if (ping_send_done && total_RX_ping_count == total_TX_ping_count)
                 {
                     ((AutoResetEvent)e.UserState).Set();
                 }
@@ -606,10 +610,8 @@ namespace Easy_Power
                             }
                             else
                             {
-                                // Over LAN the marker is checked at bytes 4 and 5, but over USB
-                                // the same reply is checked at bytes 3 and 4. Keep each path's
-                                // offsets as they are unless the reply layout is confirmed.
-                                if ((168 == readBuf[4]) && (168 == readBuf[5]))
+                                // The marker is checked at bytes 3 and 4, the same as over USB.
+                                if ((168 == readBuf[3]) && (168 == readBuf[4]))
                                 {
                                     Debug.WriteLine("### Search ### LAN sees device is with TFT display");
                                     // A TFT-display unit is looked up as class + 900 (for example
