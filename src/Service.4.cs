@@ -1137,9 +1137,10 @@ namespace Easy_Power
             bool open_calibration_data_flag = true;
             try
             {
-                // The dialog starts in the folder of the last saved or opened file. The name is
-                // cleared so the user always chooses one.
-                openFileDialog_service.InitialDirectory = Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
+                // The dialog starts in the folder of the last saved or opened file, or in the
+                // public documents folder before any. The name is cleared so the user always
+                // chooses one.
+                openFileDialog_service.InitialDirectory = ("" == GlobalVar.SERVICE_SAVE_OPEN_PATH) ? GlobalVar.USER_PUBLIC_DOC : Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
                 openFileDialog_service.FileName = "";
 
                 if (openFileDialog_service.ShowDialog() == DialogResult.OK)
