@@ -237,11 +237,19 @@ namespace Easy_Power
                 // 上传所有缓存的校准数据
                 ret = service_upload_all_calibration_data();
 
+                if (!ret)
+                {
+                    System.Diagnostics.Debug.WriteLine("### Service ### service_upload_all_calibration_data() upload error!");
+                    // Leave configuration mode without saving the incomplete calibration set.
+                    GlobalVar.write_single_coil(device_index, 65280, 410);
+                    MessageBox.Show("Calibration data upload failed. The calibration data was not saved.");
+                    return;
+                }
+
                 // 保存上传的校准数据
                 addr = 65280;
                 // 65280 is 0xFF00, the Modbus value for switching a coil on; here it triggers the
-                // save at coil 707. The upload result in ret is overwritten, so the save and the
-                // disable run whatever the upload returned.
+                // save at coil 707. The save runs only after the upload returned true.
                 ret = GlobalVar.write_single_coil(device_index, addr, 707);
                 // Waits 4000 ms while still pumping UI events in 50 ms steps, so the form stays
                 // responsive while the device stores the data and before it is talked to again.
