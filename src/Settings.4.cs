@@ -140,7 +140,13 @@ namespace Easy_Power
                     if (message_yes == DialogResult.Yes)
                     {
                         if (!check_user_input())
+                        {
                             System.Diagnostics.Debug.WriteLine("### Settings ### Something is wrong with user input 2!");
+                            e.Cancel = true;
+                            GlobalVar.mDeviceInfo.setSettings_is_open(device_index, true);
+                            GlobalVar.mDeviceInfo.closeDevice(device_index);
+                            return;
+                        }
                         else
                             save_the_settings();
                     }
