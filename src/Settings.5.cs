@@ -561,11 +561,16 @@ namespace Easy_Power
                     File.Create(saveFileDialog_profile.FileName).Dispose();
                     
                     bool save_ok = GlobalVar.mDeviceInfo.save_settings_to_profile_file(device_index, saveFileDialog_profile.FileName);
+                    if (!save_ok)
+                    {
+                        MessageBox.Show("The profile could not be saved.");
+                    }
                 }
             }
             catch
             {
                 System.Diagnostics.Debug.WriteLine("### Settings ### button_profile_save_Click() exception!");
+                MessageBox.Show("The profile could not be saved.");
             }
         }
 
