@@ -137,11 +137,13 @@ namespace Easy_Power {
                     // tracking mode activation register address: 0x19C
                     byte[] send_pc_buf_main = GlobalVar.ArabicNumStrToHexValue("00 01 01 9c 00 01 3D C9");
                     byte[] recv_pc_buf_main=GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, send_pc_buf_main);
-                    if (0xFF == recv_pc_buf_main[3])
+                    if (null != recv_pc_buf_main && 0xFF == recv_pc_buf_main[3])
                         enable_tracking_original = true;
                     else
                         enable_tracking_original = false;
-                    if (false == enable_tracking_original) {
+                    if (null == recv_pc_buf_main) {
+                        write_operation_2 = false;
+                    } else if (false == enable_tracking_original) {
                         write_operation_2=GlobalVar.write_single_coil(device_index,0xFF00,452);
                     }
                 }
