@@ -74,6 +74,13 @@ namespace Easy_Power
             catch
             {
                 System.Diagnostics.Debug.WriteLine("### Settings Master Init ### timer1_Tick() exception!");
+                if (++timer_tick_count > 20)
+                {
+                    MessageBox.Show(GlobalVar.language_settings_master_init_ng);
+                    Close();
+                }
+                else
+                    timer1.Enabled = true;
             }
         }
 
