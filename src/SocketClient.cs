@@ -74,7 +74,8 @@ namespace Easy_Power
                 e.RemoteEndPoint = remoteEP;
                 e.UserToken = mSocket;
                 e.Completed += new EventHandler<SocketAsyncEventArgs>(e_Completed);
-                mSocket.ConnectAsync(e);
+                if (!mSocket.ConnectAsync(e))
+                    e_Completed(mSocket, e);
 
                 if (timer_connection != null)
                     timer_connection.Dispose();
