@@ -187,9 +187,10 @@ namespace Easy_Power
 
 				if (_txByteBuf.Count > 0)
 				{
-					// The buffer is cleared only after the send is attempted, so a failed private
-					// send still discards the data.
-					Send(_txByteBuf.ToArray());
+					// The buffer is cleared only after a successful send, so a failed private
+					// send keeps the data.
+					if (!Send(_txByteBuf.ToArray()))
+						return false;
 					_txByteBuf.Clear();
 					return true;
 				}
