@@ -160,8 +160,8 @@ namespace Easy_Power
                     stringArray_DeviceInfo[i] = item_sn;
                 }
 
-                // Rows are added in file order with no other rows in the grid. A row's Index is
-                // therefore also its index into stringArray_FileName, which button_update_Click
+                // Rows are added in file order with no other rows in the grid. A row's Tag holds
+                // its index into stringArray_FileName, which button_update_Click
                 // relies on.
                 for (int i = 0; i < error_file_count; i++)
                 {
@@ -169,6 +169,7 @@ namespace Easy_Power
                     row.Cells[COLUMN_NUM_MAC].Value = stringArray_MAC[i];
                     row.Cells[COLUMN_NUM_DEVICE].Value = stringArray_DeviceInfo[i];
                     row.Height = LIST_ROW_HEIGHT;
+                    row.Tag = i;
                     dataGridView_update.Rows.Add(row);
                 }
 
@@ -216,7 +217,7 @@ namespace Easy_Power
                         //Check any error file item is checked
                         if (Convert.ToBoolean(row.Cells[COLUMN_NUM_CHECK].Value))
                         {
-                            list_selected_file.Add(stringArray_FileName[row.Index]);
+                            list_selected_file.Add(stringArray_FileName[(int)row.Tag]);
                         }
                     }
                 }
