@@ -90,6 +90,10 @@ namespace Easy_Power
                     label_Access.Text = GlobalVar.get_access_string(calibration_accessMode);
                 }
 
+                // The preset fields are editable only while remote is on and no calibration runs.
+                if (calibration_remote_on_previous != calibration_remote_on || calibration_running_previous != calibration_running)
+                    calibration_set_input_mode_by_remote_and_status();
+
                 if (calibration_remote_on_previous != calibration_remote_on)
                 {
                     // Access mode is read again here because switching remote on or off changes

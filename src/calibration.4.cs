@@ -706,7 +706,7 @@ namespace Easy_Power
         {
             try
             {
-                Boolean enable = false;
+                Boolean enable = calibration_remote_on && !calibration_running;
 
                 // BSMOD - [PSB_neg] - fill in different panel_set_actual
                 button_remote.Enabled = !calibration_running;
