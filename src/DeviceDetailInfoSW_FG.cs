@@ -461,7 +461,7 @@ namespace Easy_Power
                     if (null == reply)
                     {
                         System.Diagnostics.Debug.WriteLine("### Device ### fg_auto_manual_sequence_send_cmd_thread() read null!");
-                        // The error flag makes the next timer tick stop the sequence.
+                        // The error flag is set and the timer callback stops the sequence.
                         fg_auto_manual_sequence_cmd_error = true;
                         return false;
                     }
@@ -654,7 +654,10 @@ namespace Easy_Power
                     
                 }
                 else
+                {
                     System.Diagnostics.Debug.WriteLine("### Device ### timer_callback_auto_manual() sequencing cmd error!");
+                    fg_auto_manual_stop_sequencing();
+                }
             }
             catch
             {
