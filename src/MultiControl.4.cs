@@ -628,6 +628,8 @@ namespace Easy_Power
                             logging_oversize_index++;
 
                             logging_filename_oversize_one_file_for_all = logging_file_name.Replace(".csv", "_" + logging_oversize_index.ToString() + ".csv");
+                            if (logging_filename_oversize_one_file_for_all == logging_file_name)
+                                logging_filename_oversize_one_file_for_all += "_" + logging_oversize_index.ToString() + ".csv";
 
                             // File.Create returns an open stream. Dispose releases it before the
                             // header and the append open the same file.
