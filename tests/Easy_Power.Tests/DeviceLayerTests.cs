@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -295,6 +296,55 @@ namespace Easy_Power.Tests
                 Ui.Run(() => Dev.setIsShow(D, shown));
                 try { p.Kill(); } catch { }
             }
+        }
+
+        /// <summary>The device's current limit is lowered to 55 A while a sequence runs, so it refuses the next step's
+        /// 60 A: the sequence stops there with its command error set (Sequence_Log then shows the communication
+        /// error), not going on as if the step were set, nor hanging as running.</summary>
+        [Fact]
+        public void A_sequence_step_the_device_refuses_stops_the_sequence_with_a_command_error()
+        {
+            string seq = Path.Combine(program.DataDir, "seq_refused_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".csv");
+            File.WriteAllText(seq, "Step;Comment;U set;I set;P set;Output;Hour;Minute;Second;Millisecond\n"
+                + "1;a;10;50;500;ON;0;0;0;500\n2;b;10;60;500;ON;0;0;0;500\n3;c;20;50;500;ON;0;0;0;500\n");
+            Open();
+            try
+            {
+                var s = new SeqLogParameter { seq_file_name = seq };
+                Ui.Run(() => { foreach (int type in new[] { 0, 1, 3, 17 }) Dev.seqlog_set_one_parameter(D, type, s); });   // file; no repeat, no R, no log
+                Assert.Equal(0, Ui.Run(() => Dev.check_sequence_file(D, seq)));     // as Sequence_Log checks it before the start
+                Assert.True(Ui.Run(() => Dev.start_sequencing(D)));
+                Assert.True(Ui.Run(() => GlobalVar.write_single_register(D, GlobalVar.RealValueToPercentValue(55, 120), 9002)));  // I max limit
+                Ui.WaitFor(() => !Dev.device_get_seqlog_structure(D).seq_is_running, 5000);
+                Assert.True(Dev.device_get_seqlog_structure(D).seq_cmd_error);
+                Ui.Run(() => Dev.read_device_preset(D));
+                Assert.Equal(new[] { 10f, 50f }, new[] { Dev.getPresetVoltage(D), Dev.getPresetCurrent(D) });   // step 3 not sent
+            }
+            finally
+            {
+                Ui.Run(() => { if (Dev.device_get_seqlog_structure(D).seq_is_running) Dev.stop_sequencing(D); });
+                Assert.True(Ui.Run(() => GlobalVar.write_single_register(D, 0xCCCC, 9002)));
+                Reset();
+            }
+        }
+
+        /// <summary>The fuel cell table for plain points (Uoc 38 V, 30 V at 10 A, 10 V at 45 A, Isc 50 A) is computed
+        /// and runs through them.</summary>
+        [Fact]
+        public void The_fuel_cell_table_is_computed_through_the_entered_points()
+        {
+            var fc = new FgFcParameters { uoc = 38, u2 = 30, i2 = 10, u3 = 10, i3 = 45, isc = 50 };
+            var u16 = new ushort[4096];
+            var table = new double[4096];
+            Assert.True(Ui.Run(() =>
+            {
+                for (int type = 0; type <= 5; type++) Dev.fg_fc_table_set_one_sequence_parameter(D, type, fc);
+                return Dev.fg_fc_table_do_calculation(D, u16, table);
+            }));
+            Func<double, int> at = i => (int)Math.Round(i * 4096 / 150.0);     // 4096 current steps up to 1.25 x 120 A
+            Assert.InRange(table[0], 37.9, 38.1);
+            Assert.InRange(table[at(10)], 29, 31);
+            Assert.InRange(table[at(45)], 9, 11);
         }
     }
 }
