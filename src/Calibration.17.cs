@@ -161,6 +161,7 @@ namespace Easy_Power
                     isMove2NextStep = true;
                     // power output
                     result = GlobalVar.write_single_register(device_index, 520 + 4, power_output);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 3) // step 3
                 {
@@ -169,6 +170,7 @@ namespace Easy_Power
                     isMove2NextStep = true;
                     // power output
                     result = GlobalVar.write_single_register(device_index, 52428, power_output);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 4) // step 4, calculate the offset and gain. 
                 {
@@ -259,6 +261,7 @@ namespace Easy_Power
                     isMove2NextStep = true;
                     // power output
                     result = GlobalVar.write_single_register(device_index, 52428, power_output);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 2) // step 2
                 {
@@ -307,6 +310,7 @@ namespace Easy_Power
                     // power output
                     isMove2NextStep = true;
                     result = GlobalVar.write_single_register(device_index, 520 + 4, 502);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 2) // step 3
                 {
@@ -315,6 +319,7 @@ namespace Easy_Power
                     // power output
                     isMove2NextStep = true;
                     result = GlobalVar.write_single_register(device_index, 52428, 502);
+                    if (!result) return false;
                 }
                 else if (calibration_psb9k_step_index == 3) // step 4, calculate the offset and gain. 
                 {
