@@ -248,10 +248,10 @@ namespace Easy_Power
 
             try
             {
-                // The dialog opens in the folder of the last file that loaded correctly. The path
-                // is stored only on success, so a file that failed to load never becomes the next
+                // The dialog opens in the folder of the last file that loaded correctly, or in the
+                // public documents folder before any. The path is stored only on success, so a file that failed to load never becomes the next
                 // starting point.
-                openFileDialog_service.InitialDirectory = System.IO.Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
+                openFileDialog_service.InitialDirectory = ("" == GlobalVar.SERVICE_SAVE_OPEN_PATH) ? GlobalVar.USER_PUBLIC_DOC : System.IO.Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
                 // Clearing the name stops the dialog from preselecting the previous file.
                 openFileDialog_service.FileName = "";
                 if (openFileDialog_service.ShowDialog() == DialogResult.OK)
