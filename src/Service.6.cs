@@ -555,7 +555,7 @@ namespace Easy_Power
                 }
 
                 // Load board ini config file
-                openFileDialog_service_ini.InitialDirectory = Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
+                openFileDialog_service_ini.InitialDirectory = ("" == GlobalVar.SERVICE_SAVE_OPEN_PATH) ? GlobalVar.USER_PUBLIC_DOC : Path.GetDirectoryName(GlobalVar.SERVICE_SAVE_OPEN_PATH);
                 // Clearing the file name keeps the last chosen file from being preselected.
                 openFileDialog_service_ini.FileName = "";
                 if (openFileDialog_service_ini.ShowDialog() == DialogResult.OK)
