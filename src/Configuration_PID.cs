@@ -420,7 +420,7 @@ namespace Easy_Power
                     GlobalVar.sleep_with_doevent(wait_cycle * 200, 50);//Try agan
                     send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 d3 00 14 b5 ed");//Read HMI ver
                     read_buf = rs232.RS232sendMOBUSCommand(send_buf);
-                    if (read_buf[3] != 86)
+                    if (null == read_buf || read_buf[3] != 86)
                     {
                         HW_HMI_ver = "V0.00";
                         System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus HMI ver read error 2!");
@@ -438,7 +438,7 @@ namespace Easy_Power
                     need_retry = false;
                     send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 bf 00 14 75 f0");//Read KE ver
                     read_buf = rs232.RS232sendMOBUSCommand(send_buf);
-                    if (read_buf[3] != 86)
+                    if (null == read_buf || read_buf[3] != 86)
                     {
                         HW_KE_ver = "V0.00";
                         System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus KE ver read error!");
@@ -457,7 +457,7 @@ namespace Easy_Power
                         GlobalVar.sleep_with_doevent(wait_cycle * 200, 50);//Try agan
                         send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 bf 00 14 75 f0");//Read KE ver
                         read_buf = rs232.RS232sendMOBUSCommand(send_buf);
-                        if (read_buf[3] != 86)
+                        if (null == read_buf || read_buf[3] != 86)
                         {
                             HW_KE_ver = "V0.00";
                             System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus KE ver read error!");
@@ -474,7 +474,7 @@ namespace Easy_Power
                 need_retry = false;
                 send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 e7 00 14 f4 23");//Read LT ver
                 read_buf = rs232.RS232sendMOBUSCommand(send_buf);
-                if (read_buf[3] != 86)
+                if (null == read_buf || read_buf[3] != 86)
                 {
                     FW_LT_ver = "V0.00";
                     System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus LT ver read error!");
@@ -495,7 +495,7 @@ namespace Easy_Power
                     GlobalVar.sleep_with_doevent(wait_cycle * 200, 50);//Try agan
                     send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 e7 00 14 f4 23");//Read LT ver
                     read_buf = rs232.RS232sendMOBUSCommand(send_buf);
-                    if (read_buf[3] != 86)
+                    if (null == read_buf || read_buf[3] != 86)
                     {
                         FW_LT_ver = "V0.00";
                         System.Diagnostics.Debug.WriteLine("### Config PID ### USB Modbus LT ver read error!");
@@ -756,7 +756,7 @@ namespace Easy_Power
                     {
                         send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 bf 00 14 75 f0");//Read KE ver
                         read_buf = socket.sendMOBUSCommand(send_buf);
-                        if (read_buf[3] != 86)
+                        if (null == read_buf || read_buf[3] != 86)
                         {
                             HW_KE_ver = "V0.00";
                             System.Diagnostics.Debug.WriteLine("### Config PID ### LAN Modbus KE ver read error!");
@@ -772,7 +772,7 @@ namespace Easy_Power
 
                     send_buf = GlobalVar.ArabicNumStrToHexValue("00 03 00 e7 00 14 f4 23");//Read LT ver
                     read_buf = socket.sendMOBUSCommand(send_buf);
-                    if (read_buf[3] != 86)
+                    if (null == read_buf || read_buf[3] != 86)
                     {
                         FW_LT_ver = "V0.00";
                         System.Diagnostics.Debug.WriteLine("### Config PID ### LAN Modbus LT ver read error!");
