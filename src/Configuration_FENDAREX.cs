@@ -173,9 +173,9 @@ namespace Easy_Power
         {
             try
             {
+                GlobalVar.COMPortList = SerialPort.GetPortNames();
                 string hmi = "";                            // HMI name
-                // Both arrays are sized by the port list from before this refresh. If that list is
-                // empty, nothing is collected and no port gets a device name.
+                // Both arrays are sized by the port list read just above.
                 string[] allcom_usb = new string[GlobalVar.COMPortList.Length];
                 string[] session_name_list = new string[GlobalVar.COMPortList.Length];
                 int match_index = 0;
@@ -220,10 +220,8 @@ namespace Easy_Power
                 }
 
                 match_index = 0;
-                // The saved port is read before the list is rebuilt. If no new entry equals it
-                // exactly, the first port is selected.
+                // If no entry equals the saved port exactly, the first port is selected.
                 all_com_list_str = iniRW_bs.Read("SETUP", "COMPORT");
-                GlobalVar.COMPortList = SerialPort.GetPortNames();
                 comboBox_comport.Items.Clear();
                 // With no ports, the combo box is left empty with no selection.
                 if (GlobalVar.COMPortList.Length == 0)
@@ -234,8 +232,7 @@ namespace Easy_Power
                 {
                     for (int i = 0; i < GlobalVar.COMPortList.Length; i++)
                     {
-                        // allcom_usb follows the earlier port list. This bound stops a longer new
-                        // list from reading past its end.
+                        // allcom_usb follows the same port list.
                         hmi = (i < allcom_usb.Length) ? is_it_our_device( allcom_usb[i] ) : "";
                         if ("" != hmi)
                             comboBox_comport.Items.Add(GlobalVar.COMPortList[i] + " - " + hmi);
