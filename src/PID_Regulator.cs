@@ -451,6 +451,7 @@ namespace Easy_Power
             catch
             {
                 System.Diagnostics.Debug.WriteLine("### PID ### timer1_Tick() exception!");
+                timer1.Enabled = true;
             }
 
         }   // private void timer1_Tick(object sender, EventArgs e)
