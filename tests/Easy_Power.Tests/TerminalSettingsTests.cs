@@ -460,6 +460,23 @@ namespace Easy_Power.Tests
             });
         }
 
+        /// <summary>Closing Settings with a refused input and answering yes to saving: the dialog stays open with the edit,
+        /// and nothing is written.</summary>
+        [Fact]
+        public void Settings_closed_with_a_refused_input_and_saved_stays_open()
+        {
+            St.SetReg(550, St.Raw(44, 40));
+            WithSettings(s =>
+            {
+                St.Text(s, "textBox_OVP", "44.5"); St.Click(s, "textBox_OVP_Leave");   // 111 %
+                var texts = St.Answer(() => s.Close());
+                Assert.Contains("MessageOkCancal", texts);
+                Assert.False(s.IsDisposed);
+                Assert.Equal("44.50", St.Text(s, "textBox_OVP"));
+                Assert.Equal(St.Raw(44, 40), St.Reg(550));
+            });
+        }
+
         [Fact]
         public void Port_number_check_refuses_502_and_537_in_Settings_and_Configuration()
         {
