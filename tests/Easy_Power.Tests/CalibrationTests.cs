@@ -212,6 +212,37 @@ namespace Easy_Power.Tests
             finally { Close(c); }
         }
 
+        /// <summary>A .cal file is made from its ini even when an earlier failed run left the ini's copy in ZipOutput.</summary>
+        [Fact]
+        public void Cal_file_is_made_though_an_earlier_run_left_its_ZipOutput_folder()
+        {
+            string dir = Path.Combine(program.DataDir, "calibration");
+            string ini = Path.Combine(dir, "leftover.ini"), cal = Path.ChangeExtension(ini, ".cal");
+            Directory.CreateDirectory(Path.Combine(dir, "ZipOutput"));
+            File.WriteAllText(Path.Combine(dir, "ZipOutput", "leftover.ini"), "");
+            File.WriteAllText(ini, "[SERIAL_NUMBER]\r\nSERIAL=1\r\n");
+            File.Delete(cal);
+            Ui.Run(() => GlobalVar.calibration_create_cal_file_from_ini(ini));
+            Assert.True(File.Exists(cal));
+            Assert.False(File.Exists(ini));
+        }
+
+        /// <summary>The preset fields can be edited while remote is on (Calibration takes it on opening) and no
+        /// calibration runs; a running calibration locks them.</summary>
+        [Fact]
+        public void Preset_fields_are_editable_with_remote_on_until_a_calibration_runs()
+        {
+            var c = Open();
+            try
+            {
+                Ui.WaitFor(() => !Field<NumericUpDown>(c, "numericUpDown_preset_voltage").ReadOnly);
+                Ui.Run(() => { Click(c, "button_basic_preset_voltage_Click"); Click(c, "button_basic_start_Click"); });
+                Ui.WaitFor(() => Field<NumericUpDown>(c, "numericUpDown_preset_voltage").ReadOnly);
+                Answering(() => Click(c, "button_basic_stop_Click"), DialogResult.Yes);
+            }
+            finally { Close(c); }
+        }
+
         [Fact]
         public void Trouble_shooting_restores_the_golden_default_written_on_first_opening()
         {
