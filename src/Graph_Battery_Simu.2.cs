@@ -59,6 +59,7 @@ namespace Easy_Power
 
                     // The lists are emptied only when a run begins, so they grow for the whole
                     // run.
+                    list_time.Clear();
                     list_actual_V.Clear();
                     list_actual_A.Clear();
                     list_actual_W.Clear();
@@ -217,6 +218,7 @@ namespace Easy_Power
 
                 // The new sample is written after any shift, so currentIndex always points at the
                 // first free slot.
+                list_time.Add(nextDataTime);
                 timeStamps[currentIndex] = nextDataTime;
                 dataSeriesVoltageActual[currentIndex] = this_actual_voltage;
                 dataSeriesCurrentActual[currentIndex] = this_actual_current;

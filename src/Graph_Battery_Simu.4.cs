@@ -372,7 +372,7 @@ namespace Easy_Power
                             string_to_write = string_to_write + string_soc + ";";
                             string_to_write = string_to_write + string_temperature + ";";
                             string_to_write = string_to_write + string_resistance + ";";
-                            string_to_write += timeStamps[loop].ToString("HH:mm:ss.fff");
+                            string_to_write += list_time[loop].ToString("HH:mm:ss.fff");
 
                             if (GlobalVar.config_separate_symbol == ",")
                                 string_to_write = string_to_write.Replace(";", ",");

@@ -378,6 +378,7 @@ namespace Easy_Power
         private List<float> list_soc = new List<float>();
         private List<float> list_temperature = new List<float>();
         private List<float> list_resistance = new List<float>();
+        private List<DateTime> list_time = new List<DateTime>();
 
         int chart_update_interval_hour = 0;
         int chart_update_interval_min = 0;
@@ -594,6 +595,7 @@ namespace Easy_Power
                     max_temperature = actual_temperature_float;
                     max_resistance = actual_resistance_float;
 
+                    list_time.Clear();
                     list_actual_V.Clear();
                     list_actual_A.Clear();
                     list_actual_W.Clear();
@@ -721,6 +723,7 @@ namespace Easy_Power
                     }
                 }
 
+                list_time.Add(nextDataTime);
                 timeStamps[currentIndex] = nextDataTime;
                 dataSeriesVoltageActual[currentIndex] = actual_voltage_float;
                 dataSeriesCurrentActual[currentIndex] = actual_current_float;
