@@ -511,5 +511,119 @@ namespace Easy_Power.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Live_graph_export_keeps_every_sample_with_its_time_once_the_chart_buffer_is_full()
+        {
+            int dev = program.Device;
+            string csv = Path.Combine(program.DataDir, "graph_long.csv");
+            File.Delete(csv);
+            Graph_Dynamic g = null;
+            DateTime start = DateTime.MinValue;
+            int before = 0, after = 0;
+            double interval = 0;
+            Ui.Run(() =>
+            {
+                if (!GlobalVar.mDeviceInfo.getIsOpen(dev)) GlobalVar.mDeviceInfo.openDevice(dev);
+                GlobalVar.mDeviceInfo.setIsShow(dev, true);
+                g = new Graph_Dynamic(dev);
+                g.Show();
+                Click(g, "pictureBox_play_Click");
+                // a tick 20100 intervals late stores every missed sample: more than the chart's 20000
+                interval = ((Timer)Get(g, "dataRateTimer")).Interval;
+                start = DateTime.Now.AddMilliseconds(-20100 * interval);
+                Set(g, "nextDataTime", start);
+                before = ((List<float>)Get(g, "list_actual_V")).Count;
+                Call(g, "dataRateTimer_Tick", null, EventArgs.Empty);
+                after = ((List<float>)Get(g, "list_actual_V")).Count;
+                Click(g, "pictureBox_stop_Click");
+                Dialogs.SaveAs = csv;
+                Click(g, "button_save_data_Click");
+                g.Close();
+            });
+            Assert.True(after - before >= 20100);
+            string[] rows = File.ReadAllLines(csv).Skip(2).ToArray();
+            Assert.Equal(after, rows.Length);
+            Assert.EndsWith("," + start.ToString("HH:mm:ss.fff"), rows[before]);
+            Assert.EndsWith("," + start.AddMilliseconds((after - 1 - before) * interval).ToString("HH:mm:ss.fff"), rows[after - 1]);
+        }
+
+        [Fact]
+        public void Multi_graph_export_keeps_every_sample_with_its_time_once_the_chart_buffer_is_full()
+        {
+            int dev = program.Device;
+            string csv = Path.Combine(program.DataDir, "graph_multi_long.csv");
+            File.Delete(csv);
+            Graph_Dynamic_Multi g = null;
+            Device_Graph_Info info = null;
+            DateTime start = DateTime.MinValue;
+            int before = 0, after = 0;
+            double interval = 0;
+            Ui.Run(() =>
+            {
+                if (!GlobalVar.mDeviceInfo.getIsOpen(dev)) GlobalVar.mDeviceInfo.openDevice(dev);
+                GlobalVar.mDeviceInfo.setIsShow(dev, true);
+                GlobalVar.mDeviceInfo.set_graph_select(dev, true);     // ticked in the device dialog
+                g = new Graph_Dynamic_Multi();
+                g.Show();
+                Click(g, "pictureBox_play_Click");
+                info = ((List<Device_Graph_Info>)Get(g, "device_graph_info_list")).Single(i => i.device_index == dev);
+                // a tick 20100 intervals late stores every missed sample: more than the chart's 20000
+                interval = ((Timer)Get(g, "dataRateTimer")).Interval;
+                start = DateTime.Now.AddMilliseconds(-20100 * interval);
+                Set(g, "nextDataTime", start);
+                before = info.list_actual_V.Count;
+                Call(g, "dataRateTimer_Tick", null, EventArgs.Empty);
+                after = info.list_actual_V.Count;
+                Click(g, "pictureBox_stop_Click");
+                Dialogs.SaveAs = csv;
+                Click(g, "button_save_data_Click");
+                g.Close();
+            });
+            Assert.True(after - before >= 20100);
+            var rows = File.ReadAllLines(csv).Skip(4).Where(l => l != "").ToList();
+            Assert.Equal(after, rows.Count);
+            string device = "," + GlobalVar.mDeviceInfo.getSerialNumber(dev) + "," + GlobalVar.mDeviceInfo.getUserText(dev);
+            Assert.EndsWith("," + start.ToString("HH:mm:ss.fff") + device, rows[before]);
+            Assert.EndsWith("," + start.AddMilliseconds((after - 1 - before) * interval).ToString("HH:mm:ss.fff") + device, rows[after - 1]);
+        }
+
+        [Fact]
+        public void Multi_graph_keeps_every_device_in_step_with_the_time_axis_once_the_chart_buffer_is_full()
+        {
+            program.WithSecondDevice(66, d =>
+            {
+                Device_Graph_Info second = null;
+                int switched = 0;
+                double before = 0;
+                Ui.Run(() =>
+                {
+                    var g = new Graph_Dynamic_Multi();
+                    g.Show();
+                    Click(g, "pictureBox_play_Click");
+                    second = ((List<Device_Graph_Info>)Get(g, "device_graph_info_list")).Single(i => i.device_index == d);
+                    double interval = ((Timer)Get(g, "dataRateTimer")).Interval;
+                    // a late tick fills the chart almost to its 20000 samples
+                    Set(g, "nextDataTime", DateTime.Now.AddMilliseconds(-19990 * interval));
+                    Call(g, "dataRateTimer_Tick", null, EventArgs.Empty);
+                    switched = (int)Get(g, "currentIndex");
+                    before = second.dataSeriesVoltageSet[switched - 1];
+                    // the second device is set to 10 V; the next late tick goes past 20000 and the chart drops its oldest 1001
+                    GlobalVar.mDeviceInfo.openDevice(d);
+                    GlobalVar.send_remote_command(d, 0xFF00);
+                    GlobalVar.write_single_register(d, GlobalVar.RealValueToPercentValue(10f, 40f), 500);
+                    GlobalVar.mDeviceInfo.read_device_status_preset_actual(d);
+                    Set(g, "nextDataTime", DateTime.Now.AddMilliseconds(-100 * interval));
+                    Call(g, "dataRateTimer_Tick", null, EventArgs.Empty);
+                    Click(g, "pictureBox_stop_Click");
+                    g.Close();
+                    GlobalVar.send_remote_command(d, 0);
+                    GlobalVar.mDeviceInfo.closeDevice(d);
+                });
+                Assert.NotEqual(10, before, 1);
+                Assert.Equal(before, second.dataSeriesVoltageSet[switched - 1001 - 1], 1);
+                Assert.Equal(10, second.dataSeriesVoltageSet[switched - 1001], 1);
+            });
+        }
     }
 }
