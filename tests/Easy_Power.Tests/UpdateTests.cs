@@ -110,5 +110,60 @@ namespace Easy_Power.Tests
             Assert.False(GlobalVar.mDeviceInfo.getIsOpen(program.Device));
             Assert.False(GlobalVar.update_is_open);
         }
+
+        /// <summary>The firmware read from a .hex as the flashing reads it: its data in sections at the addresses its extended address records give.</summary>
+        [Fact]
+        public void Firmware_sections_follow_the_extended_address_records_of_the_hex_file()
+        {
+            System.Collections.Generic.List<FirmwareData> Sections(params string[] lines)
+            {
+                string file = Data("sections.hex");
+                File.WriteAllLines(file, lines.Concat(new[] { ":00000001FF" }));
+                var parser = new HexFileParser();
+                parser.ParseFile(file);
+                var firmware = new FirmwareGetter();
+                firmware.GetFirmware(parser.Result);
+                return firmware.DataSections;
+            }
+            // two extended address records in a row: 4 bytes at 0x1:0010, 4 at 0x2:0000
+            var sections = Sections(":020000040000FA", ":020000040001F9", ":0400100001020304E2", ":020000040002F8", ":0400000005060708E2");
+            Assert.Equal(new[] { 0x10010u, 0x20000u }, sections.Select(s => s.StartWordAddress));
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, sections[0].Data);
+            Assert.Equal(new byte[] { 5, 6, 7, 8 }, sections[1].Data);
+            // an extended address record last: the data before it are still taken
+            sections = Sections(":020000040001F9", ":0400100001020304E2", ":020000040002F8");
+            Assert.Equal(0x10010u, sections.Single().StartWordAddress);
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, sections[0].Data);
+        }
+
+        /// <summary>The error list offered for a retry, sorted by its device column: Update takes the file of the row checked.</summary>
+        [Fact]
+        public void The_error_list_sorted_by_a_column_takes_the_file_of_the_row_checked()
+        {
+            string dir = Data("update", "error");
+            Directory.CreateDirectory(dir);
+            foreach (string serial in new[] { "1001", "1002" })
+                File.WriteAllLines(Path.Combine(dir, serial + "_HMI.txt"), new[] { "127.0.0.2", "fw.upd", "id", serial, "PSI 9040 3U", "date", "00-11-22-33-44-" + serial.Substring(2) });
+            try
+            {
+                string shown = null;
+                string[] selected = null;
+                Ui.Run(() =>
+                {
+                    var list = new Update_Error_List();
+                    list.Show();
+                    var grid = MainUi.Field<DataGridView>(list, "dataGridView_update");
+                    // the user sorts by the device column so that the other file's row comes first, checks it and presses Update
+                    bool listed_ascending = string.CompareOrdinal((string)grid.Rows[0].Cells[2].Value, (string)grid.Rows[1].Cells[2].Value) < 0;
+                    grid.Sort(grid.Columns[2], listed_ascending ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending);
+                    shown = (string)grid.Rows[0].Cells[2].Value;
+                    grid.Rows[0].Cells[0].Value = true;
+                    MainUi.Click(list, "button_update_Click");
+                    selected = list.selected_file.ToArray();
+                });
+                Assert.EndsWith(shown + "_HMI.txt", selected.Single());
+            }
+            finally { Directory.Delete(dir, true); }      // else the next search offers it again
+        }
     }
 }
