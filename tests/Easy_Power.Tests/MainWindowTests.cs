@@ -306,5 +306,22 @@ namespace Easy_Power.Tests
                 Ui.Run(() => { Devices.Items.RemoveAt(2); GlobalVar.mDeviceInfo.deleteDevice(1); });
             }
         }
+
+        /// <summary>The LAN search's ping step waits for the replies of the whole range, though the first address answers at once.</summary>
+        [Fact]
+        public void The_IP_sweep_waits_for_every_address_of_the_range()
+        {
+            string start = GlobalVar.search_ip_start, end = GlobalVar.search_ip_end;
+            var search = new SearchForDevice();
+            try
+            {
+                GlobalVar.search_ip_start = "127.0.0.1";
+                GlobalVar.search_ip_end = "127.0.0.100";
+                MainUi.Call(search, "make_ping_ok_list");
+                Thread.Sleep(500);     // as findNetwork, for the replies that come in late
+            }
+            finally { GlobalVar.search_ip_start = start; GlobalVar.search_ip_end = end; }
+            Assert.Contains("127.0.0.100", MainUi.Field<List<string>>(search, "ping_ok_ip_list"));
+        }
     }
 }
