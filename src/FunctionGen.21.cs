@@ -99,6 +99,7 @@ namespace Easy_Power
             List<string> errorString = new List<string>();
 
             errorString.Clear();
+            float[] u_array = new float[100];
 
             // The reader is opened outside the try, so a missing or locked file throws to the
             // caller rather than reaching the catch below; the load click handler catches it.
@@ -128,12 +129,11 @@ namespace Easy_Power
                         errorString.Add(error_temp);
                     }
 
-                    // Once any line is out of range, later values are no longer copied, but
-                    // earlier valid lines have already overwritten fg_mppt4_voltage, so a rejected
-                    // file can leave the curve partly updated.
+                    // Values are collected first; fg_mppt4_voltage is only overwritten once the
+                    // whole file was accepted.
                     if (0 == errorString.Count())
                     {
-                        fg_mppt4_voltage[i] = u_temp;
+                        u_array[i] = u_temp;
                     }
                 }
 
@@ -152,6 +152,9 @@ namespace Easy_Power
                     streamReader.Close();
                     return false;
                 }
+
+                for (int i = 0; i < 100; i++)
+                    fg_mppt4_voltage[i] = u_array[i];
 
                 streamReader.Close();
                 return true;
