@@ -125,9 +125,10 @@ namespace Easy_Power
                     // read i,v data
                     byte_24 = GlobalVar.ArabicNumStrToHexValue("00 03 2E EA 00 06 EC C5");
                     byteRet = GlobalVar.mDeviceInfo.sendMOBUSCommand(selected_device_index, byte_24);
-                    // The retry path runs only when the first read fails; a first reply that
-                    // succeeds is accepted without checking its embedded index.
-                    if (byteRet == null || byteRet[1] > 0x10)
+                    // The retry path runs when the first read fails or its embedded index is
+                    // not the one just written.
+                    if (byteRet == null || byteRet[1] > 0x10
+                        || ((uint)((byteRet[3] << 24) | (byteRet[4] << 16) | (byteRet[5] << 8) | byteRet[6]) != index))
                     {
                         // Up to 100 retries spaced 10 ms apart, so a persistently failing point
                         // waits roughly one second plus transfer time before the timeout message.
