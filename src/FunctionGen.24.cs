@@ -645,9 +645,11 @@ namespace Easy_Power
                     // Read GET_FG_PV_DAY_DATA ---------------------------------------------
                     buf = GlobalVar.ArabicNumStrToHexValue("00 03 2E EA 00 06 EC C5"); // GET_FG_PV_DAY_DATA;
                     rcvBuffer = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, buf); // Get the reply    
-                    // The first failed read starts up to 100 retries, 10 ms apart, so a single row
-                    // can wait about a second plus the command time.
-                    if ((null == rcvBuffer) || (rcvBuffer[1] > 16))
+                    // A failed first read, or one whose embedded index is not current_index,
+                    // starts up to 100 retries, 10 ms apart, so a single row can wait about a
+                    // second plus the command time.
+                    if ((null == rcvBuffer) || (rcvBuffer[1] > 16)
+                        || ((uint)((rcvBuffer[3] << 24) | (rcvBuffer[4] << 16) | (rcvBuffer[5] << 8) | rcvBuffer[6]) != current_index))
                     {
                         for (int j = 0; j < 100; j++)
                         {
@@ -857,9 +859,11 @@ namespace Easy_Power
                     // Read GET_FG_PV_DAY_DATA ---------------------------------------------
                     buf = GlobalVar.ArabicNumStrToHexValue("00 03 2E EA 00 06 EC C5"); // GET_FG_PV_DAY_DATA;
                     rcvBuffer = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, buf); // Get the reply    
-                    // The first failed read starts up to 100 retries, 10 ms apart, so a single row
-                    // can wait about a second plus the command time.
-                    if ((null == rcvBuffer) || (rcvBuffer[1] > 16))
+                    // A failed first read, or one whose embedded index is not current_index,
+                    // starts up to 100 retries, 10 ms apart, so a single row can wait about a
+                    // second plus the command time.
+                    if ((null == rcvBuffer) || (rcvBuffer[1] > 16)
+                        || ((uint)((rcvBuffer[3] << 24) | (rcvBuffer[4] << 16) | (rcvBuffer[5] << 8) | rcvBuffer[6]) != current_index))
                     {
                         for (int j = 0; j < 100; j++)
                         {
