@@ -361,8 +361,9 @@ namespace Easy_Power
                     receive_byte = GlobalVar.mDeviceInfo.sendMOBUSCommand(device_index, send_byte);
                     // A null reply or a function code above 0x10 counts as an error reply. The
                     // command is then resent up to 100 times, 10 ms apart, until the echoed index
-                    // matches readSetupIndex.
-                    if (receive_byte == null || receive_byte[1] > 0x10)
+                    // matches readSetupIndex; so is a first reply that echoes another index.
+                    if (receive_byte == null || receive_byte[1] > 0x10
+                        || ((uint)((receive_byte[3] << 24) | (receive_byte[4] << 16) | (receive_byte[5] << 8) | receive_byte[6]) != readSetupIndex))
                     {
                         for (uint retryCount = 0; retryCount < 100; retryCount++)
                         {
