@@ -785,11 +785,12 @@ namespace Easy_Power
 
                     ret = GlobalVar.mDeviceInfo.sendMOBUSCommand(selected_device_index, reg);
 
-                    // If the first read fails, it is retried up to 100 times, 10 ms apart. A reply
-                    // only counts once the index in its last four bytes matches the requested
-                    // index. If attempt 99 returns a mismatched index, the download stops with a
-                    // timeout message.
-                    if ((ret == null) || (ret[1] > 0x10))
+                    // If the first read fails or echoes another index, it is retried up to 100
+                    // times, 10 ms apart. A reply only counts once the index in its last four bytes
+                    // matches the requested index. If attempt 99 returns a mismatched index, the
+                    // download stops with a timeout message.
+                    if ((ret == null) || (ret[1] > 0x10)
+                        || ((uint)((ret[3] << 24) | (ret[4] << 16) | (ret[5] << 8) | ret[6]) != fg_pv_simulation_day_et_index))
                     {
                         for (int try_read_count = 0; try_read_count < 100; try_read_count++)
                         {
