@@ -21,6 +21,70 @@ namespace Easy_Power.Tests
         readonly ProgramFixture program;
         public MultiControlTests(ProgramFixture program) { this.program = program; }
 
+        /// <summary>One-file logging with two checked devices whose buffers hold different line counts.</summary>
+        [Fact]
+        public void One_file_logging_writes_every_buffered_line_when_the_devices_have_different_counts()
+        {
+            string log = Path.Combine(program.DataDir, "log_counts_mc.csv");
+            File.WriteAllText(log, "");
+            program.WithSecondDevice(66, d =>
+            {
+                var mc = Open();
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        GlobalVar.multi_logging_onefile_list[program.Device].Add("first 1");
+                        GlobalVar.multi_logging_onefile_list[d].AddRange(new[] { "second 1", "second 2" });
+                        SetField(mc, "logging_file_name", log);
+                        SetField(mc, "logging_one_file_for_all", true);
+                        SetField(mc, "logging_is_running_previous", true);     // the tick where logging stops
+                        SetField(mc, "logging_is_running", false);
+                        Call(mc, "multi_logging_write_one_file");
+                    });
+                    Assert.Equal(new[] { "first 1", "second 1", "second 2" }, File.ReadAllLines(log));
+                }
+                finally { Close(mc); Ui.Run(() => { GlobalVar.multi_logging_onefile_list[program.Device].Clear(); GlobalVar.multi_logging_onefile_list[d].Clear(); }); }
+            });
+        }
+
+        [Fact]
+        public void Config_save_records_the_remote_state_of_each_device()
+        {
+            string conf = Path.Combine(program.DataDir, "multi_remote_mc.ini");
+            File.Delete(conf);
+            program.WithSecondDevice(66, d =>
+            {
+                var mc = Open();
+                try
+                {
+                    Send(5, 402, 0xFF00);       // remote on the selected device only
+                    Ui.WaitFor(() => GlobalVar.mDeviceInfo.getRemoteMode(program.Device) && !GlobalVar.mDeviceInfo.getRemoteMode(d));
+                    Answering(() => Click(mc, "button_config_save_Click"), DialogResult.Yes, conf);
+                    var ini = new INIHelper(conf);
+                    Assert.Equal("1", ini.Read("DEVICE0", "REMOTE"));
+                    Assert.Equal("0", ini.Read("DEVICE1", "REMOTE"));
+                }
+                finally { Close(mc); GlobalVar.multi_config_path = ""; }
+            });
+        }
+
+        [Fact]
+        public void A_rejected_MPPT4_user_curve_file_leaves_the_loaded_curve_as_it_was()
+        {
+            string good = Path.Combine(program.DataDir, "mppt4_good_mc.txt"), bad = Path.Combine(program.DataDir, "mppt4_bad_mc.txt");
+            File.WriteAllLines(good, Enumerable.Repeat("10", 100));
+            File.WriteAllLines(bad, Enumerable.Range(1, 100).Select(n => n == 50 ? "50" : "20"));   // line 50 over the nominal 40 V
+            var mc = Open();
+            try
+            {
+                Assert.Empty(Answering(() => Click(mc, "button_mppt4_load_from_file_Click"), DialogResult.Yes, good));
+                Assert.IsType<Seq_File_Error>(Answering(() => Click(mc, "button_mppt4_load_from_file_Click"), DialogResult.Yes, bad).Single());
+                Assert.Equal(Enumerable.Repeat(10f, 100), Ui.Run(() => Field<float[]>(mc, "fg_mppt4_voltage")));
+            }
+            finally { Close(mc); }
+        }
+
         static void SetField(object target, string name, object value) => target.GetType().GetField(name, Any).SetValue(target, value);
 
         /// <summary>Opens the window, waits for its first timer tick and ticks the listed devices.</summary>
