@@ -681,7 +681,7 @@ namespace Easy_Power
                     return;
                 }
 
-                if (GlobalVar.is_device_error(device_index))
+                if (!GlobalVar.mDeviceInfo.device_get_seqlog_structure(device_index).log_is_running && GlobalVar.is_device_error(device_index))
                 {
                     bool detect_without_alarm_is_set = GlobalVar.is_detection_error_without_alarm_set(device_index);
                     if (!detect_without_alarm_is_set)
