@@ -402,7 +402,7 @@ namespace Easy_Power
             }
 
             /* Device has error but not Trip error */
-            if (GlobalVar.is_device_error(device_index))
+            if (!GlobalVar.mDeviceInfo.device_get_seqlog_structure(device_index).log_is_running && GlobalVar.is_device_error(device_index))
             {
                 bool have_alarm = GlobalVar.is_detection_error_without_alarm_set(device_index);
                 if (have_alarm == false)
