@@ -251,7 +251,7 @@ namespace Easy_Power {
 
                 // A device error blocks logging unless the error is only a detection error with no
                 // alarm set.
-                if (GlobalVar.is_device_error(device_index))
+                if (!GlobalVar.mDeviceInfo.device_get_seqlog_structure(device_index).log_is_running && GlobalVar.is_device_error(device_index))
                 {
                     bool can_log = GlobalVar.is_detection_error_without_alarm_set(device_index);
                     if (!can_log)
