@@ -53,6 +53,8 @@ namespace Easy_Power
             catch
             {
                 Debug.WriteLine("### FG ### btn_fcTable_calculate_table_Click() exception!");
+                fg_fcTable_enable_save_show_load(true);
+                MessageBox.Show(GlobalVar.language_fg_table_calculate_err);
             }
         }
 
