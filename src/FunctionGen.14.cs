@@ -173,6 +173,7 @@ namespace Easy_Power
             string error_info = "";
             List<string> error_list = new List<string>();
             error_list.Clear();
+            float[] data_list = new float[4096];
 
             fg_xyTable_set_outputType_nominal_dataPointer();
             // The file is opened outside the try, so a missing or locked file throws to the caller
@@ -220,10 +221,10 @@ namespace Easy_Power
                     }
 
                     // Once any row has failed, later values are no longer stored, but scanning
-                    // continues so every bad row is listed. Rows before the first error have
-                    // already been overwritten.
+                    // continues so every bad row is listed. The table itself is only written
+                    // once the whole file has passed.
                     if (error_list.Count == 0)
-                        fg_xyTable_data_temp[i] = data_temp;
+                        data_list[i] = data_temp;
                 }
 
                 if (error_list.Count > 0)
@@ -238,6 +239,7 @@ namespace Easy_Power
                 }
                 else
                 {
+                    Array.Copy(data_list, fg_xyTable_data_temp, 4096);
                     sr.Close();
                     return true;
                 }
