@@ -541,6 +541,8 @@ namespace Easy_Power
             catch
             {
                 Debug.WriteLine("### Multi ### btn_pvTable_calculate_table_Click() exception!");
+                fg_pvTable_enable_save_show_load(true);
+                MessageBox.Show(GlobalVar.language_fg_table_calculate_err);
             }
         }
 
