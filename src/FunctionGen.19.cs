@@ -242,6 +242,7 @@ namespace Easy_Power
         private void button_save_to_file_Click(object sender, EventArgs e)
         {
             string save_string = "";
+            string previous_file_name = fg_arbitrary_file_name;
 
             try
             {
@@ -300,9 +301,11 @@ namespace Easy_Power
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine("### FG ### button_save_to_file_Click() exception!");
+                fg_arbitrary_file_name = previous_file_name;
+                MessageBox.Show(ex.Message);
             }
         }
 
