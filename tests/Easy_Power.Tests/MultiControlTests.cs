@@ -555,5 +555,74 @@ namespace Easy_Power.Tests
             }
             finally { Ui.Run(() => GlobalVar.mDeviceInfo.setDisconnect(program.Device, false)); Close(mc); }
         }
+
+        // ---- logging, XY table file and config load ----
+
+        [Fact]
+        public void Logging_is_stopped_by_its_button_while_a_device_alarm_stands()
+        {
+            string log = Path.Combine(program.DataDir, "log_alarm_mc.csv");
+            File.Delete(log);
+            var mc = Open();
+            try
+            {
+                Ui.Run(() => { GlobalVar.write_single_register(program.Device, 52428 / 4, 500); GlobalVar.send_output_command(program.Device, 0xFF00); });
+                Ui.Run(() => Field<CheckBox>(mc, "checkBox_one_for_all").Checked = true);
+                Answering(() => Click(mc, "button_log_new_Click"), DialogResult.Yes, log);
+                Answering(() => Click(mc, "button_start_log_Click"));
+                Ui.WaitFor(() => Field<bool>(mc, "logging_is_running"));
+                Send(6, 550, 52428 / 8);                                    // OVP 5 V under the actual 10 V: the device trips
+                Ui.WaitFor(() => GlobalVar.is_device_error(program.Device));
+                var shown = Answering(() => Click(mc, "button_start_log_Click"));
+                Assert.DoesNotContain(GlobalVar.language_log_quit_by_device_err, shown);
+                Assert.False(GlobalVar.mDeviceInfo.device_get_seqlog_structure(program.Device).log_is_running);
+            }
+            finally { Answering(() => mc.Close()); Send(6, 550, 57671); Send(5, 411, 0xFF00); Send(6, 500, 0); }
+        }
+
+        [Fact]
+        public void An_XY_table_file_with_a_value_out_of_range_leaves_the_table_as_it_was()
+        {
+            string good = Path.Combine(program.DataDir, "xy_good_mc.csv"), bad = Path.Combine(program.DataDir, "xy_bad_mc.csv");
+            File.WriteAllLines(good, Enumerable.Repeat("5", 4096));
+            File.WriteAllLines(bad, Enumerable.Range(0, 4096).Select(k => k == 3000 ? "1000" : "7"));
+            var mc = Open();
+            try
+            {
+                Answering(() => Click(mc, "button_xyTable_load_from_file_Click"), DialogResult.Yes, good);
+                Assert.All(Ui.Run(() => Field<float[]>(mc, "fg_xyTable_data_temp")), v => Assert.Equal(5f, v));
+                var shown = Answering(() => Click(mc, "button_xyTable_load_from_file_Click"), DialogResult.Yes, bad);
+                Assert.Contains("3001: ", ((Seq_File_Error)shown.Single()).listError.Single());
+                Assert.All(Ui.Run(() => Field<float[]>(mc, "fg_xyTable_data_temp")), v => Assert.Equal(5f, v));
+            }
+            finally { Close(mc); }
+        }
+
+        /// <summary>A device listed before the config entry's device but in use by another application (connect type 0).</summary>
+        [Fact]
+        public void Config_load_finds_its_device_behind_a_listed_device_in_use_by_another_application()
+        {
+            string conf = Path.Combine(program.DataDir, "multi_two_mc.ini");
+            File.Delete(conf);
+            int type = GlobalVar.mDeviceInfo.getConnectType(program.Device);
+            program.WithSecondDevice(66, d =>
+            {
+                var mc = Open();
+                try
+                {
+                    Ui.Run(() => GlobalVar.write_single_register(d, 52428 / 4, 500));          // 10 V
+                    Ui.WaitFor(() => GlobalVar.mDeviceInfo.getPresetVoltage(d) == 10f);
+                    Answering(() => Click(mc, "button_config_save_Click"), DialogResult.Yes, conf);
+                    Ui.Run(() => GlobalVar.write_single_register(d, 0, 500));
+                    Ui.WaitFor(() => GlobalVar.mDeviceInfo.getPresetVoltage(d) == 0f);
+
+                    Ui.Run(() => GlobalVar.mDeviceInfo.setConnectType(program.Device, 0));
+                    Answering(() => Click(mc, "button_config_load_Click"), DialogResult.Yes, conf);
+                    Assert.Equal(52428 / 4, Reg(500, "127.0.0.2"));
+                    Assert.Contains("127.0.0.2", Ui.Run(() => Field<DataGridView>(mc, "dataGridView_multi").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value as string).ToList()));
+                }
+                finally { Ui.Run(() => GlobalVar.mDeviceInfo.setConnectType(program.Device, type)); Close(mc); GlobalVar.multi_config_path = ""; }
+            });
+        }
     }
 }
