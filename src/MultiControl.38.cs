@@ -306,8 +306,8 @@ namespace Easy_Power
                 // input_pmpp is always derived from input_umpp × input_impp. For example, 40 V ×
                 // 25 A gives 1000 W.
                 fg_en50530_struct.input_pmpp = fg_en50530_struct.input_umpp * fg_en50530_struct.input_impp;
-                label_simulation_up_rated_pmpp_value.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, multi_nominal_power, fg_en50530_struct.input_pmpp_up);
-                string text1 = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, multi_nominal_power, fg_en50530_struct.input_pmpp_up * (fg_en50530_struct.simulation_up_percent / 100f));
+                label_simulation_up_rated_pmpp_value.Text = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, multi_nominal_power, fg_en50530_struct.input_pmpp);
+                string text1 = GlobalVar.get_string_with_right_digit_point(GlobalVar.Output_Type.Power, multi_nominal_power, fg_en50530_struct.input_pmpp * (fg_en50530_struct.simulation_up_percent / 100f));
                 label_simulation_up_actual_pmpp_value.Text = text1;
                 // A zero voltage or a zero power gives a current of 0, which also prevents a
                 // division by zero. Example: input_pmpp 1000 W at a simulation_up_percent of 50
