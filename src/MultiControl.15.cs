@@ -99,10 +99,10 @@ namespace Easy_Power
                         str = GlobalVar.get_string_with_right_digit_point(fg_arbitrary_output_type, multi_nominal, arrayArbSeqSetupStruct_temp[q].startAmplitude);
                         textBox_arbitrary_startAmplitude.Text = str;
 
-                        // The offset must be at least the amplitude. When the new amplitude
-                        // exceeds it, the offset is raised to match and sent as its own parameter
-                        // before the amplitude is sent.
-                        if (arrayArbSeqSetupStruct_temp[q].startOffset < arrayArbSeqSetupStruct_temp[q].startAmplitude) //correct num of off
+                        // Outside negative current mode the offset must be at least the amplitude.
+                        // When the new amplitude exceeds it, the offset is raised to match and sent
+                        // as its own parameter before the amplitude is sent.
+                        if (!(fg_psb_negative_support && !arrayArbSeqSetupStruct_temp[0].mode_u) && arrayArbSeqSetupStruct_temp[q].startOffset < arrayArbSeqSetupStruct_temp[q].startAmplitude) //correct num of off
                         {
                             arrayArbSeqSetupStruct_temp[q].startOffset = arrayArbSeqSetupStruct_temp[q].startAmplitude;
                             fg_arbitrary_set_one_sequence_parameter(GlobalVar.ArbitraryUserInputType.START_OFFSET);
@@ -146,7 +146,7 @@ namespace Easy_Power
 
                         // This applies the same rule to the end values: the end offset is raised
                         // to the end amplitude when it is lower.
-                        if (arrayArbSeqSetupStruct_temp[q].endOffset < arrayArbSeqSetupStruct_temp[q].endAmplitude) //correct num of off
+                        if (!(fg_psb_negative_support && !arrayArbSeqSetupStruct_temp[0].mode_u) && arrayArbSeqSetupStruct_temp[q].endOffset < arrayArbSeqSetupStruct_temp[q].endAmplitude) //correct num of off
                         {
                             arrayArbSeqSetupStruct_temp[q].endOffset = arrayArbSeqSetupStruct_temp[q].endAmplitude;
                             fg_arbitrary_set_one_sequence_parameter(GlobalVar.ArbitraryUserInputType.END_OFFSET);
