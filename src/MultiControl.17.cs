@@ -831,6 +831,8 @@ namespace Easy_Power
                 // Rectangle amplitude is the high level minus the low level, taken from step 1's
                 // end offset and step 2's start offset. For example, 8 - 3 gives 5.
                 arrayRectangleSeqSetupStruct_temp[0].startAmplitude = arrayRectangleSeqSetupStruct_temp[0].endOffset - arrayRectangleSeqSetupStruct_temp[1].startOffset;
+                fg_rectangle_amplitude = arrayRectangleSeqSetupStruct_temp[0].startAmplitude;
+                fg_rectangle_offset = arrayRectangleSeqSetupStruct_temp[1].startOffset;
 
                 String parameter_buf;
                 parameter_buf = GlobalVar.get_string_with_right_digit_point(fg_rectangle_output_type, multi_nominal, arrayRectangleSeqSetupStruct_temp[0].startAmplitude);
