@@ -489,11 +489,13 @@ namespace Easy_Power
 
         /// <summary>
         /// One line a step in the file format of fg_auto_load_setup_from_file, ';' separated:
-        /// 99 lines, or the points of a manual user sequence.
+        /// a line for each step (99 with no file loaded or profile calculated), or the points of
+        /// a manual user sequence.
         /// </summary>
         private int fg_auto_write_setup_to_string_array()
         {
-            int count = 99;
+            int count = arrayAutoSetupStruct_U[0].sequence_number_max;
+            if (count < 1) count = 99;
             if ((int)GlobalVar.Control_SeqKind.UserSequenceForManual == arrayAutoSetupStruct_U[0].auto_seq_type)
                 count = fg_auto_user_seq_count;
 
