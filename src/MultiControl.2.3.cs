@@ -73,7 +73,8 @@ namespace Easy_Power
                     if (fg_psb_negative_support)
                     {
                         // All three branches compare against the same multi_nominal, which was
-                        // already set for the active mode. Only the upper bound is checked here.
+                        // already set for the active mode; the voltage mode branch also rejects
+                        // negative values.
                         if (data_temp > multi_nominal)
                         {
                             error_str = fg_make_an_error_message(k + 1, GlobalVar.language_general_value_out_of_range);
@@ -84,7 +85,7 @@ namespace Easy_Power
                     {
                         if (fg_xyTable_mode_ui)
                         {
-                            if (data_temp > multi_nominal)
+                            if (data_temp > multi_nominal || data_temp < 0)
                             {
                                 error_str = fg_make_an_error_message(k + 1, GlobalVar.language_general_value_out_of_range);
                                 err_data_list.Add(error_str);
