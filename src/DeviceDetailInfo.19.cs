@@ -44,11 +44,13 @@ namespace Easy_Power
                     
                     case 0:     //start amplitude change
                         fg_rectangle_amplitude = rectangle_struct[0].startAmplitude;
+                        fg_rectangle_offset = rectangle_struct[1].endOffset;
                         fg_rectangle_set_struct_array_for_amplitude_change();
                         break;
                     
                     case 2:        //start offset change
                         fg_rectangle_offset = rectangle_struct[1].endOffset;
+                        fg_rectangle_amplitude = rectangle_struct[0].startAmplitude;
                         fg_rectangle_set_struct_array_for_offset_change();
                         break;
                     
