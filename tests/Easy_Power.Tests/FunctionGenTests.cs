@@ -509,5 +509,113 @@ namespace Easy_Power.Tests
                 finally { Close(fg); }
             });
         }
+
+        // ---- F: a mode's own data ----
+
+        static void Mode(FunctionGen fg, string radio) => Ui.Run(() => Field<RadioButton>(fg, radio).Checked = true);
+
+        static float Number(FunctionGen fg, string control) => float.Parse(Text(fg, control), System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>Getting the arbitrary sequence from the device (sequence 1 at register 900, cycles 861, the mode in coil 851)
+        /// while the window shows voltage mode shows the device's current-mode data and cycles.</summary>
+        [Fact]
+        public void Arbitrary_sequence_of_current_mode_is_read_back_from_the_device()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_arbitrary");
+                Enter(fg, "textBox_arbitrary_startDcOffset", "12");           // voltage mode
+                Mode(fg, "radioBtn_arbitrary_mode_I");
+                Enter(fg, "textBox_arbitrary_startDcOffset", "30");           // current mode
+                Enter(fg, "textBox_arbitrary_cycle", "5");
+                Assert.Equal(new[] { GlobalVar.language_fg_load_data_success }, Click(fg, "button_arbitrary_load_Click"));
+                Assert.False(Coil(851));
+                Enter(fg, "textBox_arbitrary_cycle", "7");                    // typed, not loaded
+
+                Mode(fg, "radioBtn_arbitrary_mode_U");
+                Assert.Equal(12f, Number(fg, "textBox_arbitrary_startDcOffset"));
+                Assert.Equal(new[] { GlobalVar.language_fg_download_data_success }, Click(fg, "button_get_device_data_Click"));
+                Assert.True(Ui.Run(() => Field<RadioButton>(fg, "radioBtn_arbitrary_mode_I").Checked));
+                Assert.Equal(30f, Number(fg, "textBox_arbitrary_startDcOffset"));
+                Assert.Equal("5", Text(fg, "textBox_arbitrary_cycle"));
+                Mode(fg, "radioBtn_arbitrary_mode_U");
+            }
+            finally { Close(fg); }
+        }
+
+        /// <summary>The configuration saved while the DIN tab is shown keeps the arbitrary tab's current mode and data.</summary>
+        [Fact]
+        public void Config_saved_on_the_din_tab_keeps_the_arbitrary_current_mode()
+        {
+            string file = Fresh("fg_config.ini");
+            string path = GlobalVar.fg_config_path;
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_arbitrary");
+                Enter(fg, "textBox_arbitrary_startDcOffset", "12");           // voltage mode
+                Mode(fg, "radioBtn_arbitrary_mode_I");
+                Enter(fg, "textBox_arbitrary_startDcOffset", "30");           // current mode
+                Tab(fg, "tabPage_din40839");
+                Click(fg, "button_save_config_Click", file);
+                var lines = File.ReadAllLines(file);
+                Assert.Contains("Arbitrary_Mode_U=0", lines);
+                Assert.Contains("Arbitrary_Start_DC=30", lines);
+                Tab(fg, "tabPage_arbitrary");
+                Mode(fg, "radioBtn_arbitrary_mode_U");
+            }
+            finally
+            {
+                Close(fg);
+                GlobalVar.fg_config_path = path;
+                new INIHelper(Path.Combine(program.DataDir, "device_info", "cmd.ini")).Write("FG", "CONFIG_PATH", path);
+            }
+        }
+
+        /// <summary>After a switch to current mode, a new rectangle amplitude is put on the current mode's offset: the high
+        /// level the window keeps (and saves) and the one load sends are that offset plus the amplitude, not the voltage
+        /// mode's offset plus it.</summary>
+        [Fact]
+        public void Rectangle_amplitude_is_put_on_the_offset_of_the_selected_mode()
+        {
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_rectangle");
+                Enter(fg, "textBox_rectangle_offset", "10");                  // voltage mode
+                Enter(fg, "textBox_rectangle_amplitude", "5");
+                Mode(fg, "radioBtn_rectangle_mode_I");
+                float offset = Number(fg, "textBox_rectangle_offset");       // current mode's own offset
+                Assert.NotEqual(10f, offset);
+                Enter(fg, "textBox_rectangle_amplitude", "2");
+                Assert.Equal(offset + 2, Field<FGArbitraryParameters[]>(fg, "arrayRectangleSeqSetupStruct_I")[0].endOffset);
+                var driver = Ui.Run(() => GlobalVar.mDeviceInfo.fg_get_rectangle_parameter_data_struct(program.Device));
+                Assert.Equal(offset, driver[1].startOffset);
+                Assert.Equal(offset + 2, driver[0].startOffset);              // high level
+                Mode(fg, "radioBtn_rectangle_mode_U");
+            }
+            finally { Close(fg); }
+        }
+
+        /// <summary>An automotive file of 100 steps is saved back with all 100 rows; with no file loaded the 99 steps are saved.</summary>
+        [Fact]
+        public void Automotive_file_of_100_steps_is_saved_back_whole()
+        {
+            string file = Fresh("auto_100.csv");
+            File.WriteAllLines(file, Enumerable.Range(0, 100).Select(i => "0;0;0;0;0;" + (10 + i % 5) + ";" + (10 + i % 5) + ";100000"));
+            string none = Fresh("auto_none.csv"), saved = Fresh("auto_saved.csv");
+            var fg = Open();
+            try
+            {
+                Tab(fg, "tabPage_automotive");
+                Click(fg, "button_auto_save_Click", none);
+                Assert.Equal(99, File.ReadAllLines(none).Length);
+                Assert.Empty(Click(fg, "button_auto_open_Click", file));
+                Click(fg, "button_auto_save_Click", saved);
+                Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(saved));
+            }
+            finally { Close(fg); }
+        }
     }
 }
