@@ -186,6 +186,7 @@ namespace Device
                     if (a + v > 65536 || Computed(a, v)) return Error(f, 0x02);
                     Console.WriteLine("registers {0}..{1} written", a, a + v - 1);
                     for (int k = 0; k < v; k++) reg[a + k] = (ushort)(f[7 + 2 * k] << 8 | f[8 + 2 * k]);
+                    if (a == 12008) { reg[12010] = reg[12008]; reg[12011] = reg[12009]; }   // a day point read (12010) starts with the index written
                     return Reply(f, new[] { f[2], f[3], f[4], f[5] });
                 default:
                     return Error(f, 0x01);  // function code not held
