@@ -10,7 +10,7 @@ namespace Easy_Power
     /// </summary>
     public partial class DeviceDetailInfo
     {
-        // used in DeviceDetailInfo.10.cs
+        // used in DeviceDetailInfo.SequenceCommands.cs
         private List<int> list_seq_interval_ms = new List<int>();
         private float device_battery_simu_soc_from_dll;
         private bool _output_select;
@@ -31,7 +31,7 @@ namespace Easy_Power
         private List<string> list_seq_descript_str = new List<string>();
         private List<string> list_seq_time_str = new List<string>();
 
-        // used in DeviceDetailInfo.11.cs
+        // used in DeviceDetailInfo.BatterySimu.cs
         private bool _Operation_Mode;
         private double[] device_battery_simu_results = new double[4];
         private float _ActualCurrent;
@@ -83,10 +83,10 @@ namespace Easy_Power
         private uint pi_config_i_min_uint;
         private float pi_config_i_default_f;
 
-        // used in DeviceDetailInfo.12.cs
+        // used in DeviceDetailInfo.CalibrationIniPs2000.cs
         private CalibDataPs2k calib_data_ps2k_struct = new CalibDataPs2k();
 
-        // used in DeviceDetailInfo.13.cs
+        // used in DeviceDetailInfo.FgInitOpMode.cs
         private FgSasParameters fg_sas_struct = new FgSasParameters();
         private FgEn50530RecordResult fg_en50530_record_result_struct = new FgEn50530RecordResult();
         private FGBatteryTestStatus battery_dynamic_test_status = new FGBatteryTestStatus();
@@ -112,7 +112,7 @@ namespace Easy_Power
         private FGArbitraryParameters[] TrapezoidSeqSetupStruct_I = new FGArbitraryParameters[4];
         private bool device_fg_setup_struct_init_done;
 
-        // used in DeviceDetailInfo.14.cs
+        // used in DeviceDetailInfo.FgWaveformLoad.cs
         private float fg_nominal;
         private float fg_static_micro_t3;
         private float fg_static_level_1;
@@ -139,14 +139,14 @@ namespace Easy_Power
         private float[] fg_xyTable_ui_data = new float[4096];
         private const int FUNC_GEN_XYTABLE_DATA_SIZE = 4096;
 
-        // used in DeviceDetailInfo.15.cs
+        // used in DeviceDetailInfo.FgPvMpptLoad.cs
         private int _fg_feature_type;
         private int fg_mppt_mode = 1;
         private bool fg_table_calculate_OK_pv;
         private bool fg_table_calculate_OK_fc;
         private float[] fg_mppt4_voltage = new float[100];
 
-        // used in DeviceDetailInfo.16.cs
+        // used in DeviceDetailInfo.FgBatteryDynamic.cs
         private int fg_battery_test_event;
         private int fg_bat_dynamic_test_state = GlobalVar.DynamicTestState.IDLE;
         private int fg_bat_dynamic_test_event;
@@ -160,7 +160,7 @@ namespace Easy_Power
         private float fg_battery_dynamic_test_current_A_sum;
         private float fg_battery_dynamic_test_current_W_sum;
 
-        // used in DeviceDetailInfo.17.cs
+        // used in DeviceDetailInfo.FgBatteryTimerLog.cs
         private int fg_bat_test_mode;
         private System.Timers.Timer timer_battery;
         private System.Timers.Timer timer_battery_logging;
@@ -188,7 +188,7 @@ namespace Easy_Power
         private float fg_battery_static_charge_current_W_sum;
         private int battery_test_status_previous;
 
-        // used in DeviceDetailInfo.18.cs
+        // used in DeviceDetailInfo.FgStartStop.cs
         private int fg_battery_test_running_status = GlobalVar.RunningStatusBat.STOPPED;
         private float fg_triangle_offset;
         private float fg_rectangle_offset;
@@ -199,7 +199,7 @@ namespace Easy_Power
         private float fg_pv_avg_actual_power;
         private float fg_pv_efficiency;
 
-        // used in DeviceDetailInfo.19.cs
+        // used in DeviceDetailInfo.FgCurveParams.cs
         private float fg_trapezoid_offset;
         private float fg_trapezoid_amplitude;
         private FGBatteryTestStatus battery_test_status_temp;
@@ -209,12 +209,12 @@ namespace Easy_Power
         private double[] dTable_pv = new double[4096];
         private string fg_xyTable_file_name;
 
-        // used in DeviceDetailInfo.2.3.cs
+        // used in DeviceDetailInfo.FgSequenceLoad.cs
         private const int FUNC_SETUP_SOURCE8_PV = 8;
         private const int FUNC_SETUP_SOURCE9_FC = 9;
         private const int FUNC_SETUP_SOURCE14_SANDIA = 14;
 
-        // used in DeviceDetailInfo.2.cs
+        // used in DeviceDetailInfo.ReadTcpipLimits.cs
         private float _Umax;
         private float _Imax;
         private float _Pmax;
@@ -255,7 +255,7 @@ namespace Easy_Power
         private string _DomainName_internal;
         private ushort _ethernet_connect_timeout_internal;
 
-        // used in DeviceDetailInfo.22.cs
+        // used in DeviceDetailInfo.StructAccessors.cs
         private FgSasTestStatus fg_sas_test_status_struct = new FgSasTestStatus();
         private int en50530_sas_elapsed_seconds_for_current_test;
         private float en50530_sas_static_ump;
@@ -267,7 +267,7 @@ namespace Easy_Power
         private uint fg_din_en_50530_day_up_data_index_from_device;
         private int fg_running_status_interval = 500;   // ms, as the device status poll
 
-        // used in DeviceDetailInfo.23.cs
+        // used in DeviceDetailInfo.En50530Efficiency.cs
         private FGPvRecordData[] en50530_sas_pv_record_data_array = new FGPvRecordData[576000];
         private List<int> AllDynamicTestRowNumberList = new List<int>();
         private List<SasStaticPercentVoltIndex> AllStaticTestSettingList = new List<SasStaticPercentVoltIndex>();
@@ -288,7 +288,7 @@ namespace Easy_Power
         private float[] en50530_sas_dynamic_test_result_efficiency_array = new float[50];
         private float[] en50530_sas_dynamic_test_result_energy_array = new float[50];
 
-        // used in DeviceDetailInfo.24.cs
+        // used in DeviceDetailInfo.ProfileSave.cs
         private List<UInt32> list_settings_uint32 = new List<UInt32>();
         private int _Off_Master_Slave;
         private float _OVD;
@@ -322,14 +322,14 @@ namespace Easy_Power
         private ushort _AnalogPin_9_10;
         private List<string> list_settings_string = new List<string>();
 
-        // used in DeviceDetailInfo.26.cs
+        // used in DeviceDetailInfo.ReadIdentity.cs
         private int anyBus_type;
         private string _MAC;
         private string _MAC_internal;
         private string _FWVersion_CAN;
         private string _ArticleNumber;
 
-        // used in DeviceDetailInfo.3.cs
+        // used in DeviceDetailInfo.ReadAllStatus.cs
         private bool anyBus_can_id_format;
         private bool anyBus_can_termination;
         private bool anyBus_can_data_len;
@@ -353,7 +353,7 @@ namespace Easy_Power
         private bool _Master_Slave_Bus_Bias;
         private bool _enable_tracking;
 
-        // used in DeviceDetailInfo.6.cs
+        // used in DeviceDetailInfo.SasCommands.cs
         private byte[] StatusArray = new byte[4];
         private System.Timers.Timer Timer_SAS;
         private byte[] TempArray10 = new byte[10];
@@ -377,7 +377,7 @@ namespace Easy_Power
         private byte[] TempArray4 = new byte[4];
         private GlobalVar.StateSAS en50530_sas_start_stop_state = GlobalVar.StateSAS.STOPPED;
 
-        // used in DeviceDetailInfo.7.cs
+        // used in DeviceDetailInfo.SasHandlers.cs
         private float fg_pv_record_calculate_energy;
         private float fg_pv_record_measure_energy;
         private float fg_pv_record_efficiency;
@@ -388,7 +388,7 @@ namespace Easy_Power
         private float input_temperature_previous;
         private float fg_pv_record_generating_period = 0.1f;   // the device stores one PV record every 0.1 s
 
-        // used in DeviceDetailInfo.8.cs
+        // used in DeviceDetailInfo.AnybusScript.cs
         private int script_cmd_index;
         private List<string> cmd_log_modbus = new List<string>();
         private List<string> cmd_log_scpi = new List<string>();
@@ -419,7 +419,7 @@ namespace Easy_Power
         private float _MpptImpp;
         private float _MpptPmpp;
 
-        // used in DeviceDetailInfo.9.cs
+        // used in DeviceDetailInfo.SequenceLogging.cs
         private List<string> list_logging = new List<string>();
         private int timer_interval_left_ms;
         private My_Timer sequence_timer_precise;
@@ -494,7 +494,7 @@ namespace Easy_Power
         private long fg_auto_manual_sequence_milliseconds_stop;
         private int fg_auto_manual_sequence_milliseconds_differ;
 
-        // sequence file columns as text (DeviceDetailInfo.10.cs)
+        // sequence file columns as text (DeviceDetailInfo.SequenceCommands.cs)
         private List<string> list_seq_voltage_str = new List<string>();
         private List<string> list_seq_current_str = new List<string>();
         private List<string> list_seq_power_str = new List<string>();
