@@ -5,8 +5,9 @@ namespace Easy_Power
 {
     /// <summary>
     /// The get/set accessors that DeviceInfo forwards to by device index. Each one holds and returns
-    /// the device's value in the field that the device-read code (DeviceDetailInfo.2/3/6/8/24/26)
-    /// stores, or that the setter alone keeps (names, versions, flags the program sets).
+    /// the device's value in the field that the device-read code (DeviceDetailInfo.ReadTcpipLimits,
+    /// .ReadAllStatus, .SasCommands, .AnybusScript, .ProfileSave, .ReadIdentity) stores, or that
+    /// the setter alone keeps (names, versions, flags the program sets).
     /// The protection getters return the demo values in demo mode, as getDNS/getIP do.
     /// </summary>
     public partial class DeviceDetailInfo

@@ -25,9 +25,9 @@ namespace Easy_Power
 
         /// <summary>
         /// Battery test events (fg_battery_test_event, fg_bat_dynamic_test_event). 1-9 are the
-        /// numbers the event switches of DeviceDetailInfo.16/17 name in their comments; the stop
-        /// reasons FunctionGen and MultiControl decode from stop_event are 12 (error, with its
-        /// text) and 13 (end voltage).
+        /// numbers the event switches of DeviceDetailInfo.FgBatteryDynamic/.FgBatteryTimerLog name in
+        /// their comments; the stop reasons FunctionGen and MultiControl decode from stop_event are
+        /// 12 (error, with its text) and 13 (end voltage).
         /// </summary>
         private enum BatteryTestEvent
         {
