@@ -48,7 +48,7 @@ namespace Easy_Power
         }
         public int getAnalogPin14()
         {
-            return (int)_AnalogPin14;
+            return _AnalogPin14;
         }
         public void setAnalogPin14(int value)
         {
@@ -56,7 +56,7 @@ namespace Easy_Power
         }
         public int getAnalogPin15()
         {
-            return (int)_AnalogPin15;
+            return _AnalogPin15;
         }
         public void setAnalogPin15(int value)
         {
@@ -64,7 +64,7 @@ namespace Easy_Power
         }
         public int getAnalogPin6()
         {
-            return (int)_AnalogPin6;
+            return _AnalogPin6;
         }
         public void setAnalogPin6(int value)
         {
@@ -72,7 +72,7 @@ namespace Easy_Power
         }
         public int getAnalogPin_9_10()
         {
-            return (int)_AnalogPin_9_10;
+            return _AnalogPin_9_10;
         }
         public void setAnalogPin_9_10(int value)
         {
@@ -184,7 +184,7 @@ namespace Easy_Power
         }
         public int getEthernet_connect_timeout_internal()
         {
-            return (int)_ethernet_connect_timeout_internal;
+            return _ethernet_connect_timeout_internal;
         }
         public void setEthernet_connect_timeout_internal(int value)
         {
@@ -192,7 +192,7 @@ namespace Easy_Power
         }
         public int getEthernetConnectTimeout()
         {
-            return (int)_ethernet_connect_timeout;
+            return _ethernet_connect_timeout;
         }
         public void setEthernetConnectTimeout(int value)
         {
