@@ -760,8 +760,6 @@ namespace Easy_Power
                 }
 
                 // A test resumed from pause never overwrites, so the data already logged is kept.
-                // The dynamic discharger has no such check and overwrites whenever log_over_write
-                // is set.
                 bool over_write_existing_log = false;
                 switch (fg_bat_test_mode)
                 {
@@ -773,7 +771,8 @@ namespace Easy_Power
                         }
                         break;
                     case 1:     // Dynamic discharger
-                        if (fg_bat_dynamic_discharge_struct.log_over_write == true)
+                        if (fg_bat_dynamic_discharge_struct.log_over_write == true
+                            && fg_battery_test_from_pause_to_running == false)
                         {
                             over_write_existing_log = true;
                         }

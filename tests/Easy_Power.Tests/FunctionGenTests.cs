@@ -487,6 +487,41 @@ namespace Easy_Power.Tests
             });
         }
 
+        /// <summary>A dynamic discharge logging with overwrite, paused and started again, keeps what it logged before the pause.</summary>
+        [Fact]
+        public void Battery_dynamic_discharge_resumed_from_pause_keeps_its_log()
+        {
+            string log = Fresh("bat_dynamic.csv");
+            string Log() { using (var r = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }
+            program.WithSecondDevice(41, d =>
+            {
+                var fg = Open(d);
+                try
+                {
+                    Tab(fg, "tabPage_mppt");
+                    Tab(fg, "tabPage_battery");      // come to it from another tab: Mono creates the first tab's controls only then
+                    Ui.Run(() => Field<TabControl>(fg, "tabControl_battery").SelectedTab = Field<TabPage>(fg, "tabPage_battery_dynamic_discharge"));
+                    Enter(fg, "textBox_bat_dynamic_UDV", "0");
+                    Ui.Run(() => Field<CheckBox>(fg, "checkBox_bat_dynamic_enableLog").Checked = true);
+                    MainUi.Answering(() => Call(fg, "button_bat_dynamic_options_Click", null, EventArgs.Empty), f =>
+                    {
+                        Call(f, "button_log_new_Click", null, EventArgs.Empty);
+                        Field<CheckBox>(f, "checkBox_log_overW").Checked = true;
+                        Call(f, "button_ok_Click", null, EventArgs.Empty);
+                    }, DialogResult.OK, log);
+                    Click(fg, "pictureBox_bat_dynamic_start_Click");
+                    Ui.WaitFor(() => Log().Split('\n').Length > 5, 5000);      // the header and a logged line
+                    Click(fg, "pictureBox_bat_dynamic_pause_Click");
+                    string paused = Log();
+                    Assert.Contains("*** Paused by user ***", paused);
+                    Click(fg, "pictureBox_bat_dynamic_start_Click");
+                    Assert.StartsWith(paused, Log());
+                    Click(fg, "pictureBox_bat_dynamic_stop_Click");
+                }
+                finally { Close(fg); }
+            });
+        }
+
         /// <summary>A device with EN 50530 (class 73) has its tab: the technology, Umpp and Impp are loaded into the device.</summary>
         [Fact]
         public void En_50530_curve_settings_are_loaded_into_the_device()
