@@ -661,9 +661,7 @@ namespace Easy_Power
             try
             {
                 TimeSpan ts = stopWatch_battery_dynamic_test.Elapsed;  // get stopWatch elapsed time
-                // Days are ignored, so a phase longer than 24 h wraps the second count back toward
-                // zero.
-                int total_seconds = ts.Hours * 60 * 60;
+                int total_seconds = (int)ts.TotalHours * 60 * 60;
                 total_seconds = total_seconds + (ts.Minutes * 60);
                 total_seconds = total_seconds + ts.Seconds;
                 // The count goes up before the refresh so the mean divisor already includes the
@@ -880,7 +878,7 @@ namespace Easy_Power
             try
             {
                 TimeSpan ts = stopWatch_battery_dynamic_test.Elapsed;  // get stopWatch elapsed time
-                int total_seconds = ts.Hours * 60 * 60;
+                int total_seconds = (int)ts.TotalHours * 60 * 60;
                 total_seconds = total_seconds + (ts.Minutes * 60);
                 total_seconds = total_seconds + ts.Seconds;
 
@@ -903,7 +901,7 @@ namespace Easy_Power
             try
             {
                 TimeSpan ts = stopWatch_battery_dynamic_test.Elapsed;  // get stopWatch elapsed time
-                int total_seconds = ts.Hours * 60 * 60;
+                int total_seconds = (int)ts.TotalHours * 60 * 60;
                 total_seconds = total_seconds + (ts.Minutes * 60);
                 total_seconds = total_seconds + ts.Seconds;
 
@@ -950,7 +948,7 @@ namespace Easy_Power
             try
             {
                 TimeSpan ts = stopWatch_battery_dynamic_test.Elapsed;  // get stopWatch elapsed time
-                int total_seconds = ts.Hours * 60 * 60;
+                int total_seconds = (int)ts.TotalHours * 60 * 60;
                 total_seconds = total_seconds + (ts.Minutes * 60);
                 total_seconds = total_seconds + ts.Seconds;
                 fg_battery_dynamic_test_timer_tick_count++; // increase the count

@@ -248,17 +248,16 @@ namespace Easy_Power
 
                 int time_elapsed_sec;
 
-                // Only hours, minutes and seconds are summed and TimeSpan.Days is left out, so
-                // after 24 h of running the elapsed seconds restart near zero. Time limits and the
-                // elapsed display depend on this value.
-                time_elapsed_sec = ts.Hours * 60 * 60;
+                // The whole hours include the days, so a test longer than 24 h keeps counting.
+                // Time limits and the Ah/Wh totals depend on this value.
+                time_elapsed_sec = (int)ts.TotalHours * 60 * 60;
 
                 time_elapsed_sec += ts.Minutes * 60;
 
                 time_elapsed_sec += ts.Seconds;
 
                 // Format and display the TimeSpan value.
-                String elapsedTime = String.Format("{0:00}:{1:00}:{2:00}.{3:000}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
+                String elapsedTime = String.Format("{0:00}:{1:00}:{2:00}.{3:000}", (int)ts.TotalHours, ts.Minutes, ts.Seconds, ts.Milliseconds);
 
                 switch (fg_bat_test_mode)
                 {
