@@ -105,11 +105,10 @@ namespace Easy_Power
                 if (_VrefAnalog) State = GlobalVar.SetBitTo1(State, 16);
                 if (_AnalogRemAct) State = GlobalVar.SetBitTo1(State, 17);
                 if (_OutputAfterPFAlarm) State = GlobalVar.SetBitTo1(State, 18);
-                // Bit 24 is set by either of these two conditions, so the file cannot tell them
-                // apart.
+                // Bit 24 is the US format and bit 31 hidden units, as the profile loader reads them.
                 if (GlobalVar.config_format_us) State = GlobalVar.SetBitTo1(State, 24);
                 if (_OutputAfterRemote) State = GlobalVar.SetBitTo1(State, 30);
-                if (!GlobalVar.config_unit_show) State = GlobalVar.SetBitTo1(State, 24);
+                if (!GlobalVar.config_unit_show) State = GlobalVar.SetBitTo1(State, 31);
 
                 // The second flag word uses its own bit numbering, starting again from 0.
                 UInt32 State_highreg = 0;

@@ -419,6 +419,30 @@ namespace Easy_Power.Tests
             Assert.False(St.Coil(402));
         }
 
+        /// <summary>With units hidden in the Configuration (US format kept), a profile saved in Settings and loaded
+        /// back keeps units hidden and the US format.</summary>
+        [Fact]
+        public void Settings_profile_saved_with_units_hidden_loads_back_with_units_hidden()
+        {
+            string file = Path.Combine(program.DataDir, "units_hidden.txt");
+            void Units(bool on) => MainUi.Answering(() => MainUi.Click(program.MainWin, "searchForDevicesToolStripMenuItem_Click"), f =>
+            {
+                MainUi.Field<CheckBox>(f, "checkBox_unit_show").Checked = on;
+                MainUi.Click(f, "button_config_ok_Click");
+            });
+            Units(false);
+            try
+            {
+                var s = OpenSettings();
+                St.Answer(() => St.Call(s, "button_profile_save_Click", null, EventArgs.Empty), file: file);
+                St.Answer(() => St.Call(s, "button_profile_load_Click", null, EventArgs.Empty), file: file);
+                Assert.True(s.IsDisposed);
+                Assert.True(GlobalVar.config_format_us);
+                Assert.False(GlobalVar.config_unit_show);
+            }
+            finally { Units(true); }
+        }
+
         // ---- the rules the jobs rest on ----
 
         [Fact]
