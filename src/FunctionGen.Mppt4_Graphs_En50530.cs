@@ -19,6 +19,7 @@ namespace Easy_Power
         private void button_mppt4_save_to_file_Click(object sender, EventArgs e)
         {
             string line_temp = "";
+            string previous_file_name = fg_mppt4_user_curve_voltage_value_file_name;
 
             try
             {
@@ -55,8 +56,8 @@ namespace Easy_Power
                         System.Diagnostics.Debug.WriteLine("### FG ### MPPT 4 user curve voltage save file error!");
                     }
 
-                    // The path is remembered before writing, so it is kept even if writing later
-                    // fails.
+                    // The path is remembered before writing; the catch puts the previous one back
+                    // if writing later fails.
                     fg_mppt4_user_curve_voltage_value_file_name = saveFileDialog_arbitrary.FileName;
                     // File.Create truncates any existing file to zero length so the StreamWriter
                     // below starts from an empty file; CreateNew would throw IOException when the
@@ -80,9 +81,11 @@ namespace Easy_Power
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 System.Diagnostics.Debug.WriteLine("### FG ### button_mppt4_save_to_file_Click() exception!");
+                fg_mppt4_user_curve_voltage_value_file_name = previous_file_name;
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -15,6 +15,7 @@ namespace Easy_Power
     {
         private void button_mppt4_save_to_file_Click(object sender, EventArgs e)
         {
+            string previous_file_name = fg_mppt4_user_curve_voltage_value_file_name;
             try
             {
                 string str1 = "";
@@ -47,8 +48,8 @@ namespace Easy_Power
                     else
                         Debug.WriteLine("### Multi ### MPPT 4 user curve voltage save file error!");
 
-                    // The name is remembered before writing, so it is kept even if the write below
-                    // throws and the catch only logs.
+                    // The name is remembered before writing; the catch puts the previous one back
+                    // if the write below throws.
                     fg_mppt4_user_curve_voltage_value_file_name = saveFileDialog_arbitrary.FileName;
                     // File.Create truncates or creates the file, and Dispose releases the handle
                     // at once so the StreamWriter can open the same path.
@@ -69,9 +70,11 @@ namespace Easy_Power
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Debug.WriteLine("### Multi ### button_mppt4_save_to_file_Click() exception!");
+                fg_mppt4_user_curve_voltage_value_file_name = previous_file_name;
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -190,6 +190,27 @@ namespace Easy_Power.Tests
             finally { Close(fg); }
         }
 
+        /// <summary>An MPPT 4 curve save to a file held open elsewhere is reported, and the file last saved stays remembered.</summary>
+        [Fact]
+        public void Mppt4_curve_save_that_fails_is_reported_and_keeps_the_last_file()
+        {
+            string good = Fresh("mppt4_curve.txt"), held = Fresh("mppt4_held.txt");
+            var fg = Open();
+            try
+            {
+                Click(fg, "button_mppt4_save_to_file_Click", good);
+                Assert.Equal(100, File.ReadAllLines(good).Length);
+                Ui.Run(() => Field<SaveFileDialog>(fg, "saveFileDialog_arbitrary").OverwritePrompt = false);   // its question would block the answering
+                using (File.Open(held, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))     // opens for writing, but not alone
+                {
+                    string error = Assert.ThrowsAny<IOException>(() => File.Create(held)).Message;
+                    Assert.Contains(error, Click(fg, "button_mppt4_save_to_file_Click", held));
+                }
+                Assert.Equal(good, Field<string>(fg, "fg_mppt4_user_curve_voltage_value_file_name"));
+            }
+            finally { Close(fg); }
+        }
+
         // ---- C: sending to the device and reading back ----
 
         [Fact]

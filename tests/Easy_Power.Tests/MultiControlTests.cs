@@ -81,6 +81,12 @@ namespace Easy_Power.Tests
                 Assert.Empty(Answering(() => Click(mc, "button_mppt4_load_from_file_Click"), DialogResult.Yes, good));
                 Assert.IsType<Seq_File_Error>(Answering(() => Click(mc, "button_mppt4_load_from_file_Click"), DialogResult.Yes, bad).Single());
                 Assert.Equal(Enumerable.Repeat(10f, 100), Ui.Run(() => Field<float[]>(mc, "fg_mppt4_voltage")));
+                // a save to a file held open elsewhere is reported, and the file loaded stays remembered
+                string held = Path.Combine(program.DataDir, "mppt4_held_mc.txt");
+                Ui.Run(() => Field<SaveFileDialog>(mc, "saveFileDialog_arbitrary").OverwritePrompt = false);   // its question would block the answering
+                using (File.Open(held, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+                    Assert.Contains(Assert.ThrowsAny<IOException>(() => File.Create(held)).Message, Answering(() => Click(mc, "button_mppt4_save_to_file_Click"), DialogResult.Yes, held));
+                Assert.Equal(good, Field<string>(mc, "fg_mppt4_user_curve_voltage_value_file_name"));
             }
             finally { Close(mc); }
         }
