@@ -224,7 +224,7 @@ namespace Easy_Power
                 }
             }
 
-            return true;
+            return recv_data.Count > 0 && recv_data.Count == _kernelData.Count;
         }
 
         /// <summary>
