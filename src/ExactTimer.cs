@@ -23,6 +23,9 @@ namespace Easy_Power
 
 		private uint _tmr;
 
+		// Native code passes this pointer to every tick, so it is unmanaged memory, not a stack local.
+		private static readonly IntPtr _userCtx = Marshal.AllocHGlobal(sizeof(int));
+
 		public TimerEventHandler TmrTick = null;
 
 		[DllImport("Winmm.dll")]
@@ -32,7 +35,7 @@ namespace Easy_Power
 		private static extern uint timeGetDevCaps(out TimeCaps timeCaps, int size);
 
 		[DllImport("WinMM.dll", EntryPoint = "timeSetEvent", SetLastError = true)]
-		private static extern uint timeSetEvent(int msDelay, int msResolution, TimerEventHandler handler, ref int userCtx, int eventType);
+		private static extern uint timeSetEvent(int msDelay, int msResolution, TimerEventHandler handler, IntPtr userCtx, int eventType);
 
 		[DllImport("WinMM.dll", EntryPoint = "timeKillEvent", SetLastError = true)]
 		private static extern uint timeKillEvent(uint timerEventId);
@@ -46,8 +49,7 @@ namespace Easy_Power
 		/// </summary>
 		public void StartTimer(int intervalMs)
 		{
-			int count = 0;
-			_tmr = timeSetEvent(intervalMs, 1, TmrTick, ref count, 1);
+			_tmr = timeSetEvent(intervalMs, 1, TmrTick, _userCtx, 1);
 		}
 
 		public void StopTimer()
