@@ -69,26 +69,6 @@ namespace Easy_Power
                     return;
                 }
 
-                // ###[2]### 
-                foreach (DataGridViewRow dr in dataGridView_multi.Rows)
-                {
-                    if (dr.Tag == null) break;
-                    device_index = (int)dr.Tag;
-
-                    // disconnect
-                    if (device_index == 9999) continue;
-                    if (GlobalVar.mDeviceInfo.getDisconnect(device_index)) continue;
-
-                    // Outputs of every connected row are switched off before the question below.
-                    // If the user then answers No, the outputs are already off.
-                    GlobalVar.send_output_command(device_index, 0);
-                }
-
-                multi_fg_set_all_mode_off_for_all_device();
-
-                // ###[3]### 
-                if (my_Graph_Dynamic != null) my_Graph_Dynamic.Close();
-
                 sequence_is_running = multi_check_sequence_running();
                 logging_is_running = multi_check_logging_running();
 
@@ -108,6 +88,24 @@ namespace Easy_Power
                         if (logging_is_running) stop_logging();
                     }
                 }
+
+                // ###[2]### 
+                foreach (DataGridViewRow dr in dataGridView_multi.Rows)
+                {
+                    if (dr.Tag == null) break;
+                    device_index = (int)dr.Tag;
+
+                    // disconnect
+                    if (device_index == 9999) continue;
+                    if (GlobalVar.mDeviceInfo.getDisconnect(device_index)) continue;
+
+                    GlobalVar.send_output_command(device_index, 0);
+                }
+
+                multi_fg_set_all_mode_off_for_all_device();
+
+                // ###[3]### 
+                if (my_Graph_Dynamic != null) my_Graph_Dynamic.Close();
 
                 GlobalVar.multi_control_open = false;
 

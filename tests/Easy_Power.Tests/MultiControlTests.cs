@@ -587,6 +587,26 @@ namespace Easy_Power.Tests
         }
 
         [Fact]
+        public void Closing_while_logging_and_answering_No_leaves_the_outputs_on()
+        {
+            string log = Path.Combine(program.DataDir, "log_close_mc.csv");
+            File.Delete(log);
+            var mc = Open();
+            try
+            {
+                Ui.Run(() => GlobalVar.send_output_command(program.Device, 0xFF00));
+                Ui.Run(() => Field<CheckBox>(mc, "checkBox_one_for_all").Checked = true);
+                Answering(() => Click(mc, "button_log_new_Click"), DialogResult.Yes, log);
+                Answering(() => Click(mc, "button_start_log_Click"));
+                Ui.WaitFor(() => Field<bool>(mc, "logging_is_running"));
+                Assert.Equal(new object[] { GlobalVar.language_multi_close_or_not }, Answering(() => mc.Close(), DialogResult.No));
+                Assert.False(Ui.Run(() => mc.IsDisposed));
+                Assert.True(Coil(405));
+            }
+            finally { Answering(() => mc.Close()); }
+        }
+
+        [Fact]
         public void An_XY_table_file_with_a_value_out_of_range_leaves_the_table_as_it_was()
         {
             string good = Path.Combine(program.DataDir, "xy_good_mc.csv"), bad = Path.Combine(program.DataDir, "xy_bad_mc.csv");
