@@ -126,7 +126,6 @@ namespace Easy_Power
         {
             try
             {
-                sequence_file_name = iniReader_config.Read("SEQUENCING", "SEQ_PATH");
                 // Only the exact text "1" counts as true. A missing key, an empty value or "true"
                 // all read as false. The same rule holds for every flag in this file.
                 sequence_repeat = iniReader_config.Read("SEQUENCING", "SEQ_REPEAT").Equals("1");
@@ -185,8 +184,6 @@ namespace Easy_Power
         {
             try
             {
-                logging_file_name = iniReader_config.Read("LOGGING", "LOG_PATH");
-                logging_folder_name = iniReader_config.Read("LOGGING", "LOG_FOLDER_PATH");
                 logging_one_file_for_all = iniReader_config.Read("LOGGING", "LOG_ONE_FILE").Equals("1");
                 logging_start_with_seq = iniReader_config.Read("LOGGING", "LOG_START_WITH_SEQ").Equals("1");
                 logging_stop_with_seq = iniReader_config.Read("LOGGING", "LOG_STOP_WITH_SEQ").Equals("1");
@@ -377,8 +374,8 @@ namespace Easy_Power
                 // The helper methods below all read through iniReader_config, so it must be
                 // created from this path before they are called.
                 iniReader_config = new INIHelper(file_path_name);
-                // Runs before the sequencing and logging readers, which read SEQ_PATH, LOG_PATH
-                // and LOG_FOLDER_PATH again through the INI reader.
+                // Runs before the sequencing and logging readers, which hand on the SEQ_PATH,
+                // LOG_PATH and LOG_FOLDER_PATH read here as the file was written (UTF-8).
                 read_special_encoding_string_in_config(file_path_name);
                 read_sequencing_config_setting(file_path_name);
                 read_logging_config_setting(file_path_name);
