@@ -158,8 +158,8 @@ namespace Easy_Power
 
                 // StreamWriter with a path overwrites any existing file at
                 // GlobalVar.multi_config_path, using UTF-8 without a byte-order mark. If an
-                // exception occurs partway through, the file stays truncated: the catch below only
-                // logs the error.
+                // exception occurs partway through, the file stays truncated: the catch below
+                // shows the error.
                 using (TextWriter tw = new StreamWriter(GlobalVar.multi_config_path))
                 {
                     #region + Write all to config file
@@ -1653,11 +1653,12 @@ namespace Easy_Power
                 if (total_device < print_count)
                     MessageBox.Show(GlobalVar.language_multi_disconnected_not_save);
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure while building or writing is only logged to the debug output. The
-                // user sees no message, and a partly written file may remain.
+                // Any failure while building or writing is shown to the user. A partly written
+                // file may remain.
                 System.Diagnostics.Debug.WriteLine("### Multi ### fg_write_setting_to_config_file() exception!");
+                MessageBox.Show(ex.Message);
                 return;
             }
         }

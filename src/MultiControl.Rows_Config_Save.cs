@@ -104,8 +104,9 @@ namespace Easy_Power
                     }
 
                 }
-                catch {
+                catch (Exception ex) {
                     Debug.WriteLine("### Multi ### button_config_save_Click() exception!");
+                    MessageBox.Show(ex.Message);
                 }
 
             } // end of if ( multi sequence is_running )

@@ -69,6 +69,29 @@ namespace Easy_Power.Tests
             });
         }
 
+        /// <summary>The config file is held open by another program while the user saves it and while closing saves it.</summary>
+        [Fact]
+        public void A_config_save_that_cannot_write_the_file_tells_the_user()
+        {
+            string conf = Path.Combine(program.DataDir, "multi_held_mc.ini");
+            File.WriteAllText(conf, "");
+            bool load = GlobalVar.load_config_when_start_multi;
+            var mc = Open();
+            try
+            {
+                using (new FileStream(conf, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    string error = Assert.ThrowsAny<IOException>(() => new StreamWriter(conf)).Message;
+                    // the file dialog asks whether to replace the file: MainUi's answering lets it ask
+                    Assert.Contains(error, MainUi.Answering(() => Click(mc, "button_config_save_Click"), null, DialogResult.Yes, conf));
+                    GlobalVar.multi_config_path = conf;
+                    GlobalVar.load_config_when_start_multi = true;      // closing saves the config
+                    Assert.Contains(error, Answering(() => mc.Close()));
+                }
+            }
+            finally { Close(mc); GlobalVar.multi_config_path = ""; GlobalVar.load_config_when_start_multi = load; }
+        }
+
         [Fact]
         public void A_rejected_MPPT4_user_curve_file_leaves_the_loaded_curve_as_it_was()
         {
