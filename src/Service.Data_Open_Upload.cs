@@ -512,7 +512,7 @@ namespace Easy_Power
                         break;
 
                     case GlobalVar.Output_Type.Power:
-                        if (this_nominal > device_nominal_current)
+                        if (this_nominal > device_nominal_power)
                         {
                             System.Diagnostics.Debug.WriteLine("### Service ### service_data_check_nominal() power error!");
                             return false;
