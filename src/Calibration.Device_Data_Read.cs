@@ -882,10 +882,8 @@ namespace Easy_Power
                         textBox_Anybus_Host.Text = iniReader_config.Read(section_ethernet_hmi, "10508"); //ok
                         textBox_Anybus_Mac.Text = iniReader_config.Read(section_ethernet_hmi, "10567"); //ok
                         textBox_Anybus_Timeout.Text = iniReader_config.Read(section_ethernet_hmi, "10573"); //ok
-                        // Both the speed value and the state value are read from the same key.
-                        // Both switches below therefore always show the same text.
                         uint anybus_lan_status_bits = uint.Parse(iniReader_config.Read(section_ethernet_hmi, "10570")); // Speed ok
-                        uint anybus_lan_state_bits = uint.Parse(iniReader_config.Read(section_ethernet_hmi, "10570")); // Dhcp, keep alive ok
+                        uint anybus_lan_state_bits = uint.Parse(iniReader_config.Read(section_ethernet_hmi, "10571")); // Speed port 2
                         switch (anybus_lan_status_bits)
                         {
                             case 0: textBox_Anybus_Speed1.Text = "Auto"; break;

@@ -281,6 +281,33 @@ namespace Easy_Power.Tests
             finally { GlobalVar.show_calibration_warning = false; Close(c); }
         }
 
+        /// <summary>A device data file opened in production update mode (demo mode, a demo device) shows each LAN port's own speed.</summary>
+        [Fact]
+        public void Device_data_file_shows_the_speed_of_each_LAN_port()
+        {
+            string file = Path.Combine(program.DataDir, "ports.ini");
+            File.WriteAllText(file, "[ANYBUS_ETHERNET]\r\n10502=192.168.0.2\r\n10570=1\r\n10571=4\r\n[COMMUNICATION_SETUP]\r\n10000=0\r\n10801=0\r\n");
+            Ui.Run(() => Click(program.MainWin, "demoEnableToolStripMenuItem_Click"));
+            GlobalVar.update_production_mode = true;   // production.ini's password is not here
+            try
+            {
+                var c = Open(2);    // the demo PSI 9040 3U
+                try
+                {
+                    Answering(() => Click(c, "button_data_open_Click"), DialogResult.OK, file);
+                    Assert.Equal("10Mbit half", Ui.Run(() => Field<TextBox>(c, "textBox_Anybus_Speed1").Text));
+                    Assert.Equal("100Mbit full", Ui.Run(() => Field<TextBox>(c, "textBox_Anybus_Speed2").Text));
+                }
+                finally { Close(c); }
+            }
+            finally
+            {
+                GlobalVar.update_production_mode = false;
+                Ui.Run(() => Click(program.MainWin, "demoEnableToolStripMenuItem_Click"));
+                MainUi.Answering(() => { GlobalVar.listView_device_g.Items[0].Selected = true; Click(program.MainWin, "listView_Device_DoubleClick"); GlobalVar.listView_device_g.Items[0].Selected = false; });
+            }
+        }
+
         [Fact]
         public void Rules_refused_inputs_leave_the_device_unchanged()
         {
