@@ -179,6 +179,10 @@ namespace Easy_Power {
 #if DEBUG
                 System.Diagnostics.Debug.WriteLine("### Settings ### Settings_Load() exception!");
 #endif
+                ask_save_or_not = false;
+                GlobalVar.mDeviceInfo.closeDevice(device_index);
+                Close();
+                MessageBox.Show(GlobalVar.language_multi_can_not_connect);
             }
         }
         private void settings_set_smaller_font_size_for_chinese() {
